@@ -609,7 +609,7 @@ namespace com.rg.RgOne
 				mServTxt = RgCreator.CreateText(tTaskBarCont, v.n, 0, 0, 9, 24, UIWidget.Pivot.Center, 0, 0xFAECBBFF);
 				mServTxt.SetColor(0xFADCA6FF);
 				String serState = GetStateIconByState(v.f);
-				RgSprite tState = RgCreator.CreateSprite(tTaskBarCont, "internalNGUI/Atlas/Base/Base", serState, 152 + 28, 0, 8,
+				RgSprite tSerState = RgCreator.CreateSprite(tTaskBarCont, "internalNGUI/Atlas/Base/Base", serState, 152 + 28, 0, 8,
 				                                         UIWidget.Pivot.Center);
 			}
 		}

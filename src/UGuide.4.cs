@@ -10,7 +10,7 @@ namespace com.rg.RgOne
 	/// and Cf.GUIDE_STEP_IDX selects a single action. Several branches pass this object itself to
 	/// GuideManager.DoCompulsionGuide as the guide target.
 	/// </summary>
-	public class UGuide : RgContainer
+	public partial class UGuide : RgContainer
 	{
 		/// <summary>
 		/// Runs one tutorial action per call. If sceneList is empty, it runs the branch for the

@@ -559,13 +559,13 @@ namespace com.rg.RgOne
                     RDItem _itemInfo = new RDItem();
                     _itemInfo = RDItem.GetById(mShopList[i].iid);
                     _itemInfo.count = mShopList[i].num;
-                    RgContainer _icon = UtilIcon.GetItemIcon(_item, _itemInfo, 0, 0);
+                    RgContainer _itemIcon = UtilIcon.GetItemIcon(_item, _itemInfo, 0, 0);
 					
                     _itemName.Text = _itemInfo.name;
 					// Items from 60000 upward get their icon drawn at half scale inside the card.
 					if(mShopList[i].iid >=60000)
 					{
-						_icon.SetScale(0.5f);
+						_itemIcon.SetScale(0.5f);
 					}
 
                     // Guild war power items show the current level in place of the reset and limit
