@@ -124,7 +124,7 @@ namespace com.rg.RgOne
 		/// 0:表示金币，1000~9999表示特殊道具，10000~89999表示装备，
 		/// 90000~99999表示符文，100000~999999表示兵种
 		/// </summary>
-		public static RgSprite CreateGachaItemIcon(RgContainer _parent, int _type, int _id, int _num,int star, float _x, float _y, int _depth)
+		public static RgSprite CreateGachaItemIcon(RgContainer _parent, int _type, int _id, int _num,int star, float _x = 0, float _y = 0, int _depth = 0)
 		{
 			// Everything is built inside this container at (_x, _y), so child offsets below are
 			// relative to the icon centre.
@@ -223,7 +223,7 @@ namespace com.rg.RgOne
 		/// icons at 0.6, runes at 0.7. Unlike the large icon, this one shows the count with a "+"
 		/// prefix and keeps it for runes.
 		/// </summary>
-		public static RgSprite CreateItemIconSmall(RgContainer _parent, int _type, int _id, int _num,int star, float _x, float _y, int _depth)
+		public static RgSprite CreateItemIconSmall(RgContainer _parent, int _type, int _id, int _num,int star, float _x = 0, float _y = 0, int _depth = 0)
 		{
 			RgContainer tCont = RgCreator.CreateContainer(_parent, "tCont", _x, _y, _depth);
 			//绘制白色边框
