@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.common;
 
 namespace com.rg.RgOne
 {   

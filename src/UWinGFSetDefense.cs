@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using com.elroren.mnsg;
-using Tortenix;
 
 namespace com.rg.RgOne
 {

@@ -1,4 +1,3 @@
-using com.net.u;
 using UnityEngine;
 
 namespace com.rg.RgOne
