@@ -1,0 +1,154 @@
+// The host example: starts the game as Unity's player would and stands in for the screen (nothing is drawn).
+// Tree() lists the visible widgets; Click/Press/Type/Drag touch one of them by its number in the last listing.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+namespace RgPlayer {
+	public static class Host {
+		public static readonly List<string> Logs = new List<string>();
+		static List<GameObject> mLast;
+
+		// platform: pc, android, ios, test (desktop with RG_SDK=test) or a RuntimePlatform name
+		public static void Start(string _platform = null) {
+			if (_platform != null) {
+				string p = _platform.ToLowerInvariant();
+				Environment.SetEnvironmentVariable("RG_SDK", p == "test" ? "test" : null);
+				Application.platform = p == "pc" || p == "test" ? RuntimePlatform.WindowsPlayer : p == "android" ? RuntimePlatform.Android
+					: p == "ios" ? RuntimePlatform.IPhonePlayer : Enum.Parse<RuntimePlatform>(_platform, true);
+			}
+			EngineHost.Reset();
+			EngineHost.Logged -= OnLog;
+			EngineHost.Logged += OnLog;
+			Logs.Clear();
+			mLast = null;
+			new GameObject("RgOne").AddComponent<com.rg.RgOne.RgOne>();
+			Wait(10);
+		}
+
+		static void OnLog(string _line) { Logs.Add(_line); }
+
+		public static void Wait(int _frames) { EngineHost.Frames(_frames); }
+
+		// visible: active, an enabled widget with alpha left after its parents' (NGUI's isVisible), or a touchable object
+		public static List<GameObject> Visible() {
+			List<GameObject> tList = new List<GameObject>();
+			foreach (GameObject g in EngineHost.Roots.ToArray()) Walk(g.transform, tList);
+			return mLast = tList;
+		}
+
+		static void Walk(Transform _t, List<GameObject> _list) {
+			GameObject g = _t.gameObject;
+			if (!g.activeInHierarchy) return;
+			UIWidget w = g.GetComponent<UIWidget>();
+			bool tShown = w != null && w.isVisible && !IsInputLabel(w);
+			if (tShown || (w == null && Touchable(g))) _list.Add(g);
+			for (int i = 0; i < _t.childCount; i++) Walk(_t.GetChild(i), _list);
+		}
+
+		static bool IsInputLabel(UIWidget _w) {
+			UIInput tIn = NGUITools.FindInParents<UIInput>(_w.gameObject);
+			return tIn != null && tIn.label == _w && tIn.gameObject != _w.gameObject;
+		}
+
+		static bool Touchable(GameObject _g) {
+			UIEventListener l = _g.GetComponent<UIEventListener>();
+			return (l != null && l.enabled && (l.onClick != null || l.onPress != null)) || _g.GetComponent<UIInput>() != null;
+		}
+
+		public static string Tree() {
+			StringBuilder sb = new StringBuilder();
+			List<GameObject> tList = Visible();
+			for (int i = 0; i < tList.Count; i++) sb.Append(i + 1).Append(' ').Append(Line(tList[i])).Append('\n');
+			return sb.ToString();
+		}
+
+		static string Line(GameObject _g) {
+			string tKind = "object", tValue = "";
+			UIInput tIn = _g.GetComponent<UIInput>();
+			UIWidget w = _g.GetComponent<UIWidget>();
+			if (tIn != null) {
+				tKind = "input";
+				string v = tIn.value;
+				tValue = v.Length == 0 ? "<" + tIn.defaultText + ">" : tIn.inputType == UIInput.InputType.Password ? new string('*', v.Length) : v;
+			} else if (w is UILabel tL) { tKind = "label"; tValue = tL.text; }
+			else if (w is UISprite tS) { tKind = "sprite"; tValue = tS.spriteName; }
+			else if (w is UITexture tT) { tKind = "texture"; tValue = tT.mainTexture != null ? tT.mainTexture.name : ""; }
+			else if (w != null) tKind = "widget";
+			tValue = (tValue ?? "").Replace("\r", "").Replace("\n", "\\n");
+			return tKind + " " + _g.name + ": " + tValue + (Touchable(_g) ? " [click]" : "");
+		}
+
+		static GameObject Item(int _n) {
+			List<GameObject> tList = mLast ?? Visible();
+			if (_n < 1 || _n > tList.Count) throw new ArgumentException("no item " + _n + " (1.." + tList.Count + ")");
+			return tList[_n - 1];
+		}
+
+		// a tap: press, release, click (NGUI's order), as UICamera sends them
+		public static void Click(int _n) {
+			GameObject g = Item(_n);
+			UICamera.Press(g, true);
+			UICamera.Press(g, false);
+			UICamera.Click(g);
+		}
+
+		public static void Press(int _n, bool _down) { UICamera.Press(Item(_n), _down); }
+
+		public static void Drag(int _n, float _dx, float _dy) {
+			GameObject g = Item(_n);
+			UICamera.Drag(g, new Vector2(_dx, _dy));
+			UICamera.Press(g, false);
+		}
+
+		public static void Type(int _n, string _text) {
+			GameObject g = Item(_n);
+			UIInput tIn = g.GetComponent<UIInput>();
+			if (tIn == null) throw new ArgumentException("item " + _n + " is not an input");
+			tIn.isSelected = true;
+			tIn.value = _text;
+		}
+
+		static object Main() {
+			object tMain = UI.instance != null ? UI.instance.uMain : null;
+			if (tMain == null) throw new InvalidOperationException("UI.instance.uMain is not there yet");
+			return tMain;
+		}
+
+		// the screen opener UMain.Update<screen>(...) with default arguments
+		public static void Open(string _screen) {
+			object tMain = Main();
+			MethodInfo m = tMain.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+				.Where(x => x.Name == "Update" + _screen).OrderBy(x => x.GetParameters().Length).FirstOrDefault();
+			if (m == null) throw new ArgumentException("UMain has no Update" + _screen);
+			m.Invoke(tMain, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Select(Default).ToArray(), null);
+		}
+
+		// RgNetwork.SendHttp(uMain, name, params[, ...]) as the missing menu button would send it
+		public static void Send(string _name, string _params) {
+			object tMain = Main();
+			Type tNet = typeof(UI).Assembly.GetTypes().First(t => t.Name == "RgNetwork");
+			MethodInfo m = tNet.GetMethods(BindingFlags.Public | BindingFlags.Static).Where(x => x.Name == "SendHttp" && Fits(x, tMain))
+				.OrderBy(x => x.GetParameters().Length).FirstOrDefault();
+			if (m == null) throw new InvalidOperationException("no RgNetwork.SendHttp(uMain, name, params)");
+			object[] tArgs = m.GetParameters().Select(Default).ToArray();
+			tArgs[0] = tMain;
+			tArgs[1] = _name;
+			tArgs[2] = _params ?? "";
+			m.Invoke(null, BindingFlags.DoNotWrapExceptions, null, tArgs, null);
+		}
+
+		static bool Fits(MethodInfo _m, object _main) {
+			ParameterInfo[] ps = _m.GetParameters();
+			return ps.Length >= 3 && ps[0].ParameterType.IsInstanceOfType(_main) && ps[1].ParameterType == typeof(string) && ps[2].ParameterType == typeof(string);
+		}
+
+		static object Default(ParameterInfo _p) {
+			if (_p.HasDefaultValue) return _p.DefaultValue;
+			return _p.ParameterType.IsValueType ? Activator.CreateInstance(_p.ParameterType) : null;
+		}
+	}
+}

@@ -1,0 +1,5 @@
+namespace MDele
+{
+	public delegate void MCallback();
+	public delegate void MCallbackParams(object[] _params);
+}

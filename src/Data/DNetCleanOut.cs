@@ -1,0 +1,4 @@
+/// <summary> 扫荡结果 </summary>
+public class DNetCleanOut
+{
+}

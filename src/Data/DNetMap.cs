@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// 地图进度: per block (mapList[0].blockDic) and per city (cityList[0].cityDic), keyed by id;
+/// progress is the last level id cleared.
+/// </summary>
+public class DNetMap
+{
+	public List<MapItem> mapList;
+	public List<CityItem> cityList;
+
+	public class MapItem
+	{
+		public Dictionary<int, Progress> blockDic;
+	}
+
+	public class CityItem
+	{
+		public Dictionary<int, Progress> cityDic;
+	}
+
+	public class Progress
+	{
+		public int progress;
+	}
+}

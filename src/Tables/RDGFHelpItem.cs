@@ -1,0 +1,5 @@
+public class RDGFHelpItem
+{
+	public string name;
+	public string desc;
+}

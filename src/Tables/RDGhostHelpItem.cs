@@ -1,0 +1,4 @@
+public class RDGhostHelpItem
+{
+	public string desc;
+}

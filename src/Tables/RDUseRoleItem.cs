@@ -1,0 +1,5 @@
+public class RDUseRoleItem
+{
+	public string name;
+	public string des;
+}
