@@ -1,5 +1,5 @@
 // The host example: starts the game as Unity's player would and stands in for the screen (nothing is drawn).
-// Tree() lists the visible widgets; Click/Press/Type/Drag touch one of them by its number in the last listing.
+// Tree() lists the visible widgets; Click/Press/Type/Drag touch one of them by its number in that listing (taken anew).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +10,6 @@ using UnityEngine;
 namespace RgPlayer {
 	public static class Host {
 		public static readonly List<string> Logs = new List<string>();
-		static List<GameObject> mLast;
 
 		// platform: pc, android, ios, test (desktop with RG_SDK=test) or a RuntimePlatform name
 		public static void Start(string _platform = null) {
@@ -24,7 +23,6 @@ namespace RgPlayer {
 			EngineHost.Logged -= OnLog;
 			EngineHost.Logged += OnLog;
 			Logs.Clear();
-			mLast = null;
 			new GameObject("RgOne").AddComponent<com.rg.RgOne.RgOne>();
 			Wait(10);
 		}
@@ -33,19 +31,21 @@ namespace RgPlayer {
 
 		public static void Wait(int _frames) { EngineHost.Frames(_frames); }
 
-		// visible: active, an enabled widget with alpha left after its parents' (NGUI's isVisible), or a touchable object
+		// visible: an active enabled widget with alpha left after its parents' (NGUI's isVisible), or a touchable object
+		// without a widget; its centre inside the clip region of its panels
 		public static List<GameObject> Visible() {
 			List<GameObject> tList = new List<GameObject>();
 			foreach (GameObject g in EngineHost.Roots.ToArray()) Walk(g.transform, tList);
-			return mLast = tList;
+			return tList;
 		}
 
 		static void Walk(Transform _t, List<GameObject> _list) {
 			GameObject g = _t.gameObject;
 			if (!g.activeInHierarchy) return;
 			UIWidget w = g.GetComponent<UIWidget>();
-			bool tShown = w != null && w.isVisible && !IsInputLabel(w);
-			if (tShown || (w == null && Touchable(g))) _list.Add(g);
+			bool tShown = w != null ? w.isVisible && !IsInputLabel(w) : Touchable(g);
+			UIPanel tPanel = NGUITools.FindInParents<UIPanel>(g);
+			if (tShown && (tPanel == null || tPanel.IsVisible(Point(g)))) _list.Add(g);
 			for (int i = 0; i < _t.childCount; i++) Walk(_t.GetChild(i), _list);
 		}
 
@@ -79,29 +79,41 @@ namespace RgPlayer {
 			else if (w is UITexture tT) { tKind = "texture"; tValue = tT.mainTexture != null ? tT.mainTexture.name : ""; }
 			else if (w != null) tKind = "widget";
 			tValue = (tValue ?? "").Replace("\r", "").Replace("\n", "\\n");
-			return tKind + " " + _g.name + ": " + tValue + (Touchable(_g) ? " [click]" : "");
+			bool tClick = Touchable(_g) && UICamera.Raycast(Point(_g)) && UICamera.hoveredObject == _g;
+			return tKind + " " + _g.name + ": " + tValue + (tClick ? " [click]" : "");
 		}
 
 		static GameObject Item(int _n) {
-			List<GameObject> tList = mLast ?? Visible();
+			List<GameObject> tList = Visible();
 			if (_n < 1 || _n > tList.Count) throw new ArgumentException("no item " + _n + " (1.." + tList.Count + ")");
 			return tList[_n - 1];
 		}
 
-		// a tap: press, release, click (NGUI's order), as UICamera sends them
-		public static void Click(int _n) {
-			GameObject g = Item(_n);
-			UICamera.Press(g, true);
-			UICamera.Press(g, false);
-			UICamera.Click(g);
+		// where a finger on the item lands: its collider's centre, else its widget's
+		static Vector3 Point(GameObject _g) {
+			BoxCollider b = _g.GetComponent<BoxCollider>();
+			UIWidget w = _g.GetComponent<UIWidget>();
+			return _g.transform.TransformPoint(b != null ? b.center : w != null ? w.localCenter : Vector3.zero);
 		}
 
-		public static void Press(int _n, bool _down) { UICamera.Press(Item(_n), _down); }
+		static Vector3 Down(int _n) {
+			Vector3 p = Point(Item(_n));
+			if (UICamera.TouchDown(p) == null) throw new InvalidOperationException("nothing to touch at item " + _n);
+			return p;
+		}
+
+		// a tap: the topmost collider at the item's point gets press, release and click (as NGUI sends them)
+		public static void Click(int _n) { UICamera.TouchUp(Down(_n)); }
+
+		public static void Press(int _n, bool _down) {
+			if (_down) Down(_n);
+			else UICamera.TouchUp(Point(Item(_n)));
+		}
 
 		public static void Drag(int _n, float _dx, float _dy) {
-			GameObject g = Item(_n);
-			UICamera.Drag(g, new Vector2(_dx, _dy));
-			UICamera.Press(g, false);
+			Vector3 p = Down(_n);
+			UICamera.TouchMove(new Vector2(_dx, _dy));
+			UICamera.TouchUp(p + new Vector3(_dx, _dy, 0f));
 		}
 
 		public static void Type(int _n, string _text) {
@@ -112,7 +124,7 @@ namespace RgPlayer {
 			tIn.value = _text;
 		}
 
-		static object Main() {
+		static object UMain() {
 			object tMain = UI.instance != null ? UI.instance.uMain : null;
 			if (tMain == null) throw new InvalidOperationException("UI.instance.uMain is not there yet");
 			return tMain;
@@ -120,7 +132,7 @@ namespace RgPlayer {
 
 		// the screen opener UMain.Update<screen>(...) with default arguments
 		public static void Open(string _screen) {
-			object tMain = Main();
+			object tMain = UMain();
 			MethodInfo m = tMain.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
 				.Where(x => x.Name == "Update" + _screen).OrderBy(x => x.GetParameters().Length).FirstOrDefault();
 			if (m == null) throw new ArgumentException("UMain has no Update" + _screen);
@@ -129,7 +141,7 @@ namespace RgPlayer {
 
 		// RgNetwork.SendHttp(uMain, name, params[, ...]) as the missing menu button would send it
 		public static void Send(string _name, string _params) {
-			object tMain = Main();
+			object tMain = UMain();
 			Type tNet = typeof(UI).Assembly.GetTypes().First(t => t.Name == "RgNetwork");
 			MethodInfo m = tNet.GetMethods(BindingFlags.Public | BindingFlags.Static).Where(x => x.Name == "SendHttp" && Fits(x, tMain))
 				.OrderBy(x => x.GetParameters().Length).FirstOrDefault();

@@ -7,6 +7,7 @@ using System.Linq;
 namespace RgPlayer {
 	static class Program {
 		const int Settle = 30;
+		const string Usage = "usage: tree | click N | press N | release N | drag N DX DY | type N TEXT | wait N | open Xxx | send NAME PARAMS | log | quit";
 
 		static void Main(string[] _args) {
 			int i = Array.IndexOf(_args, "--platform");
@@ -22,11 +23,18 @@ namespace RgPlayer {
 					Run(p);
 				} catch (Exception e) {
 					Console.WriteLine("! " + e.Message);
+					if (!(e is ArgumentException)) Console.Error.WriteLine(e);
 				}
 			}
 		}
 
-		static int N(string[] _p) { return int.Parse(_p[1]); }
+		static string A(string[] _p, int _k) { return _k < _p.Length ? _p[_k] : throw new ArgumentException(Usage); }
+
+		static float F(string _s) {
+			return float.TryParse(_s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : throw new ArgumentException(Usage);
+		}
+
+		static int N(string[] _p) { return (int)F(A(_p, 1)); }
 
 		static void Run(string[] p) {
 			string tRest = p.Length > 2 ? p[2] : "";
@@ -39,12 +47,12 @@ namespace RgPlayer {
 				case "release": Host.Press(N(p), false); break;
 				case "type": Host.Type(N(p), tRest); break;
 				case "drag":
-					string[] d = tRest.Split(' ');
-					Host.Drag(N(p), float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture));
+					string[] d = A(p, 2).Split(' ');
+					Host.Drag(N(p), F(d[0]), F(A(d, 1)));
 					break;
-				case "open": Host.Open(p[1]); break;
-				case "send": Host.Send(p[1], tRest); break;
-				default: Console.WriteLine("? tree | click N | press N | release N | drag N DX DY | type N TEXT | wait N | open Xxx | send NAME PARAMS | log | quit"); return;
+				case "open": Host.Open(A(p, 1)); break;
+				case "send": Host.Send(A(p, 1), tRest); break;
+				default: throw new ArgumentException(Usage);
 			}
 			Host.Wait(Settle);
 		}

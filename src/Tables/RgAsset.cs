@@ -23,7 +23,7 @@ public class RgAsset
 	/// <summary> 登录后检查资源更新: 从资源地址下载最新的 DB, 完成后回调 </summary>
 	public void CheckAppUpdate(MDele.MCallback _done)
 	{
-		EWWW.Create(RgOne.instance.gameObject, TheSDK.instance.getBaseResUrl() + DB_FILE, delegate(bool _ok, string _text)
+		EWWW.Create(RgOne.instance.gameObject, (TheSDK.ServerSetting != null ? TheSDK.LocalResUrl() : TheSDK.instance.getBaseResUrl()) + DB_FILE, delegate(bool _ok, string _text)
 		{
 			if (!_ok)
 			{

@@ -70,8 +70,4 @@ public class EventDelegate {
 		if (i >= 0) _list.RemoveAt(i);
 		return i >= 0;
 	}
-
-	public static bool Remove(List<EventDelegate> _list, EventDelegate _ev) {
-		return _list != null && _ev != null && Remove(_list, _ev.mCallback);
-	}
 }

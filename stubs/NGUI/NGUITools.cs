@@ -47,7 +47,6 @@ public static class NGUITools {
 
 	public static void SetActive(GameObject _go, bool _state) { if (_go != null) _go.SetActive(_state); }
 	public static bool GetActive(GameObject _go) { return _go != null && _go.activeInHierarchy; }
-	public static bool GetActive(Behaviour _mb) { return _mb != null && _mb.enabled && _mb.gameObject.activeInHierarchy; }
 
 	public static T FindInParents<T>(GameObject _go) where T : Component {
 		for (Transform t = _go != null ? _go.transform : null; t != null; t = t.parent) {

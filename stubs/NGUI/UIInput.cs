@@ -4,12 +4,10 @@ using System.Collections.Generic;
 
 public class UIInput : UnityEngine.MonoBehaviour {
 	public enum InputType { Standard, AutoCorrect, Password }
-	public enum KeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
 
 	public static UIInput current, selection;
 	public UILabel label;
 	public InputType inputType;
-	public KeyboardType keyboardType;
 	public int characterLimit;
 	public List<EventDelegate> onSubmit = new List<EventDelegate>(), onChange = new List<EventDelegate>();
 	string mValue = "", mDefaultText = "";

@@ -19,6 +19,17 @@ public class UIPanel : UIRect {
 		get { return new Vector4(baseClipRegion.x + clipOffset.x, baseClipRegion.y + clipOffset.y, baseClipRegion.z, baseClipRegion.w); }
 	}
 
+	// outside a clipping panel's region nothing shows and nothing is touched (parent panels clip too)
+	public bool IsVisible(Vector3 _worldPos) {
+		if (clipping != Clipping.None && clipping != Clipping.ConstrainButDontClip) {
+			Vector3 p = transform.InverseTransformPoint(_worldPos);
+			Vector4 v = finalClipRegion;
+			if (Mathf.Abs(p.x - v.x) > v.z * 0.5f || Mathf.Abs(p.y - v.y) > v.w * 0.5f) return false;
+		}
+		UIPanel tUp = transform.parent != null ? NGUITools.FindInParents<UIPanel>(transform.parent) : null;
+		return tUp == null || tUp.IsVisible(_worldPos);
+	}
+
 	public static int nextUnusedDepth {
 		get {
 			int tMax = int.MinValue;

@@ -12,7 +12,4 @@ public abstract class UIRect : MonoBehaviour {
 	public float finalAlpha {
 		get { UIRect tP = parent; return tP != null ? tP.finalAlpha * alpha : alpha; }
 	}
-
-	public GameObject cachedGameObject { get { return gameObject; } }
-	public Transform cachedTransform { get { return transform; } }
 }

@@ -115,10 +115,6 @@ public abstract class UITweener : MonoBehaviour {
 
 	public void SetOnFinished(EventDelegate.Callback _del) { EventDelegate.Set(onFinished, _del); }
 	public void AddOnFinished(EventDelegate.Callback _del) { EventDelegate.Add(onFinished, _del); }
-	public void RemoveOnFinished(EventDelegate _del) { EventDelegate.Remove(onFinished, _del); }
-
-	public virtual void SetStartToCurrentValue() {}
-	public virtual void SetEndToCurrentValue() {}
 
 	// reuses the GameObject's ungrouped tween of this kind (its callbacks cleared) or adds one
 	public static T Begin<T>(GameObject _go, float _duration, float _delay = 0f) where T : UITweener {
@@ -156,8 +152,6 @@ public class TweenPosition : UITweener {
 	}
 
 	protected override void OnUpdate(float _f, bool _isFinished) { value = from * (1f - _f) + to * _f; }
-	public override void SetStartToCurrentValue() { from = value; }
-	public override void SetEndToCurrentValue() { to = value; }
 
 	public static TweenPosition Begin(GameObject _go, float _duration, Vector3 _pos, bool _worldSpace = false) {
 		TweenPosition c = Begin<TweenPosition>(_go, _duration);
@@ -174,8 +168,6 @@ public class TweenScale : UITweener {
 	public Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
 
 	protected override void OnUpdate(float _f, bool _isFinished) { value = from * (1f - _f) + to * _f; }
-	public override void SetStartToCurrentValue() { from = value; }
-	public override void SetEndToCurrentValue() { to = value; }
 
 	public static TweenScale Begin(GameObject _go, float _duration, Vector3 _scale) {
 		TweenScale c = Begin<TweenScale>(_go, _duration);
@@ -189,8 +181,6 @@ public class TweenRotation : UITweener {
 	public Vector3 from, to;
 
 	protected override void OnUpdate(float _f, bool _isFinished) { transform.localEulerAngles = from * (1f - _f) + to * _f; }
-	public override void SetStartToCurrentValue() { from = transform.localEulerAngles; }
-	public override void SetEndToCurrentValue() { to = transform.localEulerAngles; }
 
 	public static TweenRotation Begin(GameObject _go, float _duration, Quaternion _rot) {
 		TweenRotation c = Begin<TweenRotation>(_go, _duration);
@@ -212,8 +202,6 @@ public class TweenColor : UITweener {
 	protected override void OnUpdate(float _f, bool _isFinished) {
 		value = new Color(from.r + (to.r - from.r) * _f, from.g + (to.g - from.g) * _f, from.b + (to.b - from.b) * _f, from.a + (to.a - from.a) * _f);
 	}
-	public override void SetStartToCurrentValue() { from = value; }
-	public override void SetEndToCurrentValue() { to = value; }
 
 	public static TweenColor Begin(GameObject _go, float _duration, Color _color) {
 		TweenColor c = Begin<TweenColor>(_go, _duration);
@@ -233,8 +221,6 @@ public class TweenAlpha : UITweener {
 	}
 
 	protected override void OnUpdate(float _f, bool _isFinished) { value = Mathf.Lerp(from, to, _f); }
-	public override void SetStartToCurrentValue() { from = value; }
-	public override void SetEndToCurrentValue() { to = value; }
 
 	public static TweenAlpha Begin(GameObject _go, float _duration, float _alpha) {
 		TweenAlpha c = Begin<TweenAlpha>(_go, _duration);

@@ -13,11 +13,12 @@ public class UIWidget : UIRect {
 
 	public virtual int width { get { return mWidth; } set { SetDimensions(value, mHeight); } }
 	public virtual int height { get { return mHeight; } set { SetDimensions(mWidth, value); } }
-	public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
 	public Color color { get { return mColor; } set { mColor = value; } }
 	public override float alpha { get { return mColor.a; } set { mColor.a = value; } }
 	public UIPanel panel { get { return NGUITools.FindInParents<UIPanel>(gameObject); } }
 	public bool isVisible { get { return enabled && gameObject.activeInHierarchy && finalAlpha > 0.001f; } }
+	// touch order: panel depth first, then widget depth
+	public int raycastDepth { get { UIPanel p = panel; return p != null ? p.depth * 1000 + depth : depth; } }
 	public Vector2 pivotOffset { get { return NGUIMath.GetPivotOffset(mPivot); } }
 
 	// as NGUI: a new pivot keeps the rectangle where it is, so the transform moves

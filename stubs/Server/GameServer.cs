@@ -95,7 +95,7 @@ namespace RgServer
 			{
 				try
 				{
-					if (tPath.EndsWith("/notice"))
+					if (tPath.EndsWith("/notice") || tPath.EndsWith(".txt"))
 					{
 						tAns = A("board", state.notice);
 					}

@@ -20,7 +20,7 @@ namespace UnityEngine
 		{
 			this.url = url;
 			if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)) {
-				mTask = Fetch();
+				mTask = Fetch(Route(url));
 			} else if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) {
 				try {
 					mBytes = File.ReadAllBytes(new Uri(url).LocalPath);
@@ -32,10 +32,21 @@ namespace UnityEngine
 			}
 		}
 
-		async Task Fetch()
+		// The device's network setting: with RG_SERVER set, a request for any host but this machine goes to RG_SERVER
+		// (same path and query), so no run reaches the hosts that the code names.
+		static string Route(string _url)
+		{
+			string tServer = Environment.GetEnvironmentVariable("RG_SERVER");
+			Uri tUri = new Uri(_url);
+			if (string.IsNullOrEmpty(tServer) || tUri.IsLoopback) return _url;
+			Debug.Log("WWW: " + _url + " goes to " + tServer);
+			return tServer.TrimEnd('/') + tUri.PathAndQuery;
+		}
+
+		async Task Fetch(string _url)
 		{
 			try {
-				using (var r = await sHttp.GetAsync(url).ConfigureAwait(false)) {
+				using (var r = await sHttp.GetAsync(_url).ConfigureAwait(false)) {
 					mBytes = await r.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
 					if ((int)r.StatusCode >= 400) mError = (int)r.StatusCode + " " + r.ReasonPhrase;
 				}
