@@ -130,13 +130,15 @@ namespace RgPlayer {
 			return tMain;
 		}
 
-		// the screen opener UMain.Update<screen>(...) with default arguments
+		// the screen opener UMain.Update<screen>(...) with default arguments; else the dialog UWinTool.Show<screen>(uMain, ...)
 		public static void Open(string _screen) {
 			object tMain = UMain();
-			MethodInfo m = tMain.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-				.Where(x => x.Name == "Update" + _screen).OrderBy(x => x.GetParameters().Length).FirstOrDefault();
+			MethodInfo m = tMain.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).Concat(typeof(com.rg.RgOne.UWinTool).GetMethods())
+				.Where(x => x.Name == (x.IsStatic ? "Show" : "Update") + _screen).OrderBy(x => x.GetParameters().Length).FirstOrDefault();
 			if (m == null) throw new ArgumentException("UMain has no Update" + _screen);
-			m.Invoke(tMain, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Select(Default).ToArray(), null);
+			object[] tArgs = m.GetParameters().Select(Default).ToArray();
+			if (m.IsStatic) tArgs[0] = tMain;
+			m.Invoke(m.IsStatic ? null : tMain, BindingFlags.DoNotWrapExceptions, null, tArgs, null);
 		}
 
 		// RgNetwork.SendHttp(uMain, name, params[, ...]) as the missing menu button would send it

@@ -288,6 +288,7 @@ namespace com.rg.RgOne
 			tServInputBG.SetStyle(UIBasicSprite.Type.Sliced);
 			tServInputBG.SetWH(540, 60);
 			tServInputBG.SetAlpha(0.5f);
+			tServInputBG.GetEventLis(true, true).onClick += delegate(GameObject _go) { ChouseSevr(); };
 
 
 			mServTxt = RgCreator.CreateText(mLoginCont, mSelectedServerData.n, 0, -80, 9, 24, UIWidget.Pivot.Center, 0,

@@ -41,7 +41,12 @@ public class RgContainer
 	/// <summary> 销毁 GameObject(连同子容器和注册的更新) </summary>
 	public virtual void Dispose()
 	{
-		if (go != null) UnityEngine.Object.Destroy(go);
+		if (go != null)
+		{
+			// Destroy 到帧末才生效; 注册的回调(含子容器的)此刻就停
+			foreach (RgUpdater tUpdater in go.GetComponentsInChildren<RgUpdater>(true)) tUpdater.enabled = false;
+			UnityEngine.Object.Destroy(go);
+		}
 		go = null;
 		tf = null;
 		uiPanel = null;

@@ -17,8 +17,8 @@ namespace com.rg.RgOne
 			theSDK = CreateSDK();
 			TheSDK.instance = theSDK;
 			Debug.Log("RgOne: SDK " + theSDK.GetType().Name + ", member " + theSDK.getPhpMemberFile() + ", res " + theSDK.getBaseResUrl()
-				+ ", notice " + theSDK.getNoticeUrl() + ", version " + theSDK.getVersionShow() + " (" + theSDK.getVersionCode() + ")"
-				+ ", channel " + theSDK.GetChannelName() + " (" + theSDK.GetChannelID() + ")");
+				+ ", notice " + theSDK.getNoticeUrl() + ", pwd " + theSDK.getUskPwdUrl() + ", version " + theSDK.getVersionShow() + " (" + theSDK.getVersionCode() + ")"
+				+ ", channel " + theSDK.GetChannelName() + " (" + theSDK.GetChannelID() + "), currency " + theSDK.GetCurrencyName() + ", device " + theSDK.GetDeviceId());
 		}
 
 		private void Start()
