@@ -44,8 +44,10 @@ public static class UtilUI
 		bool _softClip = true, Vector2 _softness = default(Vector2))
 	{
 		RgContainer tClip = RgCreator.CreateContainer(_parent, "mask", _pos.x, _pos.y, _depth, _pos.z);
+		// 面板深度不随父级累加: 遮罩面板放在所在窗口面板之上, 列表才不被窗口的底板挡住
+		UIPanel tOwner = NGUITools.FindInParents<UIPanel>(_parent.go);
 		UIPanel tPanel = tClip.SetPanel(false);
-		tPanel.depth = _panelDepth;
+		tPanel.depth = (tOwner != null ? tOwner.depth + 1 : 0) + _panelDepth;
 		tPanel.clipping = _softClip ? UIPanel.Clipping.SoftClip : UIPanel.Clipping.ConstrainButDontClip;
 		tPanel.baseClipRegion = _clip;
 		tPanel.clipSoftness = _softness;
