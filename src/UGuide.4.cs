@@ -1492,7 +1492,7 @@ namespace com.rg.RgOne
 																																																						if (flag188)
 																																																						{
 																																																							RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_one_one), 0);
-																																																							Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty);
+																																																							Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_one_one);
 																																																							World.instance.StartFight();
 																																																						}
 																																																						else
