@@ -11,7 +11,7 @@ namespace com.rg.RgOne
 		public static string APP_DATAPath { get { return Application.dataPath; } }
 		public const string ATLAS_INTERNAL_BASE = "internalNGUI/Atlas/Base/Base";
 
-		//界面设计尺寸 (UI 坐标)
+		//屏幕尺寸 (界面坐标)
 		public static float screenToAppWidth = 1280f;
 		public static float screenToAppHeight = 800f;
 

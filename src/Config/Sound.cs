@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 声音管理。没有音频设备：只记录播放了什么 (ESound)，背景音乐各占一个通道
+/// 声音管理。没有音频设备：声音 (ESound) 只有音量与长度，背景音乐各占一个通道
 /// </summary>
 public class Sound
 {
@@ -12,23 +12,12 @@ public class Sound
 
 	public ESound mAccountESound;
 	public ESound mHomeESound;
-	public ESound mVictoryESound;
-	public ESound mFightResultESound;
 	//播放记录
 	public List<ESound> mPlayList = new List<ESound>();
 
 	private ESound Add(string _name)
 	{
 		return ESound.Create(null, _name);
-	}
-
-	private ESound Remove(ESound _sound)
-	{
-		if (_sound != null)
-		{
-			_sound.Pause();
-		}
-		return null;
 	}
 
 	public void Play(string _name)
@@ -38,18 +27,16 @@ public class Sound
 
 	public void PlayAccount()
 	{
-		Remove(mAccountESound);
 		mAccountESound = Add("internalSound/Music/account");
 	}
 
 	public void RemoveAccount()
 	{
-		mAccountESound = Remove(mAccountESound);
+		mAccountESound = null;
 	}
 
 	public void PlayHome()
 	{
-		Remove(mHomeESound);
 		mHomeESound = Add("internalSound/Music/home");
 	}
 
@@ -68,18 +55,15 @@ public class Sound
 
 	public void PlayVictory()
 	{
-		Remove(mVictoryESound);
-		mVictoryESound = Add("internalSound/Music/victory");
+		Add("internalSound/Music/victory");
 	}
 
 	public void RemoveVictory()
 	{
-		mVictoryESound = Remove(mVictoryESound);
 	}
 
 	public void RemoveFightResult()
 	{
-		mFightResultESound = Remove(mFightResultESound);
 	}
 
 	/// <summary>
@@ -97,7 +81,6 @@ public class Sound
 			_onLoad();
 		}
 		//空白占位声音长度为 0，立即播完
-		tSound.audioSource.isPlaying = false;
 		if (_onEnd != null)
 		{
 			_onEnd(true);
@@ -107,13 +90,12 @@ public class Sound
 }
 
 /// <summary>
-/// 一个正在播放的声音 (无音频设备：只保存名字与状态)
+/// 一个正在播放的声音 (无音频设备：只有音量与长度)
 /// </summary>
 public class ESound
 {
 	public class Clip
 	{
-		public string name;
 		public float length;
 	}
 
@@ -121,23 +103,19 @@ public class ESound
 	{
 		public Clip clip;
 		public float volume = 1f;
-		public bool isPlaying = true;
 	}
 
-	public GameObject go;
 	public Source audioSource = new Source();
 
 	public static ESound Create(GameObject _go, string _name)
 	{
 		ESound tSound = new ESound();
-		tSound.go = _go;
-		tSound.audioSource.clip = new Clip { name = _name };
+		tSound.audioSource.clip = new Clip();
 		Sound.instance.mPlayList.Add(tSound);
 		return tSound;
 	}
 
 	public void Pause()
 	{
-		audioSource.isPlaying = false;
 	}
 }

@@ -98,12 +98,5 @@ namespace com.rg.RgOne
 		public DNetGwar dGwaruserdek;
 		public DNetGwarrecord dGwarrecord;
 		public DNetGwarweekawd dGwarweekawd;
-
-		/// <summary> 重新开始游戏时清空 </summary>
-		public static void Clear()
-		{
-			inst = new Dt();
-			isClickMakeCard = false;
-		}
 	}
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// 玩家角色信息 (home answer "cub"). e and p are "current/max" strings.
+/// 玩家角色信息 (answer key "dCub"). e and p are "current/max" strings.
 /// </summary>
 public class MCub
 {

@@ -1,16 +1,14 @@
 using LitJson;
 
 /// <summary>
-/// 一次请求的应答: the request name and its parsed JSON answer, with the keys the account screen reads.
+/// 一次请求的应答: the parsed JSON answer, with the keys the account screen reads.
 /// </summary>
 public class RgModel
 {
-	public string name;
 	public JsonData data;
 
-	public RgModel(string _name, JsonData _data)
+	public RgModel(JsonData _data)
 	{
-		name = _name;
 		data = _data;
 	}
 

@@ -73,7 +73,6 @@ public class RgContainer
 
 	public float Z
 	{
-		get { return tf.localPosition.z; }
 		set { Vector3 p = tf.localPosition; p.z = value; tf.localPosition = p; }
 	}
 

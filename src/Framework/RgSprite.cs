@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary> 精灵(UISprite), 图集和精灵名只有名字 </summary>
 public class RgSprite : RgView
 {

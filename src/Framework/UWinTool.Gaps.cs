@@ -215,7 +215,7 @@ namespace com.rg.RgOne
 				delegate (RgContainer _c) { UtilIcon.GetUnitIcon(_unit, _c); GetUnitStar(_unit, _c, -40, -60, 5, 0, 16); });
 		}
 
-		/// <summary> 素材式神的卡(同 ShowMonsterCard, 参数顺序不同) </summary>
+		/// <summary> 素材式神的卡(同 ShowMonsterCard, 无星级, 参数顺序不同) </summary>
 		public static void ShowMaterialCard(RgContainer _parent, RDUnit _unit, float _x, float _y, int _depth, MDele.MCallback _sul,
 			MDele.MCallback _cal, float _z, int _style, int _type)
 		{

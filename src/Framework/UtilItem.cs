@@ -10,7 +10,7 @@ public static class UtilItem
 	/// <summary> 式神小头像(图集精灵) </summary>
 	public static KeyValuePair<string, string> GetUnitIconInfo(RDUnit _unit)
 	{
-		return new KeyValuePair<string, string>("icon_unit_" + _unit.kindId, ATLAS_UNIT);
+		return GetFriendHeadInfo(_unit.kindId);
 	}
 
 	/// <summary> 玩家头像(大贴图), 用式神的形象 </summary>

@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using com.rg.RgOne;
-
 /// <summary>
 /// 当前关卡 tLevel(选关时设置, 下一关/再打一次时改写)和它所在的区块(地图)或城, 竞技时也是它.
 /// </summary>

@@ -128,7 +128,7 @@ public class RgNetwork
 		{
 			tError = (string)tData["error"];
 		}
-		RgModel tModel = new RgModel(_id, tData);
+		RgModel tModel = new RgModel(tData);
 		Answer tAnswer;
 		if (tError != null)
 		{

@@ -17,8 +17,6 @@ public class EHomeScene
 
 	public GameObject go;
 	public Dictionary<Cf.BuildEnum, EHomeAIHouse> mBuildDic = new Dictionary<Cf.BuildEnum, EHomeAIHouse>();
-	//召唤中心里的银币
-	public int mSilver;
 
 	public static EHomeScene Create()
 	{
@@ -69,6 +67,5 @@ public class EHomeScene
 	/// <summary> 召唤中心的银币数 </summary>
 	public void UpdateSilverInBuild(int _silver)
 	{
-		mSilver = _silver;
 	}
 }

@@ -1,5 +1,3 @@
-using com.rg.RgOne;
-
 /// <summary>
 /// 下载/读取数据库的进度: 说明文字和百分比. 登录后 UAccount 显示它, 读完后 RemoveDownload
 /// </summary>

@@ -118,7 +118,6 @@ public class UMain : RgContainer
 	public void UpdateWinAd() { Open(ref uWinAd).Init(this); }
 	public void UpdateWinAmuletHelp() { Open(ref uWinAmuletHelp).Init(this); }
 	public void UpdateWinAWardRule() { Open(ref uWinAwardRule).Init(this); }
-	public void UpdateWinChat() { Open(ref uWinChat).Init(this); }
 	public void UpdateWinDefense() { Open(ref uWinDefense).Init(this); }
 	public void UpdateWinFightResultAward() { Open(ref uWinFightResultAward).Init(this); }
 	public void UpdateWinFightSet() { Open(ref uWinFightSet).Init(this); }
@@ -166,14 +165,10 @@ public class UMain : RgContainer
 	public void UpdateHomeMenu() { Open(ref uHomeMenu, "UHomeMenu"); }
 	public void UpdateInitial() { UpdateInitial(false); }
 	public void UpdateInitial(bool _isGuide) { Open(ref uInitial, "UInitial"); }
-	public void UpdateRunHorse() { Open(ref uRunHorse, "URunHorse"); }
 	public void UpdateWinFirstPay() { Open(ref uWinFirstPay, "UWinFirstPay"); }
 	public void UpdateWinGFTeam() { Open(ref uWinGFTeam, "UWinGFTeam"); }
 	public void UpdateUWinGhostRule() { Open(ref uWinGhostRule, "UWinGhostRule"); }
-	public void UpdateWinLvUp() { Open(ref uWinLvUp, "UWinLvUp"); }
 	public void UpdateWinPetEvolution() { Open(ref uWinPetEvolution, "UWinPetEvolution"); }
-	public void UpdateWinPetResolve() { Open(ref uWinPetResolve, "UWinPetResolve"); }
-	public void UpdateWinRune() { Open(ref uWinRune, "UWinRune"); }
 	public void UpdateWinSelectLevels() { Open(ref uWinSelectLevels, "UWinSelectLevels"); }
 	public void UpdateWinShiLianTa() { Open(ref uWinShiLianTa, "UWinShiLianTa"); }
 	public void UpdateWinTavern() { Open(ref uWinTavern, "UWinTavern"); }
@@ -182,7 +177,6 @@ public class UMain : RgContainer
 
 	#region 关闭
 	public void RemoveAccount() { uAccount = UtilG.Destory(uAccount); }
-	public void RemoveAsset() { uAsset = UtilG.Destory(uAsset); }
 	public void RemoveLoading() { uLoading = UtilG.Destory(uLoading); }
 	public void RemoveGuide() { uGuide = UtilG.Destory(uGuide); }
 	public void RemoveFightResult() { uFightResult = UtilG.Destory(uFightResult); }
@@ -196,7 +190,6 @@ public class UMain : RgContainer
 	public void RemoveWinAd() { uWinAd = UtilG.Destory(uWinAd); }
 	public void RemoveWinAmuletHelp() { uWinAmuletHelp = UtilG.Destory(uWinAmuletHelp); }
 	public void RemoveWinAWardRule() { uWinAwardRule = UtilG.Destory(uWinAwardRule); }
-	public void RemoveWinChat() { uWinChat = UtilG.Destory(uWinChat); }
 	public void RemoveWinDefense() { uWinDefense = UtilG.Destory(uWinDefense); }
 	public void RemoveWinFightResultAward() { uWinFightResultAward = UtilG.Destory(uWinFightResultAward); }
 	public void RemoveWinFightSet() { uWinFightSet = UtilG.Destory(uWinFightSet); }
@@ -211,7 +204,6 @@ public class UMain : RgContainer
 	public void RemoveWinGhost() { uWinGhost = UtilG.Destory(uWinGhost); }
 	public void RemoveWinGhostAwardRank() { uWinGhostAwardRank = UtilG.Destory(uWinGhostAwardRank); }
 	public void RemoveWinGhostPtRank() { uWinGhostPtRank = UtilG.Destory(uWinGhostPtRank); }
-	public void RemoveUWinGuide() { uWinGuide = UtilG.Destory(uWinGuide); }
 	public void RemoveWinGuild() { uWinGuild = UtilG.Destory(uWinGuild); }
 	public void RemoveWinGuildHad() { uWinGuildHad = UtilG.Destory(uWinGuildHad); }
 	public void RemoveWinGuildMember() { uWinGuildMember = UtilG.Destory(uWinGuildMember); }
@@ -231,7 +223,6 @@ public class UMain : RgContainer
 	public void RemoveWinSummonRankGacha() { uWinSummonRankGacha = UtilG.Destory(uWinSummonRankGacha); }
 	public void RemoveWinSummonTreasure() { uWinSummonTreasure = UtilG.Destory(uWinSummonTreasure); }
 	public void RemoveWinTask() { uWinTask = UtilG.Destory(uWinTask); }
-	public void RemoveWinTeam() { uWinTeam = UtilG.Destory(uWinTeam); }
 	public void RemoveWinUserAgreement() { uWinUserAgreement = UtilG.Destory(uWinUserAgreement); }
 	public void RemoveWinWaiyumenMes() { uWinWaiyumenMes = UtilG.Destory(uWinWaiyumenMes); }
 	public void RemoveWinWakeResult() { uWinWakeResult = UtilG.Destory(uWinWakeResult); }
@@ -244,16 +235,9 @@ public class UMain : RgContainer
 	public void RemoveHomeMenu() { uHomeMenu = UtilG.Destory(uHomeMenu); }
 	public void RemoveInitial() { uInitial = UtilG.Destory(uInitial); }
 	public void RemoveRunHorse() { uRunHorse = UtilG.Destory(uRunHorse); }
-	public void RemoveWinFirstPay() { uWinFirstPay = UtilG.Destory(uWinFirstPay); }
-	public void RemoveWinGFTeam() { uWinGFTeam = UtilG.Destory(uWinGFTeam); }
-	public void RemoveUWinGhostRule() { uWinGhostRule = UtilG.Destory(uWinGhostRule); }
 	public void RemoveWinLvUp() { uWinLvUp = UtilG.Destory(uWinLvUp); }
-	public void RemoveWinPetEvolution() { uWinPetEvolution = UtilG.Destory(uWinPetEvolution); }
-	public void RemoveWinPetResolve() { uWinPetResolve = UtilG.Destory(uWinPetResolve); }
 	public void RemoveWinRune() { uWinRune = UtilG.Destory(uWinRune); }
 	public void RemoveWinSelectLevels() { uWinSelectLevels = UtilG.Destory(uWinSelectLevels); }
-	public void RemoveWinShiLianTa() { uWinShiLianTa = UtilG.Destory(uWinShiLianTa); }
-	public void RemoveWinTavern() { uWinTavern = UtilG.Destory(uWinTavern); }
 	public void RemoveWinUnderCity() { uWinUnderCity = UtilG.Destory(uWinUnderCity); }
 	#endregion
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.rg.RgOne;
 
 /// <summary>
 /// 战斗菜单: 左下角的暂停按钮(战斗暂停, 打开战斗设置窗口 UWinFightSet 显示已得的掉落)和自动按钮
@@ -29,7 +28,7 @@ public class UMenu : RgContainer
 		mRt.uWinFightSet.LoadContent();
 	}
 
-	/// <summary> 从设置窗口回到战斗: 暂停按钮回到"继续"状态, 战斗恢复 </summary>
+	/// <summary> 从设置窗口回到战斗: 战斗恢复 </summary>
 	public void SetPauseNextState()
 	{
 		Time.timeScale = 1f;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.rg.RgOne;
 
 /// <summary>
 /// 聊天窗口. 聊天内容来自聊天服务, 不在本工程里; 这里有当前聊天对象 curUser, 屏蔽名单,

@@ -1,5 +1,3 @@
-using com.rg.RgOne;
-
 /// <summary>
 /// 式神窗口. 引导里 RuneInfo 打开式神的符文信息, 打开后回调
 /// </summary>

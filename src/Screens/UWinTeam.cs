@@ -10,10 +10,8 @@ public class UWinTeam : UWin
 	public Dictionary<int, RDUnit> mWeFarUnitData = new Dictionary<int, RDUnit>();
 	public Dictionary<int, RDUnit> mEnemyNearUnitData = new Dictionary<int, RDUnit>();
 	public Dictionary<int, RDUnit> mEnemyFarUnitData = new Dictionary<int, RDUnit>();
-	public UtilValueClass.ValueEnum levelKind;
 
 	public void SetLevel(UtilValueClass.ValueEnum _kind)
 	{
-		levelKind = _kind;
 	}
 }

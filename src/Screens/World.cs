@@ -45,7 +45,6 @@ public class World
 
 	public PolicyCenter policyCenterWe;
 	public PolicyCenter policyCenterEnemy;
-	public bool isFighting;
 
 	public World()
 	{
@@ -59,18 +58,15 @@ public class World
 		policyCenterWe = new PolicyCenter();
 		policyCenterEnemy = new PolicyCenter();
 		Dt.inst.isWinOrLoser = Result.None;
-		isFighting = true;
 	}
 
 	public void StopFightImmediately()
 	{
-		isFighting = false;
 	}
 
 	/// <summary> 结算: 战斗停下, 打开结算界面(结果在 Dt.inst.isWinOrLoser) </summary>
 	public void SetBattleResult(Cf.FightResultEnum _result)
 	{
-		isFighting = false;
 		UI.instance.uMain.UpdateFightResult();
 	}
 
@@ -79,7 +75,6 @@ public class World
 	{
 		policyCenterWe = null;
 		policyCenterEnemy = null;
-		isFighting = false;
 	}
 
 	/// <summary> 公会战一局的结果: [0] 存活的单位数, [1] 阵亡的单位数 </summary>

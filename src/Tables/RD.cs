@@ -20,9 +20,9 @@ public class RD
 		return tRows == null ? new List<T>() : JsonMapper.ToObject<List<T>>(tRows.ToJson());
 	}
 
-	internal static int I(JsonData _row, string _key, int _default = 0)
+	internal static int I(JsonData _row, string _key)
 	{
-		return _row.ContainsKey(_key) ? (int)_row[_key] : _default;
+		return _row.ContainsKey(_key) ? (int)_row[_key] : 0;
 	}
 
 	internal static float F(JsonData _row, string _key)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.rg.RgOne;
 
 /// <summary>
 /// 地图 (DB 表 RDMap): 地图 → 区块 → 关卡. 关卡 id = 区块 id * 100 + 序号 (每区块 7 关)
@@ -40,8 +39,6 @@ public class RDMap
 	public static List<RDMap> list = new List<RDMap>();
 	private static Dictionary<int, Levels> mLevelDic = new Dictionary<int, Levels>();
 
-	public int id;
-	public string name;
 	public List<Block> blocks = new List<Block>();
 
 	/// <summary> 关卡 (副本), 没有时为 null </summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-/// <summary> 场景 (DB 表 RDScene: id, name, point0/point1 = 双方出生点 "x,y,z") </summary>
+/// <summary> 场景 (DB 表 RDScene: id); point0/point1 = 双方出生点 "x,y,z" </summary>
 public class RDScene
 {
 	private const int HOME_ID = 1;
@@ -8,7 +8,6 @@ public class RDScene
 	private static Dictionary<int, RDScene> dic = new Dictionary<int, RDScene>();
 
 	public int id;
-	public string name;
 	public string point0;
 	public string point1;
 

@@ -13,9 +13,9 @@ public class RgAsset
 	public static bool dbLoadComplete;
 	/// <summary> 进入主页后 UAccount 置 true </summary>
 	public static bool dbLoadOver;
-	/// <summary> 已装载的表数 / 表总数 </summary>
+	/// <summary> UAccount 复位的装载进度 (没有读取者) </summary>
 	public static int dbCurrent;
-	public static int dbTotal = 1;
+	public static int dbTotal;
 
 	private static string mDbText;
 	private static JsonData mDb;
@@ -39,11 +39,10 @@ public class RgAsset
 		});
 	}
 
-	/// <summary> 主页数据到达后解析主资源 (DB), 进度显示在 uAsset, 然后交给 UAccount.ProcessData </summary>
+	/// <summary> 主页数据到达后: 进度显示在 uAsset, 然后交给 UAccount.ProcessData </summary>
 	public void InitMainAsset()
 	{
 		UMain tMain = UI.instance.uMain;
-		dbTotal = GetDB().Count;
 		tMain.uAsset.UpdateProgress(100f);
 		tMain.uAccount.ProcessData();
 	}
@@ -53,22 +52,20 @@ public class RgAsset
 	/// </summary>
 	public static void LoadDB()
 	{
-		dbCurrent = 0;
-		dbTotal = GetDB().Count;
-		RDItem.Load(); dbCurrent++;
-		RDSkill.Load(); dbCurrent++;
-		RDUnit.Load(); dbCurrent++;
-		RDUnitDesc.Load(); dbCurrent++;
-		RDRune.Load(); dbCurrent++;
-		RDBuild.Load(); dbCurrent++;
-		RDMap.Load(); dbCurrent++;
-		RDScene.Load(); dbCurrent++;
-		RDPVPWeeklyAward.Load(); dbCurrent++;
-		RDVIP.Load(); dbCurrent++;
-		RDGachaHelp.InitAll(); dbCurrent++;
-		RDGFHelp.InitAll(); dbCurrent++;
-		RDGhostHelp.InitAll(); dbCurrent++;
-		RDUseRule.InitAll(); dbCurrent++;
+		RDItem.Load();
+		RDSkill.Load();
+		RDUnit.Load();
+		RDUnitDesc.Load();
+		RDRune.Load();
+		RDBuild.Load();
+		RDMap.Load();
+		RDScene.Load();
+		RDPVPWeeklyAward.Load();
+		RDVIP.Load();
+		RDGachaHelp.InitAll();
+		RDGFHelp.InitAll();
+		RDGhostHelp.InitAll();
+		RDUseRule.InitAll();
 		dbLoadComplete = true;
 	}
 

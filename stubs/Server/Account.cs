@@ -1,5 +1,4 @@
 // Stand-in for the game's server: the account server (member.php) and a player's entry into a world (login, home).
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using Ans = System.Collections.Generic.Dictionary<string, object>;
@@ -113,16 +112,14 @@ namespace RgServer
 			return A("dNeedSignUserAgreement", !tAcc.agreed, "dPlayerName", tP.n);
 		}
 
-		/// <summary> the home answer: guide progress (done steps), sign-in days and the player's data </summary>
+		/// <summary> the home answer: guide progress (done steps), the sign-in record (RDSignin reads nothing: empty) and the player's data </summary>
 		private Ans Home(Player _p, NameValueCollection _q)
 		{
 			foreach (string tKey in new[] { "mac", "os", "ptype", "imei" })
 			{
 				_p.device[tKey] = _q[tKey] ?? string.Empty;
 			}
-			int tDay = Now() / 86400 + 1;
-			if (!_p.signin.Contains(tDay)) _p.signin.Add(tDay);
-			Ans tAns = A("guide", _p.guide, "signin", A("days", _p.signin.Count, "today", tDay), "stat", string.Empty,
+			Ans tAns = A("guide", _p.guide, "signin", new Ans(), "stat", string.Empty,
 				"dCsb", A("s", 0), "dGhostMap", A("isshow", 1, "isopen", GhostLeft() > 0 ? 1 : 0), "dActivityNews", A("ts", state.news));
 			foreach (Gacha tG in state.gachas)
 			{
@@ -155,7 +152,7 @@ namespace RgServer
 		{
 			switch (_flag)
 			{
-				case 2: _p.pvp += _num; break;
+				case 2: break; // arena currency: no answer shows it
 				case 3: _p.gf += _num; break;
 				case 4: _p.power += _num; break;
 				case 5: _p.g += _num; break;

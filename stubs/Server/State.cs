@@ -39,14 +39,14 @@ namespace RgServer
 	public class Account { public string uid, username, password, mail, code, device; public bool agreed; public int last; }
 
 	/// <summary>
-	/// a character on one world: s gold, g gems, gf guild coins, gwp guild war power, pvp arena currency, gi/m guild and rank
+	/// a character on one world: s gold, g gems, gf guild coins, gwp guild war power, gi/m guild and rank
 	/// (1 member, 2 vice, 3 master), apply the guild applied to, title the weekly title (1..15), guide the done guide steps,
 	/// progress task progress ("task id") and counters, shop* the magic shop's slots / renewals / renewal time
 	/// </summary>
 	public class Player
 	{
 		public string uid, n, joined;
-		public int server, l = 1, exp, s, g, img, v, power = 60, pvp, pvpPoint, gf, gwp = 5, cbfa, reviewed, gi, m, score, title = 1, slot = 50;
+		public int server, l = 1, exp, s, g, img, v, power = 60, pvpPoint, gf, gwp = 5, cbfa, reviewed, gi, m, score, title = 1, slot = 50;
 		public int plutus, plutusMax = 3, onlineSec, ghostPt, ghostHurt, apply, shopSlots = 6, shopRoll;
 		public long shopTime;
 		public List<Unit> units = new List<Unit>();
@@ -56,10 +56,9 @@ namespace RgServer
 		public Dictionary<string, string> device = new Dictionary<string, string>();
 		public Dictionary<string, int> progress = new Dictionary<string, int>();
 		public List<int> tasksDone = new List<int>(), onlineDone = new List<int>(), shopBought = new List<int>(), fights = new List<int>();
-		public Dictionary<string, int> guildBuys = new Dictionary<string, int>(), wish = new Dictionary<string, int>(), gachaPt = new Dictionary<string, int>();
+		public Dictionary<string, int> guildBuys = new Dictionary<string, int>(), gachaPt = new Dictionary<string, int>();
 		public List<int> defense = new List<int>(), warDefense = new List<int>();
 		public List<string> friends = new List<string>();
-		public List<int> signin = new List<int>();
 	}
 
 	/// <summary> an owned unit; star 0 = the kind's own rarity </summary>
@@ -104,5 +103,5 @@ namespace RgServer
 	/// <summary> the boss event: descends at clock second dtime, lasts etime seconds; cid3..5 the featured units </summary>
 	public class Ghost { public int dtime, etime = 86400, gattr = 1, cid3, cid4, cid5; public string ph = string.Empty, ri = string.Empty; }
 	public class News { public int id; public string title, time, des; }
-	public class Notice { public string top, mes, url; public int hid, apkcode, ipacode; public string apkurl, ipaurl, apkver, ipaver; }
+	public class Notice { public string top, mes, apkurl; public int hid, apkcode; }
 }
