@@ -12,7 +12,7 @@ namespace RgPlayer {
 		public static readonly List<string> Logs = new List<string>();
 
 		// platform: pc, android, ios, test (desktop with RG_SDK=test) or a RuntimePlatform name
-		public static void Start(string _platform = null) {
+		public static void Start(string _platform) {
 			if (_platform != null) {
 				string p = _platform.ToLowerInvariant();
 				Environment.SetEnvironmentVariable("RG_SDK", p == "test" ? "test" : null);

@@ -9,8 +9,6 @@ public class EventDelegate {
 
 	public EventDelegate(Callback _call) { mCallback = _call; }
 
-	public bool isValid { get { return mCallback != null; } }
-
 	public bool Execute() {
 		if (mCallback == null) return false;
 		mCallback();
@@ -21,8 +19,6 @@ public class EventDelegate {
 		if (_o is Callback c) return c.Equals(mCallback);
 		return _o is EventDelegate d && (ReferenceEquals(d, this) || (d.mCallback != null && d.mCallback.Equals(mCallback)));
 	}
-
-	public override int GetHashCode() { return mCallback != null ? mCallback.GetHashCode() : 0; }
 
 	// runs each callback once; one-shot ones leave the list. A callback may change the list while it runs.
 	public static void Execute(List<EventDelegate> _list) {
@@ -39,17 +35,6 @@ public class EventDelegate {
 		}
 	}
 
-	public static bool IsValid(List<EventDelegate> _list) {
-		if (_list != null) foreach (EventDelegate d in _list) if (d != null && d.isValid) return true;
-		return false;
-	}
-
-	public static EventDelegate Set(List<EventDelegate> _list, Callback _call) {
-		if (_list == null) return null;
-		_list.Clear();
-		return Add(_list, _call);
-	}
-
 	public static EventDelegate Add(List<EventDelegate> _list, Callback _call, bool _oneShot = false) {
 		if (_list == null) return null;
 		foreach (EventDelegate d in _list) if (d != null && d.Equals(_call)) return d;
@@ -58,16 +43,9 @@ public class EventDelegate {
 		return tNew;
 	}
 
-	public static void Add(List<EventDelegate> _list, EventDelegate _ev, bool _oneShot = false) {
+	public static void Add(List<EventDelegate> _list, EventDelegate _ev) {
 		if (_list == null || _ev == null) return;
 		foreach (EventDelegate d in _list) if (d != null && d.Equals(_ev)) return;
-		_list.Add(new EventDelegate(_ev.mCallback) { oneShot = _oneShot });
-	}
-
-	public static bool Remove(List<EventDelegate> _list, Callback _call) {
-		if (_list == null) return false;
-		int i = _list.FindIndex(d => d != null && d.Equals(_call));
-		if (i >= 0) _list.RemoveAt(i);
-		return i >= 0;
+		_list.Add(new EventDelegate(_ev.mCallback));
 	}
 }

@@ -2,29 +2,6 @@
 using UnityEngine;
 
 public static class NGUITools {
-	public static GameObject AddChild(GameObject _parent) {
-		GameObject tGo = new GameObject("GameObject");
-		Attach(_parent, tGo);
-		return tGo;
-	}
-
-	public static GameObject AddChild(GameObject _parent, GameObject _prefab) {
-		GameObject tGo = (GameObject)Object.Instantiate(_prefab);
-		tGo.name = _prefab.name;
-		Attach(_parent, tGo);
-		return tGo;
-	}
-
-	static void Attach(GameObject _parent, GameObject _go) {
-		if (_parent == null) return;
-		Transform t = _go.transform;
-		t.SetParent(_parent.transform, false);
-		t.localPosition = Vector3.zero;
-		t.localRotation = Quaternion.identity;
-		t.localScale = Vector3.one;
-		_go.layer = _parent.layer;
-	}
-
 	public static BoxCollider AddWidgetCollider(GameObject _go) {
 		BoxCollider tBox = _go.AddMissingComponent<BoxCollider>();
 		UpdateWidgetCollider(tBox);
@@ -44,9 +21,6 @@ public static class NGUITools {
 		_box.center = (tMin + tMax) * 0.5f;
 		_box.size = new Vector3(tMax.x - tMin.x, tMax.y - tMin.y, 0f);
 	}
-
-	public static void SetActive(GameObject _go, bool _state) { if (_go != null) _go.SetActive(_state); }
-	public static bool GetActive(GameObject _go) { return _go != null && _go.activeInHierarchy; }
 
 	public static T FindInParents<T>(GameObject _go) where T : Component {
 		for (Transform t = _go != null ? _go.transform : null; t != null; t = t.parent) {

@@ -3,13 +3,13 @@
 using System.Collections.Generic;
 
 public class UIInput : UnityEngine.MonoBehaviour {
-	public enum InputType { Standard, AutoCorrect, Password }
+	public enum InputType { Standard, Password }
 
 	public static UIInput current, selection;
 	public UILabel label;
 	public InputType inputType;
 	public int characterLimit;
-	public List<EventDelegate> onSubmit = new List<EventDelegate>(), onChange = new List<EventDelegate>();
+	public List<EventDelegate> onChange = new List<EventDelegate>();
 	string mValue = "", mDefaultText = "";
 	bool mDoInit = true;
 
@@ -54,13 +54,6 @@ public class UIInput : UnityEngine.MonoBehaviour {
 		if (_selected) selection = this;
 		else if (selection == this) selection = null;
 		UpdateLabel();
-	}
-
-	public void Submit() {
-		if (current != null) return;
-		current = this;
-		EventDelegate.Execute(onSubmit);
-		current = null;
 	}
 
 	public void UpdateLabel() {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class UILabel : UIWidget {
-	public enum Effect { None, Shadow, Outline, Outline8 }
+	public enum Effect { None, Shadow, Outline }
 	public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
 
 	struct Glyph { public float x, w; public string url; }
@@ -12,15 +12,13 @@ public class UILabel : UIWidget {
 	string mText = "";
 	int mFontSize = 16, mSpacingX, mSpacingY, mMaxLineCount;
 	Overflow mOverflow = Overflow.ShrinkContent;
-	public UIFont bitmapFont;
 	public FontStyle fontStyle;
 	public NGUIText.Alignment alignment = NGUIText.Alignment.Automatic;
 	public Effect effectStyle;
-	public Color effectColor = Color.black;
-	public Vector2 effectDistance = Vector2.one;
+	public Color effectColor;
+	public Vector2 effectDistance;
 	public bool applyGradient;
-	public Color gradientTop = Color.white, gradientBottom = Color.white;
-	public bool supportEncoding = true;
+	public Color gradientTop, gradientBottom;
 
 	public string text { get { return mText; } set { mText = value ?? ""; Fit(); } }
 	public int fontSize { get { return mFontSize; } set { mFontSize = value; Fit(); } }
@@ -57,7 +55,7 @@ public class UILabel : UIWidget {
 		float tX = 0f;
 		for (int i = 0; i < mText.Length; i++) {
 			char c = mText[i];
-			if (c == '[' && supportEncoding) {
+			if (c == '[') {
 				int tEnd = mText.IndexOf(']', i);
 				if (tEnd > i && IsTag(mText.Substring(i + 1, tEnd - i - 1), ref tUrl)) { i = tEnd; continue; }
 			}

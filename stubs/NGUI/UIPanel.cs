@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class UIPanel : UIRect {
-	public enum Clipping { None, TextureMask, SoftClip, ConstrainButDontClip }
+	public enum Clipping { None, SoftClip, ConstrainButDontClip }
 
 	public static List<UIPanel> list = new List<UIPanel>();
 	float mAlpha = 1f;

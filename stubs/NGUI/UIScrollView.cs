@@ -4,29 +4,25 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class UIScrollView : MonoBehaviour {
-	public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+	public enum Movement { Horizontal, Vertical }
 	public enum DragEffect { None, Momentum, MomentumAndSpring }
-	public delegate void OnDragNotification();
 
 	public Movement movement = Movement.Horizontal;
 	public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-	public Vector2 customMovement = Vector2.right;
-	public UIWidget.Pivot contentPivot = UIWidget.Pivot.TopLeft;
-	public bool restrictWithinPanel = true, disableDragIfFits;
-	public float momentumAmount = 35f;
+	public bool disableDragIfFits;
+	public float momentumAmount;
 	public UIProgressBar horizontalScrollBar, verticalScrollBar;
-	public OnDragNotification onDragStarted, onDragFinished;
 	bool mIgnoreBars;
 
 	public UIPanel panel { get { return GetComponent<UIPanel>(); } }
 	public bool isDragging { get; private set; }
-	public bool canMoveHorizontally { get { return movement == Movement.Horizontal || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.x != 0f); } }
-	public bool canMoveVertically { get { return movement == Movement.Vertical || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.y != 0f); } }
+	public bool canMoveHorizontally { get { return movement == Movement.Horizontal; } }
+	public bool canMoveVertically { get { return movement == Movement.Vertical; } }
 
 	protected virtual void Start() {
 		if (horizontalScrollBar != null) EventDelegate.Add(horizontalScrollBar.onChange, OnScrollBar);
 		if (verticalScrollBar != null) EventDelegate.Add(verticalScrollBar.onChange, OnScrollBar);
-		UpdateScrollbars(true);
+		UpdateScrollbars();
 	}
 
 	void OnScrollBar() {
@@ -56,12 +52,7 @@ public class UIScrollView : MonoBehaviour {
 		if (canMoveHorizontally) tMove.x = v.x - v.z * 0.5f - Mathf.Lerp(tMin.x, tMax.x - v.z, _x);
 		if (canMoveVertically) tMove.y = v.y + v.w * 0.5f - Mathf.Lerp(tMax.y, tMin.y + v.w, _y);
 		Move(tMove);
-		if (_updateScrollbars) UpdateScrollbars(false);
-	}
-
-	public void ResetPosition() {
-		Vector2 tPv = NGUIMath.GetPivotOffset(contentPivot);
-		SetDragAmount(tPv.x, 1f - tPv.y, true);
+		if (_updateScrollbars) UpdateScrollbars();
 	}
 
 	void Move(Vector3 _rel) {
@@ -72,18 +63,16 @@ public class UIScrollView : MonoBehaviour {
 
 	public void MoveRelative(Vector3 _rel) {
 		Move(_rel);
-		UpdateScrollbars(false);
+		UpdateScrollbars();
 	}
 
 	// larger content covers the whole view, smaller content stays inside it (NGUI springs there; here it is instant)
-	public bool RestrictWithinBounds(bool _instant) { return RestrictWithinBounds(_instant, true, true); }
-
-	public bool RestrictWithinBounds(bool _instant, bool _horizontal, bool _vertical) {
+	public bool RestrictWithinBounds(bool _instant) {
 		Vector3 tMin, tMax; Vector4 v;
 		if (!Content(out tMin, out tMax, out v)) return false;
 		Vector3 tOff = Vector3.zero;
-		if (_horizontal && canMoveHorizontally) tOff.x = Constrain(tMin.x, tMax.x, v.x - v.z * 0.5f, v.x + v.z * 0.5f);
-		if (_vertical && canMoveVertically) tOff.y = Constrain(tMin.y, tMax.y, v.y - v.w * 0.5f, v.y + v.w * 0.5f);
+		if (canMoveHorizontally) tOff.x = Constrain(tMin.x, tMax.x, v.x - v.z * 0.5f, v.x + v.z * 0.5f);
+		if (canMoveVertically) tOff.y = Constrain(tMin.y, tMax.y, v.y - v.w * 0.5f, v.y + v.w * 0.5f);
 		if (tOff.x * tOff.x + tOff.y * tOff.y < 0.01f) return false;
 		MoveRelative(tOff);
 		return true;
@@ -96,7 +85,7 @@ public class UIScrollView : MonoBehaviour {
 		return 0f;
 	}
 
-	public void UpdateScrollbars(bool _recalculateBounds) {
+	public void UpdateScrollbars() {
 		Vector3 tMin, tMax; Vector4 v;
 		if (!Content(out tMin, out tMax, out v)) return;
 		mIgnoreBars = true;
@@ -109,24 +98,18 @@ public class UIScrollView : MonoBehaviour {
 		if (_bar == null) return;
 		bool tLarger = _content > _view;
 		_bar.value = tLarger ? _scrolled / (_content - _view) : 0f;
-		UIScrollBar tSb = _bar as UIScrollBar;
-		if (tSb != null) tSb.barSize = tLarger ? _view / _content : 1f;
 	}
 
 	// touch forwarded by UIDragScrollView
 	public void Press(bool _pressed) {
 		if (_pressed || !isDragging) return;
 		isDragging = false;
-		if (restrictWithinPanel) RestrictWithinBounds(dragEffect == DragEffect.None);
-		if (onDragFinished != null) onDragFinished();
+		RestrictWithinBounds(dragEffect == DragEffect.None);
 	}
 
 	public void Drag() {
 		if (UICamera.currentTouch == null || (disableDragIfFits && fits)) return;
-		if (!isDragging) {
-			isDragging = true;
-			if (onDragStarted != null) onDragStarted();
-		}
+		isDragging = true;
 		Vector2 d = UICamera.currentTouch.delta;
 		MoveRelative(new Vector3(canMoveHorizontally ? d.x : 0f, canMoveVertically ? d.y : 0f, 0f));
 	}
@@ -166,7 +149,4 @@ public class UIProgressBar : MonoBehaviour {
 	}
 }
 
-public class UIScrollBar : UIProgressBar {
-	float mSize = 1f;
-	public float barSize { get { return mSize; } set { mSize = Mathf.Clamp01(value); } }
-}
+public class UIScrollBar : UIProgressBar {}

@@ -4,13 +4,12 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour {
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
+	public enum Method { Linear, EaseIn, EaseOut, BounceIn }
 	public enum Style { Once, Loop, PingPong }
 
-	public static UITweener current;
 	public Method method = Method.Linear;
 	public Style style = Style.Once;
-	public bool ignoreTimeScale = true, steeperCurves;
+	public bool ignoreTimeScale = true;
 	public float delay, duration = 1f;
 	public int tweenGroup;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
@@ -27,8 +26,6 @@ public abstract class UITweener : MonoBehaviour {
 			return mAmountPerDelta;
 		}
 	}
-
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
 
 	protected virtual void Start() { DoUpdate(); }
 	protected virtual void Update() { DoUpdate(); }
@@ -56,23 +53,18 @@ public abstract class UITweener : MonoBehaviour {
 		Sample(mFactor, true);
 		enabled = false;
 		// callbacks added while these run wait for the next end; the others stay unless one-shot
-		UITweener tBefore = current;
-		current = this;
 		List<EventDelegate> tRun = onFinished;
 		onFinished = new List<EventDelegate>();
 		EventDelegate.Execute(tRun);
 		foreach (EventDelegate d in tRun) if (d != null && !d.oneShot) EventDelegate.Add(onFinished, d);
-		current = tBefore;
 	}
 
 	public void Sample(float _factor, bool _isFinished) {
 		float v = Mathf.Clamp01(_factor);
 		switch (method) {
-			case Method.EaseIn: v = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - v)); if (steeperCurves) v *= v; break;
-			case Method.EaseOut: v = Mathf.Sin(0.5f * Mathf.PI * v); if (steeperCurves) v = 1f - (1f - v) * (1f - v); break;
-			case Method.EaseInOut: v -= Mathf.Sin(v * 2f * Mathf.PI) / (2f * Mathf.PI); break;
+			case Method.EaseIn: v = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - v)); break;
+			case Method.EaseOut: v = Mathf.Sin(0.5f * Mathf.PI * v); break;
 			case Method.BounceIn: v = Bounce(v); break;
-			case Method.BounceOut: v = 1f - Bounce(1f - v); break;
 		}
 		OnUpdate(v, _isFinished);
 	}
@@ -89,42 +81,15 @@ public abstract class UITweener : MonoBehaviour {
 
 	protected abstract void OnUpdate(float _factor, bool _isFinished);
 
-	public void Play(bool _forward) {
-		mAmountPerDelta = Mathf.Abs(amountPerDelta);
-		if (!_forward) mAmountPerDelta = -mAmountPerDelta;
-		if (!enabled) {
-			enabled = true;
-			mStarted = false;
-		}
-		DoUpdate();
-	}
-
-	public void PlayForward() { Play(true); }
-	public void PlayReverse() { Play(false); }
-
-	public void ResetToBeginning() {
-		mStarted = false;
-		mFactor = amountPerDelta < 0f ? 1f : 0f;
-		Sample(mFactor, false);
-	}
-
-	public void Toggle() {
-		mAmountPerDelta = mFactor > 0f ? -amountPerDelta : Mathf.Abs(amountPerDelta);
-		enabled = true;
-	}
-
-	public void SetOnFinished(EventDelegate.Callback _del) { EventDelegate.Set(onFinished, _del); }
-	public void AddOnFinished(EventDelegate.Callback _del) { EventDelegate.Add(onFinished, _del); }
-
 	// reuses the GameObject's ungrouped tween of this kind (its callbacks cleared) or adds one
-	public static T Begin<T>(GameObject _go, float _duration, float _delay = 0f) where T : UITweener {
+	public static T Begin<T>(GameObject _go, float _duration) where T : UITweener {
 		T c = null;
 		foreach (T t in _go.GetComponents<T>()) if (t.tweenGroup == 0) { c = t; break; }
 		if (c == null) c = _go.AddComponent<T>();
 		c.mStarted = false;
 		c.mFactor = 0f;
 		c.duration = c.mDuration = _duration;
-		c.delay = _delay;
+		c.delay = 0f;
 		c.mAmountPerDelta = _duration > 0f ? 1f / _duration : 1000f;
 		c.style = Style.Once;
 		c.onFinished.Clear();
@@ -144,18 +109,16 @@ public abstract class UITweener : MonoBehaviour {
 
 public class TweenPosition : UITweener {
 	public Vector3 from, to;
-	public bool worldSpace;
 
 	public Vector3 value {
-		get { return worldSpace ? transform.position : transform.localPosition; }
-		set { if (worldSpace) transform.position = value; else transform.localPosition = value; }
+		get { return transform.localPosition; }
+		set { transform.localPosition = value; }
 	}
 
 	protected override void OnUpdate(float _f, bool _isFinished) { value = from * (1f - _f) + to * _f; }
 
-	public static TweenPosition Begin(GameObject _go, float _duration, Vector3 _pos, bool _worldSpace = false) {
+	public static TweenPosition Begin(GameObject _go, float _duration, Vector3 _pos) {
 		TweenPosition c = Begin<TweenPosition>(_go, _duration);
-		c.worldSpace = _worldSpace;
 		c.from = c.value;
 		c.to = _pos;
 		return Land(c, _duration);
@@ -207,25 +170,6 @@ public class TweenColor : UITweener {
 		TweenColor c = Begin<TweenColor>(_go, _duration);
 		c.from = c.value;
 		c.to = _color;
-		return Land(c, _duration);
-	}
-}
-
-// alpha of the widget or panel on the same GameObject
-public class TweenAlpha : UITweener {
-	public float from = 1f, to = 1f;
-
-	public float value {
-		get { UIRect r = GetComponent<UIRect>(); return r != null ? r.alpha : 1f; }
-		set { UIRect r = GetComponent<UIRect>(); if (r != null) r.alpha = value; }
-	}
-
-	protected override void OnUpdate(float _f, bool _isFinished) { value = Mathf.Lerp(from, to, _f); }
-
-	public static TweenAlpha Begin(GameObject _go, float _duration, float _alpha) {
-		TweenAlpha c = Begin<TweenAlpha>(_go, _duration);
-		c.from = c.value;
-		c.to = _alpha;
 		return Land(c, _duration);
 	}
 }

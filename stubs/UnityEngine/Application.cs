@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine API (Unity is the host and is not rebuilt): Application, RuntimePlatform, Screen, Handheld.
+// Stand-in for Unity's engine API (Unity is the host and is not rebuilt): Application, RuntimePlatform, Handheld.
 using System;
 using System.IO;
 
@@ -24,38 +24,22 @@ namespace UnityEngine
 			set => sDataDir = value;
 		}
 
-		public static bool isEditor => false;
 		public static string dataPath => AppContext.BaseDirectory.Replace('\\', '/').TrimEnd('/');
-		public static string streamingAssetsPath => dataPath + "/StreamingAssets";
-		public static string version => "1.0";
-		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 
-		// no browser here: the address is logged and kept in EngineHost.OpenedUrls
+		// no browser here: the address is logged
 		public static void OpenURL(string url)
 		{
-			EngineHost.OpenedUrls.Add(url);
 			Debug.Log("OpenURL: " + url);
 		}
-
-		public static void Quit() => EngineHost.QuitRequested = true;
 	}
 
 	public enum RuntimePlatform
 	{
-		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11,
-		LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
+		OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
 	}
 
-	public static class Screen
-	{
-		public static int width => 960;
-		public static int height => 640;
-		public static float dpi => 160f;
-	}
-
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
+	public enum FullScreenMovieControlMode { CancelOnInput }
+	public enum FullScreenMovieScalingMode { AspectFit }
 
 	public static class Handheld
 	{

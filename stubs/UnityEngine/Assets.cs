@@ -44,45 +44,23 @@ namespace UnityEngine
 
 	public class Shader : Object
 	{
-		internal Shader() { }
-		public static Shader Find(string name) => new Shader { name = name };
 	}
 
 	public class Material : Object
 	{
 		readonly Dictionary<string, object> mProps = new Dictionary<string, object>();
 
-		internal Material() : this(new Shader()) { }
-		public Material(Shader shader) { this.shader = shader; }
-
-		public Material(Material source)
-		{
-			shader = source.shader;
-			mProps = new Dictionary<string, object>(source.mProps);
-			name = source.name;
-		}
-
-		public Shader shader { get; set; }
-		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-		public Texture mainTexture { get => mProps.TryGetValue("_MainTex", out var t) ? (Texture)t : null; set => mProps["_MainTex"] = value; }
+		public Shader shader { get; }
 		public void SetColor(string name, Color value) => mProps[name] = value;
-		public Color GetColor(string name) => mProps.TryGetValue(name, out var v) ? (Color)v : default;
 		public void SetFloat(string name, float value) => mProps[name] = value;
 		public float GetFloat(string name) => mProps.TryGetValue(name, out var v) ? (float)v : 0f;
 	}
 
-	public class AudioClip : Object
-	{
-		internal AudioClip() { }
-		public float length { get; internal set; }
-	}
-
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum FontStyle { Bold }
 
 	public struct LayerMask
 	{
 		static readonly List<string> sNames = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
-		public int value;
 
 		// no project layer table here: a name not seen before gets the next free layer
 		public static int NameToLayer(string layerName)
@@ -95,7 +73,5 @@ namespace UnityEngine
 			}
 			return i;
 		}
-
-		public static string LayerToName(int layer) => layer >= 0 && layer < sNames.Count ? sNames[layer] : string.Empty;
 	}
 }

@@ -7,7 +7,7 @@ namespace UnityEngine
 
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; }
-		public Vector3 extents { get => size * 0.5f; set => size = value * 2f; }
+		public Vector3 extents => size * 0.5f;
 		public Vector3 min => center - extents;
 		public Vector3 max => center + extents;
 
@@ -16,12 +16,6 @@ namespace UnityEngine
 			Vector3 tMin = Vector3.Min(min, point), tMax = Vector3.Max(max, point);
 			center = (tMin + tMax) * 0.5f;
 			size = tMax - tMin;
-		}
-
-		public void Encapsulate(Bounds bounds)
-		{
-			Encapsulate(bounds.min);
-			Encapsulate(bounds.max);
 		}
 	}
 }

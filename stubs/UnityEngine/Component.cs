@@ -1,20 +1,14 @@
 // Stand-in for Unity's engine API (Unity is the host and is not rebuilt): Component and Behaviour.
-using System;
-
 namespace UnityEngine
 {
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public override string name { get => gameObject?.name; set => gameObject.name = value; }
+		public override string name { get => gameObject?.name; }
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-		public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
 	}
 
 	public class Behaviour : Component

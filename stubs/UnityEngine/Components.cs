@@ -1,26 +1,19 @@
-// Stand-in for Unity's engine API (Unity is the host and is not rebuilt): renderer, animator, collider, camera, audio as holders.
+// Stand-in for Unity's engine API (Unity is the host and is not rebuilt): renderer, animator, collider, camera as holders.
 namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		public bool enabled { get; set; } = true;
-		public Material[] materials { get; set; } = new Material[0];
-		public Material[] sharedMaterials { get => materials; set => materials = value; }
-		public Material material { get => materials.Length > 0 ? materials[0] : null; set => materials = new[] { value }; }
-		public Material sharedMaterial { get => material; set => material = value; }
+		public Material[] materials { get; } = new Material[0];
 	}
 
 	// nothing animates here
 	public class Animator : Behaviour
 	{
-		public float speed { get; set; } = 1f;
-		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { }
+		public void Play(string stateName) { }
 	}
 
 	public class Collider : Component
 	{
-		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 	}
 
 	public class BoxCollider : Collider
@@ -31,24 +24,5 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic { get; set; }
-		public float orthographicSize { get; set; } = 5f;
-		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
-	}
-
-	// no sound here: nothing ever plays
-	public class AudioSource : Behaviour
-	{
-		public AudioClip clip { get; set; }
-		public float volume { get; set; } = 1f;
-		public bool loop { get; set; }
-		public bool mute { get; set; }
-		public bool isPlaying => false;
-		public void Play() { }
-		public void Pause() { }
-		public void Stop() { }
 	}
 }

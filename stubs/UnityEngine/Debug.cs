@@ -8,7 +8,6 @@ namespace UnityEngine
 		public static void Log(object message) => EngineHost.Log("Log", message?.ToString() ?? "Null");
 		public static void LogWarning(object message) => EngineHost.Log("Warning", message?.ToString() ?? "Null");
 		public static void LogError(object message) => EngineHost.Log("Error", message?.ToString() ?? "Null");
-		public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
 		public static void LogException(Exception exception) => EngineHost.Log("Exception", exception.GetType().Name + ": " + exception.Message + "\n" + exception.StackTrace);
 	}
 }

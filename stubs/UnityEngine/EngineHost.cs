@@ -12,16 +12,12 @@ namespace UnityEngine
 		static readonly ReadOnlyCollection<GameObject> sRootsView = sRoots.AsReadOnly();
 		internal static readonly List<MonoBehaviour> sBehaviours = new List<MonoBehaviour>();
 		internal static readonly List<Coroutine> sCoroutines = new List<Coroutine>();
-		internal static readonly List<(MonoBehaviour mb, string method, double at)> sInvokes = new List<(MonoBehaviour, string, double)>();
 		static readonly List<(Object obj, double at)> sDestroys = new List<(Object, double)>();
 
 		public static IList<GameObject> Roots => sRootsView;
 		public static event Action<string> Logged;
-		public static bool Quiet;
-		public static bool QuitRequested;
-		public static readonly List<string> OpenedUrls = new List<string>();
 
-		// Start for new components, Update, Invoke, coroutines, LateUpdate, then the pending Destroy calls
+		// Start for new components, Update, coroutines, LateUpdate, then the pending Destroy calls
 		public static void Frame()
 		{
 			Time.Advance();
@@ -31,8 +27,6 @@ namespace UnityEngine
 					mb.Call(MonoBehaviour.Start_);
 				}
 			Each(MonoBehaviour.Update_);
-			foreach (var i in sInvokes.ToArray())
-				if (i.at <= Time.sTime + 1e-4 && sInvokes.Remove(i)) i.mb.CallNamed(i.method);
 			foreach (var c in sCoroutines.ToArray())
 				if (c.Ready()) c.Run();
 			Each(MonoBehaviour.LateUpdate_);
@@ -51,10 +45,7 @@ namespace UnityEngine
 			sRoots.Clear();
 			sBehaviours.Clear();
 			sCoroutines.Clear();
-			sInvokes.Clear();
 			sDestroys.Clear();
-			OpenedUrls.Clear();
-			QuitRequested = false;
 			Time.Reset();
 			Random.InitState(0);
 			PlayerPrefs.Drop();
@@ -69,7 +60,7 @@ namespace UnityEngine
 		internal static void Log(string level, string msg)
 		{
 			string tLine = level + ": " + msg;
-			if (!Quiet) Console.Error.WriteLine(tLine);
+			Console.Error.WriteLine(tLine);
 			Logged?.Invoke(tLine);
 		}
 
@@ -108,7 +99,6 @@ namespace UnityEngine
 					mb.Call(MonoBehaviour.OnDestroy_);
 				}
 				mb.StopAllCoroutines();
-				mb.CancelInvoke();
 				sBehaviours.Remove(mb);
 			}
 			c.mDestroyed = true;

@@ -11,19 +11,17 @@ namespace UnityEngine
 
 		public Transform transform { get; }
 		public int layer { get; set; }
-		public GameObject gameObject => this;
 		public bool activeSelf => mActive;
 		public bool activeInHierarchy => mActive && !mAsset && (transform.mParent is null || transform.mParent.gameObject.activeInHierarchy);
 
 		public GameObject() : this("New Game Object") { }
 
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name)
 		{
 			this.name = name;
 			transform = new Transform { gameObject = this };
 			mComponents.Add(transform);
 			EngineHost.sRoots.Add(this);
-			foreach (var t in components) AddComponent(t);
 		}
 
 		public void SetActive(bool value)
@@ -69,20 +67,12 @@ namespace UnityEngine
 			return default;
 		}
 
-		public Component GetComponent(Type type) => mComponents.Find(type.IsInstanceOfType);
-
 		public T[] GetComponents<T>()
 		{
 			var l = new List<T>();
 			foreach (var c in mComponents)
 				if (c is T t) l.Add(t);
 			return l.ToArray();
-		}
-
-		public T GetComponentInChildren<T>(bool includeInactive = false)
-		{
-			var a = GetComponentsInChildren<T>(includeInactive);
-			return a.Length > 0 ? a[0] : default;
 		}
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -98,15 +88,6 @@ namespace UnityEngine
 			foreach (var c in mComponents)
 				if (c is T t) l.Add(t);
 			foreach (var ch in transform.mChildren) ch.gameObject.Collect(l, all);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			for (var t = transform; t != null; t = t.mParent) {
-				var c = t.gameObject.GetComponent<T>();
-				if (c != null) return c;
-			}
-			return default;
 		}
 
 		// Instantiate: copies the hierarchy (components memberwise), then Awake/OnEnable run as the copy activates

@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine API (Unity is the host and is not rebuilt): MonoBehaviour messages, coroutines and Invoke.
+// Stand-in for Unity's engine API (Unity is the host and is not rebuilt): MonoBehaviour messages and coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,13 +27,6 @@ namespace UnityEngine
 			var tType = GetType();
 			if (!sMessages.TryGetValue(tType, out var ms)) sMessages[tType] = ms = Array.ConvertAll(sNames, n => Find(tType, n));
 			if (ms[msg] != null) Run(ms[msg]);
-		}
-
-		internal void CallNamed(string methodName)
-		{
-			var m = Find(GetType(), methodName);
-			if (m != null) Run(m);
-			else Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
 		}
 
 		void Run(MethodInfo m)
@@ -72,43 +65,20 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void StopCoroutine(Coroutine routine) => routine?.Stop();
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (var c in EngineHost.sCoroutines.ToArray())
-				if (ReferenceEquals(c.mOwner, this) && c.mRoutine == routine) c.Stop();
-		}
-
 		public void StopAllCoroutines()
 		{
 			foreach (var c in EngineHost.sCoroutines.ToArray())
 				if (ReferenceEquals(c.mOwner, this)) c.Stop();
 		}
-
-		public void Invoke(string methodName, float time) => EngineHost.sInvokes.Add((this, methodName, Time.sTime + time));
-		public void CancelInvoke() => EngineHost.sInvokes.RemoveAll(i => ReferenceEquals(i.mb, this));
-		public void CancelInvoke(string methodName) => EngineHost.sInvokes.RemoveAll(i => ReferenceEquals(i.mb, this) && i.method == methodName);
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal readonly float mSeconds;
-		public WaitForSeconds(float seconds) { mSeconds = seconds; }
-	}
-
-	// yield null or any other object: next frame; WaitForSeconds: game time; Coroutine / IEnumerator: until it ends;
+	// yield null or any other object: next frame; Coroutine / IEnumerator: until it ends;
 	// WWW: next frame, the loop blocks until the fetch is done
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour mOwner;
 		internal readonly IEnumerator mRoutine;
 		object mWait;
-		double mUntil;
 		int mFrame;
 		bool mDone;
 		List<Coroutine> mWaiters;
@@ -123,7 +93,6 @@ namespace UnityEngine
 		{
 			if (mDone || mFrame == Time.frameCount) return false;
 			switch (mWait) {
-			case WaitForSeconds _: return Time.sTime >= mUntil - 1e-4;
 			case Coroutine c: return c.mDone;
 			case WWW w: w.WaitDone(); return true;
 			default: return true;
@@ -156,7 +125,6 @@ namespace UnityEngine
 				}
 				mWait = y;
 				mFrame = Time.frameCount;
-				if (y is WaitForSeconds s) mUntil = Time.sTime + s.mSeconds;
 				return;
 			}
 		}

@@ -3,20 +3,14 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		static int sNextId;
-		int mId = ++sNextId;
 		internal bool mDestroyed;
 		string mName = string.Empty;
 
 		public virtual string name { get => mName; set => mName = value; }
-		public int GetInstanceID() => mId;
-		public override string ToString() => name + " (" + GetType().FullName + ")";
 
-		// Destroy takes effect at the end of the frame (EngineHost.Frame); DestroyImmediate at once
+		// Destroy takes effect at the end of the frame (EngineHost.Frame)
 		public static void Destroy(Object obj, float t = 0f) => EngineHost.DestroyLater(obj, t);
-		public static void DestroyObject(Object obj, float t = 0f) => EngineHost.DestroyLater(obj, t);
-		public static void DestroyImmediate(Object obj) => EngineHost.DestroyNow(obj);
-		public static void DontDestroyOnLoad(Object target) { }
+		public static void DestroyObject(Object obj) => EngineHost.DestroyLater(obj, 0f);
 
 		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
 
@@ -30,7 +24,6 @@ namespace UnityEngine
 		internal Object Copy()
 		{
 			var tCopy = (Object)MemberwiseClone();
-			tCopy.mId = ++sNextId;
 			tCopy.mDestroyed = false;
 			return tCopy;
 		}
@@ -43,6 +36,5 @@ namespace UnityEngine
 		}
 
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public static implicit operator bool(Object exists) => exists != null;
 	}
 }

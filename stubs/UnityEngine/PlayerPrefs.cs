@@ -9,7 +9,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static string sPath;
-		static Dictionary<string, string> sData;	// value = type letter (s, i, f) + ':' + text
+		static Dictionary<string, string> sData;	// value = type letter (s, i) + ':' + text
 
 		internal static void Drop() => sPath = null;
 
@@ -37,23 +37,15 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
-		public static int GetInt(string key, int defaultValue = 0) => int.TryParse(Get(key, 'i'), NumberStyles.Integer, CultureInfo.InvariantCulture, out var v) ? v : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0f) => float.TryParse(Get(key, 'f'), NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : defaultValue;
+		public static string GetString(string key) => Get(key, 's') ?? "";
+		public static int GetInt(string key) => int.TryParse(Get(key, 'i'), NumberStyles.Integer, CultureInfo.InvariantCulture, out var v) ? v : 0;
 		public static void SetString(string key, string value) => Set(key, 's', value);
 		public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(CultureInfo.InvariantCulture));
-		public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
 		public static bool HasKey(string key) => Data.ContainsKey(key);
 
 		public static void DeleteKey(string key)
 		{
 			if (Data.Remove(key)) Save();
-		}
-
-		public static void DeleteAll()
-		{
-			Data.Clear();
-			Save();
 		}
 
 		// a flat JSON object of strings, written whole on every change

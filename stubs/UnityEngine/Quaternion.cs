@@ -1,6 +1,5 @@
 // Stand-in for Unity's engine API (Unity is the host and is not rebuilt): Quaternion (Unity's Z, X, Y Euler order).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -36,7 +35,6 @@ namespace UnityEngine
 				if (c > 1e-6) return new Vector3(Deg(Math.Atan2(-r12, c)), Deg(Math.Atan2(r02, r22)), Deg(Math.Atan2(r10, r11)));
 				return new Vector3(Deg(Math.Atan2(-r12, c)), Deg(Math.Atan2(-r20, r00)), 0);
 			}
-			set => this = Euler(value);
 		}
 
 		static float Deg(double rad)
@@ -57,7 +55,5 @@ namespace UnityEngine
 			var t = 2f * Vector3.Cross(u, v);
 			return v + q.w * t + Vector3.Cross(u, t);
 		}
-
-		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
 	}
 }

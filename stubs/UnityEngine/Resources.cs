@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public static class Resources
 	{
-		public static Object Load(string path) => Load(path, typeof(Object));
 		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
 		// a fresh placeholder of the asked type, named after the asset; a GameObject (a prefab) is kept out of the
@@ -13,21 +12,15 @@ namespace UnityEngine
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			string tName = path.Substring(path.LastIndexOf('/') + 1);
-			bool tComp = typeof(Component).IsAssignableFrom(systemTypeInstance);
-			if (!tComp && systemTypeInstance != typeof(GameObject) && systemTypeInstance != typeof(Object)) {
+			if (systemTypeInstance != typeof(GameObject)) {
 				var o = (Object)Activator.CreateInstance(systemTypeInstance, true);
 				o.name = tName;
 				return o;
 			}
 			var g = new GameObject(tName) { mAsset = true };
 			EngineHost.sRoots.Remove(g);
-			if (!tComp) {
-				g.AddComponent<Animator>();
-				return g;
-			}
-			return g.AddComponent(systemTypeInstance);
+			g.AddComponent<Animator>();
+			return g;
 		}
-
-		public static void UnloadUnusedAssets() { }
 	}
 }

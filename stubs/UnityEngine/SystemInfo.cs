@@ -21,7 +21,6 @@ namespace UnityEngine
 		}
 
 		public static string deviceName => Environment.MachineName;
-		public static string deviceModel => "PC";
 		public static string operatingSystem => RuntimeInformation.OSDescription;
 	}
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime => EngineHost.Step;
 		public static float time => (float)sTime;
 		public static float unscaledTime => (float)sUnscaled;
-		public static float realtimeSinceStartup => (float)sUnscaled;
 		public static int frameCount { get; private set; }
 
 		internal static void Advance()

@@ -16,7 +16,6 @@ namespace UnityEngine
 		public Vector3 localScale { get; set; } = Vector3.one;
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 		public Vector3 lossyScale => mParent is null ? localScale : Vector3.Scale(mParent.lossyScale, localScale);
-		public Transform root => mParent is null ? this : mParent.root;
 		public int childCount => mChildren.Count;
 
 		public Vector3 position
@@ -34,8 +33,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 
 		public Transform parent { get => mParent; set => SetParent(value, true); }
-
-		public void SetParent(Transform p) => SetParent(p, true);
 
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
@@ -72,11 +69,6 @@ namespace UnityEngine
 			for (var t = this; t != null; t = t.mParent)
 				if (ReferenceEquals(t, p)) return true;
 			return false;
-		}
-
-		public void DetachChildren()
-		{
-			foreach (var c in mChildren.ToArray()) c.SetParent(null, true);
 		}
 
 		public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);

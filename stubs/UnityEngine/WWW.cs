@@ -14,11 +14,8 @@ namespace UnityEngine
 		byte[] mBytes;
 		string mError;
 
-		public string url { get; }
-
 		public WWW(string url)
 		{
-			this.url = url;
 			if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)) {
 				mTask = Fetch(Route(url));
 			} else if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) {
@@ -57,9 +54,7 @@ namespace UnityEngine
 
 		internal void WaitDone() => mTask?.Wait();
 
-		public bool isDone => mTask == null || mTask.IsCompleted;
 		public string error => mError;
-		public byte[] bytes => mBytes ?? Array.Empty<byte>();
 		public string text => mBytes == null ? string.Empty : Encoding.UTF8.GetString(mBytes).TrimStart('\uFEFF');
 
 		public Texture2D texture
