@@ -6,22 +6,6 @@ namespace RgTests
 {
 	public class AccountTests
 	{
-		static void LogIn(GameRun _g, string _name, string _pwd)
-		{
-			_g.Type(_name, "input", "<名字>");
-			_g.Type(_pwd, "input", "<パスワード>");
-			_g.Click("bg_3", "[click]");
-		}
-
-		static void Register(GameRun _g, string _name)
-		{
-			_g.Click("login_btn_zhuce");
-			_g.Type(_name, "input", "<名字>");
-			_g.Type("p&w 1", "input", "<パスワード>");
-			_g.Type(_name + "@mail.test", "input", "<メールアドレス>");
-			_g.Click("bg_3", "[click]");
-		}
-
 		[Fact]
 		public void RegisterCreatesTheAccountAndShowsItsServer()
 		{
@@ -46,7 +30,7 @@ namespace RgTests
 		public void LogInRefusesAWrongPasswordAndIsRememberedOnTheNextStart()
 		{
 			using GameRun g = new GameRun();
-			LogIn(g, "demo", "bad");
+			g.LogIn("demo", "bad");
 			Assert.True(g.Shows("label: ユーザー名またはパスワードが違います"));
 			g.Type("demo123", "input", "***");
 			g.Click("bg_3", "[click]");
@@ -62,7 +46,7 @@ namespace RgTests
 		public void ServerListShowsEveryWorldAndTheChosenOneOnTheEnterPanel()
 		{
 			using GameRun g = new GameRun();
-			LogIn(g, "carol", "carol123");
+			g.LogIn("carol", "carol123");
 			g.Click("panel_bg_16", "[click]");
 			foreach (string w in new[] { "ワールド1 桜", "ワールド2", "ワールド3 椿" }) g.Find("label", w);
 			foreach (string f in new[] { "flag_86", "flag_87", "flag_89" }) g.Find("sprite", f);
@@ -76,7 +60,7 @@ namespace RgTests
 		{
 			using GameRun g = new GameRun();
 			g.server.state.accounts.Find(x => x.username == "demo").last = 3;
-			LogIn(g, "demo", "demo123");
+			g.LogIn("demo", "demo123");
 			g.Find("label", "ワールド3 椿");
 			g.Find("sprite", "flag_89");
 			g.Click("jinruyouxi");
@@ -89,7 +73,7 @@ namespace RgTests
 		public void NewPlayerNamesTheCharacterAgreesAndStartsTheGuide()
 		{
 			using GameRun g = new GameRun();
-			Register(g, "newbie");
+			g.Register("newbie", "p&w 1");
 			g.Click("jinruyouxi");
 			g.Find("label", "名前を入力してください");
 			g.Click("queren");
@@ -108,7 +92,7 @@ namespace RgTests
 		public void NicknameTakenShowsTheServersMessageAndItsSuggestion()
 		{
 			using GameRun g = new GameRun();
-			Register(g, "newbie");
+			g.Register("newbie", "p&w 1");
 			g.Type("アリス", "input", "<名前を入力してください>");
 			g.Click("jinruyouxi");
 			g.Find("label", "この名前は既に使われています");
@@ -120,7 +104,7 @@ namespace RgTests
 		public void UserAgreementSendsTheAgreementClosesAndGoesHome()
 		{
 			using GameRun g = new GameRun();
-			LogIn(g, "dave", "dave123");
+			g.LogIn("dave", "dave123");
 			g.Click("jinruyouxi");
 			g.Find("label", "利用規約");
 			g.Find("label", "第1条（適用）");
@@ -135,7 +119,7 @@ namespace RgTests
 		public void TransferTakesACodeRefusesAWrongOneAndStoresTheDevice()
 		{
 			using GameRun g = new GameRun();
-			LogIn(g, "demo", "demo123");
+			g.LogIn("demo", "demo123");
 			g.Click("継ぎ");
 			g.Type("TK1", "input", "<引き継ぎIDを入力してください>");
 			g.Click("queren");
@@ -154,7 +138,7 @@ namespace RgTests
 		public void GameResetAsksTwiceThenDeletesTheAccountAndReturnsToTheStart()
 		{
 			using GameRun g = new GameRun();
-			LogIn(g, "demo", "demo123");
+			g.LogIn("demo", "demo123");
 			g.Click("初期化");
 			g.Click("queren");
 			Assert.NotNull(g.server.AccountOf("10001"));

@@ -80,6 +80,22 @@ namespace RgTests
 
 		public void Type(string _text, params string[] _parts) { Do("type " + Find(_parts) + " " + _text); }
 
+		public void LogIn(string _name, string _pwd)
+		{
+			Type(_name, "input", "<名字>");
+			Type(_pwd, "input", "<パスワード>");
+			Click("bg_3", "[click]");
+		}
+
+		public void Register(string _name, string _pwd)
+		{
+			Click("login_btn_zhuce");
+			Type(_name, "input", "<名字>");
+			Type(_pwd, "input", "<パスワード>");
+			Type(_name + "@mail.test", "input", "<メールアドレス>");
+			Click("bg_3", "[click]");
+		}
+
 		public string Log { get { lock (mErr) return string.Join("\n", mErr); } }
 
 		public void Quit()

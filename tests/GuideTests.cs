@@ -30,11 +30,7 @@ namespace RgTests
 
 		static void NewAccount(GameRun _g, string _name)
 		{
-			_g.Click("login_btn_zhuce");
-			_g.Type(_name, "input", "<名字>");
-			_g.Type("pass123", "input", "<パスワード>");
-			_g.Type(_name + "@mail.test", "input", "<メールアドレス>");
-			_g.Click("bg_3", "[click]");
+			_g.Register(_name, "pass123");
 			_g.Type(_name, "input", "<名前を入力してください>");
 			_g.Click("bg_3", "[click]");
 			_g.Click("bg_3", "[click]");

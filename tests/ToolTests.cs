@@ -7,9 +7,7 @@ namespace RgTests
 	{
 		static void Login(GameRun g, bool _enter = true)
 		{
-			g.Type("demo", "input", "<名字>");
-			g.Type("demo123", "input", "<パスワード>");
-			g.Click("bg_3", "[click]");
+			g.LogIn("demo", "demo123");
 			g.Do("wait 30");
 			if (!_enter) return;
 			g.Click("bg_3", "[click]");
