@@ -87,6 +87,17 @@ namespace RgTests
 			Click("bg_3", "[click]");
 		}
 
+		/// <summary> Logs in (demo by default), enters the world and closes the popup on the home screen. </summary>
+		public void Enter(string _name = "demo", string _pwd = "demo123", bool _enter = true)
+		{
+			LogIn(_name, _pwd);
+			Do("wait 30");
+			if (!_enter) return;
+			Click("bg_3", "[click]");
+			Do("wait 60");
+			Click("close_btn", "[click]");
+		}
+
 		public void Register(string _name, string _pwd)
 		{
 			Click("login_btn_zhuce");

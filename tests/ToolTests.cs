@@ -5,21 +5,11 @@ namespace RgTests
 {
 	public class ToolTests
 	{
-		static void Login(GameRun g, bool _enter = true)
-		{
-			g.LogIn("demo", "demo123");
-			g.Do("wait 30");
-			if (!_enter) return;
-			g.Click("bg_3", "[click]");
-			g.Do("wait 60");
-			g.Click("close_btn", "[click]");
-		}
-
 		[Fact]
 		public void TwoButtonAlertRunsOnlyTheClickedButtonAndCloses()
 		{
 			using GameRun g = new GameRun();
-			Login(g, false);
+			g.Enter(_enter: false);
 			int tReset = g.Find("ゲーム\\n初期化") - 1;
 			g.Do("click " + tReset);
 			Assert.True(g.Shows("ゲームを初期化しますか"));
@@ -40,7 +30,7 @@ namespace RgTests
 		public void LongPressOnAwardIconShowsItsNameAndCountUntilReleased()
 		{
 			using GameRun g = new GameRun();
-			Login(g);
+			g.Enter();
 			g.Do("send rankreward");
 			int tIcon = g.Find("frame_1", "[click]");
 			g.Do("press " + tIcon);
@@ -53,7 +43,7 @@ namespace RgTests
 		public void StoreReviewSendsV1AndCloses()
 		{
 			using GameRun g = new GameRun();
-			Login(g);
+			g.Enter();
 			g.Do("open GoToMarket");
 			g.Click("bg_3", "[click]");
 			Assert.False(g.Shows("評価する"));
