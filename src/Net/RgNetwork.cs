@@ -66,7 +66,7 @@ public class RgNetwork
 		{ "gapply", Applies }, { "m6", Applies }, { "m7", Applies }, { "m14", Applies },
 		{ "m9", LeftGuild }, { "m12", LeftGuild },
 		{ "guildshop", (m, d, t) => { if (t == 3) m.UpdateWinGFShop(); else if (t == 2) m.uWinGuildHad.AddGuildShop(); else m.uWinGuild.AddGuildShop(); } },
-		{ "m13", (m, d, t) => { if (t == 14) m.uWinGuild.AddGuildShop(); else if (t == 13) m.uWinGuildHad.AddGuildShop(); else m.uWinGFShop.AddGuildShop(); } },
+		{ "m13", (m, d, t) => { Prompt(m, d.stat); if (t == 14) m.uWinGuild.AddGuildShop(); else if (t == 13) m.uWinGuildHad.AddGuildShop(); else m.uWinGFShop.AddGuildShop(); } },
 		// 公会战
 		{ "guildwar", WarMap }, { "s6", WarMap },
 		{ "gwarusers", WarMembers }, { "s2", WarMembers }, { "s3", WarMembers },

@@ -123,6 +123,8 @@ public class UMain : RgContainer
 	public void UpdateWinFightSet() { Open(ref uWinFightSet).Init(this); }
 	public void UpdateWinFormation() { Open(ref uWinFormation).Init(this); }
 	public void UpdateUWinFriend() { Open(ref uWinFriend).Init(this); }
+	/// <summary> 主菜单的公会按钮 (主菜单不在本工程里), 如公会战地图的返回: 好友窗口以公会页打开 </summary>
+	public void UpdateGuild() { Cf.IS_OPEN_GUILD = true; UpdateUWinFriend(); }
 	public void UpdateWinFriendDef() { Open(ref uWinFriendDef).Init(this); }
 	public void UpdateWinGFHelp() { Open(ref uWinGFHelp).Init(this); }
 	public void UpdateWinGuildFightMessage() { Open(ref uWinGuildFightMessage).Init(this); }
@@ -204,8 +206,9 @@ public class UMain : RgContainer
 	public void RemoveWinGhost() { uWinGhost = UtilG.Destory(uWinGhost); }
 	public void RemoveWinGhostAwardRank() { uWinGhostAwardRank = UtilG.Destory(uWinGhostAwardRank); }
 	public void RemoveWinGhostPtRank() { uWinGhostPtRank = UtilG.Destory(uWinGhostPtRank); }
-	public void RemoveWinGuild() { uWinGuild = UtilG.Destory(uWinGuild); }
-	public void RemoveWinGuildHad() { uWinGuildHad = UtilG.Destory(uWinGuildHad); }
+	// 公会页的内容在好友窗口里 (mGuildMain), 与窗口一起移除
+	public void RemoveWinGuild() { if (uWinGuild != null) UtilG.Destory(uWinGuild.mGuildMain); uWinGuild = UtilG.Destory(uWinGuild); }
+	public void RemoveWinGuildHad() { if (uWinGuildHad != null) UtilG.Destory(uWinGuildHad.mGuildMain); uWinGuildHad = UtilG.Destory(uWinGuildHad); }
 	public void RemoveWinGuildMember() { uWinGuildMember = UtilG.Destory(uWinGuildMember); }
 	public void RemoveWinJubaoxiangMes() { uWinJubaoxiangMes = UtilG.Destory(uWinJubaoxiangMes); }
 	public void RemoveWinJulingtaMes() { uWinJulingtaMes = UtilG.Destory(uWinJulingtaMes); }

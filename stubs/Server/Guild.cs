@@ -42,8 +42,8 @@ namespace RgServer
 				{ "gapply", (p, q) => Applies(Mine(p, 2)) },
 				{ "m3", (p, q) => {
 					Guild g = Mine(p, 2);
-					if (!string.IsNullOrEmpty(q["b"])) g.gd = q["b"];
-					if (!string.IsNullOrEmpty(q["d"])) g.gnotice = q["d"];
+					if (!string.IsNullOrEmpty(q["d"])) g.gd = q["d"];
+					if (!string.IsNullOrEmpty(q["b"])) g.gnotice = q["b"];
 					return A("dGuild", GuildData(g));
 				} },
 				{ "m6", (p, q) => {
