@@ -49,8 +49,9 @@ public class RgNetwork
 		{ "n1", (m, d, t) => m.uWinMikoBlessing.UpdateMikoSmallPanelCont() },
 		{ "petfuse", (m, d, t) => m.uWinPetFuse.AddFusePets() },
 		{ "r1", (m, d, t) => { m.uWinPetFuse.AddFusePets(); m.uWinPetFuse.UpdateForR1(); } },
-		{ "u1", (m, d, t) => { m.uWinSummonRankGacha.UpdateContents(); m.uWinSummonRankGacha.ShowPet(RgDataGet.Unit(d.Get("unit"))); } },
-		{ "u2", (m, d, t) => { m.uWinSummonFevergacha.UpdateContents(); m.uWinSummonFevergacha.ShowPet(RgDataGet.Unit(d.Get("unit"))); } },
+		// 召唤: 重开窗口 (积分、百分比、达成钩子), 抽到的式神依次显示
+		{ "u1", (m, d, t) => { m.UpdateWinSummonRankGacha(); Drawn(m.uWinSummonRankGacha.mWinCont, m.uWinSummonRankGacha.ShowPet, d.Get("units")); } },
+		{ "u2", (m, d, t) => { m.UpdateWinSummonFevergacha(); Drawn(m.uWinSummonFevergacha.mWinCont, m.uWinSummonFevergacha.ShowPet, d.Get("units")); } },
 		{ "u4", (m, d, t) => m.uWinSummonTreasure.UpdateContents() },
 		{ "g6", (m, d, t) => m.uWinDefense.DataFinish() },
 		{ "l1", (m, d, t) => m.uFightResult.AddFriendSuccess() },
@@ -179,6 +180,19 @@ public class RgNetwork
 		RDItem tItem = RDItem.GetById(Dt.inst.dPackage.iid) ?? new RDItem { id = Dt.inst.dPackage.iid };
 		tItem.count = Dt.inst.dPackage.num;
 		return tItem;
+	}
+
+	/// <summary> 抽到的式神: 详情面板一次一个, 关掉一个再显示下一个 </summary>
+	private static void Drawn(RgContainer _win, Action<RDUnit> _show, JsonData _units)
+	{
+		int tNext = 0;
+		MDele.MCallback tShow = null;
+		tShow = delegate
+		{
+			if (tNext >= _units.Count) _win.UnRegisterUpdate(tShow);
+			else if (_win.tf.Find("mPetPanelCont") == null) _show(RgDataGet.Unit(_units[tNext++]));
+		};
+		_win.RegisterUpdate(tShow);
 	}
 
 	private static void Tasks(UMain _m, RgModel _d, int _type)

@@ -148,9 +148,9 @@ public class UMain : RgContainer
 	public void UpdateWinPetFuse() { Open(ref uWinPetFuse).Init(this); }
 	public void UpdateWinPk() { Open(ref uWinPk).Init(this); }
 	public void UpdateWinStrength() { Open(ref uWinStrength).Init(this); }
-	public void UpdateWinSummonFevergacha() { Open(ref uWinSummonFevergacha).Init(this); }
-	public void UpdateWinSummonRankGacha() { Open(ref uWinSummonRankGacha).Init(this); }
-	public void UpdateWinSummonTreasure() { Open(ref uWinSummonTreasure).Init(this); }
+	public void UpdateWinSummonFevergacha() { Open(ref uWinSummonFevergacha).Init(this); uWinSummonFevergacha.UpdateContents(); }
+	public void UpdateWinSummonRankGacha() { Open(ref uWinSummonRankGacha).Init(this); uWinSummonRankGacha.UpdateContents(); }
+	public void UpdateWinSummonTreasure() { Open(ref uWinSummonTreasure).Init(this); uWinSummonTreasure.UpdateContents(); }
 	public void UpdateWinTask() { Open(ref uWinTask).Init(this); }
 	public void UpdateWinTeam() { Open(ref uWinTeam).Init(this); }
 	public void UpdateWinUserAgreement() { Open(ref uWinUserAgreement).Init(this); }

@@ -98,7 +98,7 @@ namespace RgServer
 	public class Fuse { public int i, p; public List<FuseNeed> ns = new List<FuseNeed>(); }
 	public class FuseNeed { public int i, l = 1, s = 1; }
 	/// <summary> kind "rank" / "fever" / "plus"; cts the unit kinds drawn in turn, rts the point rewards / prizes </summary>
-	public class Gacha { public string kind; public int gachaid, cost = 50, cost10 = 450, pt = 10, start, end; public List<int> cts = new List<int>(); public List<Prize> rts = new List<Prize>(); }
+	public class Gacha { public string kind; public int gachaid, cost = 200, cost10 = 1800, pt = 2, start, end; public List<int> cts = new List<int>(); public List<Prize> rts = new List<Prize>(); }
 	public class Prize { public int seq, type, iid, num, pt, count; }
 	/// <summary> the boss event: descends at clock second dtime, lasts etime seconds; cid3..5 the featured units </summary>
 	public class Ghost { public int dtime, etime = 86400, gattr = 1, cid3, cid4, cid5; public string ph = string.Empty, ri = string.Empty; }

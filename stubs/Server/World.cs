@@ -92,9 +92,10 @@ namespace RgServer
 						"ts", tAll.OrderByDescending(x => x.ghostPt + Got(x, "spent")).Select((x, i) => A("name", x.n, "PT", x.ghostPt + Got(x, "spent"), "ranking", i + 1)).ToList(),
 						"hs", tAll.OrderByDescending(x => x.ghostHurt).Select((x, i) => A("name", x.n, "hurt", x.ghostHurt, "hrank", i + 1)).ToList()));
 				} },
+				// k / h: the index of the tier whose ranks hold the player's rank (-1: none)
 				{ "rankreward", (p, q) => A("dGhostRankReward", A(
-					"k", 1 + state.players.Count(x => x.server == p.server && x.ghostPt + Got(x, "spent") > p.ghostPt + Got(p, "spent")),
-					"h", 1 + state.players.Count(x => x.server == p.server && x.ghostHurt > p.ghostHurt),
+					"k", Tier(state.ghostPtAwards, 1 + state.players.Count(x => x.server == p.server && x.ghostPt + Got(x, "spent") > p.ghostPt + Got(p, "spent"))),
+					"h", Tier(state.ghostHurtAwards, 1 + state.players.Count(x => x.server == p.server && x.ghostHurt > p.ghostHurt)),
 					"pts", state.ghostPtAwards, "hts", state.ghostHurtAwards)) },
 				// 巫女祝福: n1 raises a blessing one level (gold and item 40010, per level)
 				{ "skilltrees", (p, q) => WishData(p) },
@@ -267,6 +268,7 @@ namespace RgServer
 
 		private int GhostLeft() { return Math.Max(0, state.ghost.dtime + state.ghost.etime - Now()); }
 		private int ExchangeLeft(Player _p, Exchange _e) { return _e.per - Got(_p, "x" + _e.presentid); }
+		private static int Tier(List<RankAward> _tiers, int _rank) { return _tiers.FindIndex(t => _rank >= I(t.r.Split('-')[0]) && _rank <= I(t.r.Split('-').Last())); }
 
 		private Ans GhostData(Player _p)
 		{
@@ -300,7 +302,7 @@ namespace RgServer
 				"cts", _g.cts.Select(c => A("cid", c)).ToList(), "rts", _g.rts.Select(r => A("type", r.type, "iid", r.iid, "num", r.num, "pt", r.pt)).ToList()));
 		}
 
-		/// <summary> a draws of the gacha c: units in the gacha's turn (prizes for the treasure gacha), points toward its rewards </summary>
+		/// <summary> a draws of the gacha c: units in the gacha's turn (prizes for the treasure gacha), points toward its rewards, each reward granted as the points reach it </summary>
 		private Ans Draw(Player _p, NameValueCollection _q)
 		{
 			Gacha g = state.gachas.Find(x => x.gachaid == I(_q["c"])) ?? throw new Refuse("このガチャは終了しました");
@@ -309,6 +311,7 @@ namespace RgServer
 			if (g.kind != "plus" && _p.units.Count + tTimes > _p.slot) throw new Refuse("式神の枠がいっぱいです");
 			Pay(_p, 0, tTimes == 10 ? g.cost10 : g.cost);
 			Ans tAns = new Ans();
+			List<Unit> tUnits = new List<Unit>();
 			for (int i = 0; i < tTimes; i++)
 			{
 				int tTurn = Got(_p, "draw" + g.gachaid);
@@ -324,11 +327,12 @@ namespace RgServer
 				}
 				Unit tNew = new Unit { id = NextId(), kindId = g.cts[tTurn % g.cts.Count] };
 				_p.units.Add(tNew);
-				tAns["unit"] = tNew;
-				int tPt;
-				_p.gachaPt.TryGetValue(g.gachaid.ToString(), out tPt);
+				tUnits.Add(tNew);
+				int tPt = Got(_p.gachaPt, g.gachaid.ToString());
 				_p.gachaPt[g.gachaid.ToString()] = tPt + g.pt;
+				foreach (Prize r in g.rts.Where(r => tPt < r.pt && tPt + g.pt >= r.pt)) Grant(_p, r.type, r.iid, r.num);
 			}
+			if (tUnits.Count > 0) tAns["units"] = tUnits;
 			tAns[g.kind == "rank" ? "dRankGacha" : g.kind == "fever" ? "dFevergacha" : "dPlusGacha"] = GachaData(_p, g);
 			return Add(tAns, Pets(_p));
 		}
