@@ -1,4 +1,5 @@
 // The boss event (UWinGhost and its reward tier and leaderboard windows) and the three summon screens, driven through the player.
+using System.Collections.Generic;
 using System.Linq;
 using RgServer;
 using Xunit;
@@ -28,6 +29,17 @@ namespace RgTests
 			g.Do("wait 30");
 			return g;
 		}
+
+		/// <summary> Number of the n-th (from 0; -1 the last) listed widget whose line contains every part. </summary>
+		static int Nth(GameRun _g, int _n, params string[] _parts)
+		{
+			List<string> tAll = _g.Tree().Where(x => _parts.All(x.Contains)).ToList();
+			Assert.True(tAll.Count > (_n < 0 ? 0 : _n), string.Join(" ", _parts) + "\n" + string.Join("\n", _g.tree));
+			return int.Parse(tAll[_n < 0 ? tAll.Count - 1 : _n].Split(' ')[0]);
+		}
+
+		/// <summary> The countdown shows days and hours left (seven days at the start). </summary>
+		static bool Countdown(GameRun _g) { return _g.Shows("残り時間") && _g.tree.Any(x => x.EndsWith("日23時間") || x.EndsWith("7日0時間")); }
 
 		/// <summary> The tier (row label) the "current" marker sits in. </summary>
 		static string Marked(GameRun _g)
@@ -100,6 +112,95 @@ namespace RgTests
 			Assert.True(g.Shows("ミステリーボックス") && g.Shows("開けると報酬がひとつランダムにもらえます"));
 			g.Do("release " + tBox);
 			Assert.False(g.Shows("ミステリーボックス"));
+		}
+
+		[Fact]
+		public void EachSummonScreenShowsItsPoolCountdownAndPointsWhenOpened()
+		{
+			GameServer tServer = new GameServer();
+			tServer.Start(0);
+			tServer.state.players.Find(p => p.uid == "10003" && p.server == 1).gachaPt = new Dictionary<string, int> { { "1", 40 }, { "2", 6 } };
+			using GameRun g = new GameRun(tServer);
+			g.Enter("carol", "carol123");
+			g.Do("open WinSummonRankGacha");
+			g.Do("wait 30");
+			Assert.True(g.Shows("icon_unit_300001") && g.Shows("100PT達成") && g.Shows("40%") && g.Shows("[ffff00]40[-] PT") && Countdown(g));
+			Assert.Single(g.tree, x => x.Contains("hook_1"));
+			g.Click("back_btn_1", "[click]");
+			g.Do("open WinSummonFevergacha");
+			g.Do("wait 30");
+			Assert.True(g.Shows("icon_unit_300101") && g.Shows("50PT達成") && g.Shows("[ffff00]6[-]") && Countdown(g));
+			g.Click("back_btn_1", "[click]");
+			g.Do("open WinSummonTreasure");
+			g.Do("wait 30");
+			Assert.True(g.Shows("1等") && g.Shows("3/3") && Countdown(g));
+			g.Click("bg_5", "[click]");
+			g.Do("wait 30");
+			Assert.Equal(6000 - 1800, P(g, "10003").g);
+		}
+
+		[Fact]
+		public void RankAndFeverDrawsShowEachUnitDrawnAndTheServerHoldsThemAndTheirPoints()
+		{
+			using GameRun g = Summon("WinSummonRankGacha");
+			P(g, "10003").gachaPt["1"] = 20;
+			g.Click("bg_5", "[click]");
+			g.Do("wait 30");
+			Assert.True(g.Shows("label: 光明") && g.Shows("22%") && g.Shows("[ffff00]22[-] PT"));
+			Assert.Equal(3, P(g, "10003").units.Count);
+			g.Click("back_btn_1", "[click]");
+			g.Do("click " + Nth(g, 1, "bg_5", "[click]"));
+			g.Do("wait 30");
+			foreach (string tName in new[] { "黒曜", "温泉の精", "光明", "黒曜" })
+			{
+				Assert.True(g.Shows("label: " + tName), tName);
+				g.Do("click " + Nth(g, -1, "back_btn_1", "[click]"));
+				g.Do("wait 2");
+			}
+			Player tP = P(g, "10003");
+			Assert.Equal(6000 - 2000, tP.g);
+			Assert.Equal(13, tP.units.Count);
+			Assert.Equal(42, tP.gachaPt["1"]);
+			Assert.Equal(1, tP.items["50001"]);
+			Assert.Single(g.Tree(), x => x.Contains("hook_1"));
+		}
+
+		[Fact]
+		public void TreasureTenDrawTakesPrizesFromThePoolAndGrantsThem()
+		{
+			using GameRun g = Summon("WinSummonTreasure");
+			g.Click("bg_5", "[click]");
+			g.Do("wait 30");
+			Assert.True(g.Shows("0/1") && g.Shows("0/3") && g.Shows("7/10"));
+			Player tP = P(g, "10003");
+			Assert.Equal((6000 - 1800, 300000 + 15000, 1, 3), (tP.g, tP.s, tP.items["55001"], tP.items["50001"]));
+		}
+
+		[Fact]
+		public void TooFewGemsShowTheMessageAndDrawNothing()
+		{
+			using GameRun g = Summon("WinSummonRankGacha", "demo");
+			g.Do("click " + Nth(g, 1, "bg_5", "[click]"));
+			g.Do("wait 10");
+			Assert.True(g.Shows("宝石が足りません"));
+			Assert.Equal((300, 5, 0), (P(g, "10001").g, P(g, "10001").units.Count, P(g, "10001").gachaPt.Count));
+			Assert.False(g.Shows("Max Lv."));
+		}
+
+		[Fact]
+		public void EachRulesButtonShowsItsOwnText()
+		{
+			using GameRun g = Summon("WinSummonRankGacha");
+			foreach ((string, string) t in new[] { ("WinSummonRankGacha", "ランク召喚"), ("WinSummonFevergacha", "フィーバー召喚"), ("WinSummonTreasure", "宝物召喚") })
+			{
+				g.Do("open " + t.Item1);
+				g.Do("wait 30");
+				g.Click("flag_118", "[click]");
+				g.Do("wait 10");
+				Assert.Equal(t.Item2, g.Tree().SkipWhile(x => !x.Contains("flag_30")).First(x => x.Contains("label")).Split(": ").Last());
+				g.Click("close_btn", "[click]");
+				g.Click("back_btn_1", "[click]");
+			}
 		}
 	}
 }
