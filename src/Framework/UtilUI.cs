@@ -44,10 +44,14 @@ public static class UtilUI
 		bool _softClip = true, Vector2 _softness = default(Vector2))
 	{
 		RgContainer tClip = RgCreator.CreateContainer(_parent, "mask", _pos.x, _pos.y, _depth, _pos.z);
-		// 面板深度不随父级累加: 遮罩面板放在所在窗口面板之上, 列表才不被窗口的底板挡住
+		// 遮罩面板在列表所在的窗口面板之上(_parent 不在面板里时, 在它旁边各自带面板的容器之上, 如窗口底板),
+		// 调用处给的 _panelDepth 是绝对深度, 更高时用它(如 8: 在窗口 6 之上, 之后打开的 9 之下)
 		UIPanel tOwner = NGUITools.FindInParents<UIPanel>(_parent.go);
+		int tTop = tOwner != null ? tOwner.depth : -1;
+		if (tOwner == null && _parent.tf.parent != null)
+			foreach (Transform tSib in _parent.tf.parent) if (tSib.GetComponent<UIPanel>() != null) tTop = Mathf.Max(tTop, tSib.GetComponent<UIPanel>().depth);
 		UIPanel tPanel = tClip.SetPanel(false);
-		tPanel.depth = (tOwner != null ? tOwner.depth + 1 : 0) + _panelDepth;
+		tPanel.depth = Mathf.Max(_panelDepth, tTop + 1);
 		tPanel.clipping = _softClip ? UIPanel.Clipping.SoftClip : UIPanel.Clipping.ConstrainButDontClip;
 		tPanel.baseClipRegion = _clip;
 		tPanel.clipSoftness = _softness;
