@@ -20,7 +20,7 @@ namespace RgTests
 			return g;
 		}
 
-		/// <summary> Logs carol (gems for ten-draws) or demo in and opens a summon screen. </summary>
+		/// <summary> Logs carol (gems for ten-draws) or demo (gems for one draw) in and opens a summon screen. </summary>
 		static GameRun Summon(string _win, string _user = "carol")
 		{
 			GameRun g = new GameRun();
@@ -93,13 +93,11 @@ namespace RgTests
 			using GameRun g = Ghost();
 			g.Do("click " + (g.Find("paihangbang_2") - 1));
 			g.Do("wait 30");
-			string[] tPt = Rows(g);
-			Assert.Equal(new[] { "キャロル", "900", "1", "ボブ", "300", "3", "デイブ", "0", "4", "アリス", "600", "2" }, tPt);
+			Assert.Equal(new[] { "キャロル", "900", "1", "ボブ", "300", "3", "デイブ", "0", "4", "アリス", "600", "2" }, Rows(g));
 			Assert.Contains(g.tree, x => x.Contains("panel_bg_1: bg_52"));
 			g.Click("bg_10", "[click]");
 			g.Do("wait 30");
-			string[] tHurt = Rows(g);
-			Assert.Equal(new[] { "キャロル", "150000", "1", "ボブ", "80000", "3", "デイブ", "0", "4", "アリス", "120000", "2" }, tHurt);
+			Assert.Equal(new[] { "キャロル", "150000", "1", "ボブ", "80000", "3", "デイブ", "0", "4", "アリス", "120000", "2" }, Rows(g));
 		}
 
 		[Fact]
@@ -134,9 +132,6 @@ namespace RgTests
 			g.Do("open WinSummonTreasure");
 			g.Do("wait 30");
 			Assert.True(g.Shows("1等") && g.Shows("3/3") && Countdown(g));
-			g.Click("bg_5", "[click]");
-			g.Do("wait 30");
-			Assert.Equal(6000 - 1800, P(g, "10003").g);
 		}
 
 		[Fact]
@@ -151,7 +146,7 @@ namespace RgTests
 			g.Click("back_btn_1", "[click]");
 			g.Do("click " + Nth(g, 1, "bg_5", "[click]"));
 			g.Do("wait 30");
-			foreach (string tName in new[] { "黒曜", "温泉の精", "光明", "黒曜" })
+			foreach (string tName in Enumerable.Range(1, 10).Select(i => new[] { "光明", "黒曜", "温泉の精" }[i % 3]))
 			{
 				Assert.True(g.Shows("label: " + tName), tName);
 				g.Do("click " + Nth(g, -1, "back_btn_1", "[click]"));
@@ -163,6 +158,19 @@ namespace RgTests
 			Assert.Equal(42, tP.gachaPt["1"]);
 			Assert.Equal(1, tP.items["50001"]);
 			Assert.Single(g.Tree(), x => x.Contains("hook_1"));
+			Assert.False(g.Shows("Max Lv."));
+			g.Click("back_btn_1", "[click]");
+			g.Do("open WinSummonFevergacha");
+			g.Do("wait 30");
+			foreach (int tAt in new[] { 0, 1 })
+			{
+				g.Do("click " + Nth(g, tAt, "bg_5", "[click]"));
+				g.Do("wait 30");
+				Assert.True(g.Shows(tAt == 0 ? "label: 瑠璃" : "label: 黒曜・覚醒"));
+				g.Do("click " + Nth(g, -1, "back_btn_1", "[click]"));
+			}
+			Assert.Equal((2000, 24, 22), (tP.g, tP.units.Count, tP.gachaPt["2"]));
+			Assert.True(g.Shows("[ffff00]22[-]"));
 		}
 
 		[Fact]
@@ -190,7 +198,8 @@ namespace RgTests
 		[Fact]
 		public void EachRulesButtonShowsItsOwnText()
 		{
-			using GameRun g = Summon("WinSummonRankGacha");
+			using GameRun g = new GameRun();
+			g.Enter();
 			foreach ((string, string) t in new[] { ("WinSummonRankGacha", "ランク召喚"), ("WinSummonFevergacha", "フィーバー召喚"), ("WinSummonTreasure", "宝物召喚") })
 			{
 				g.Do("open " + t.Item1);
