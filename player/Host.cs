@@ -1,5 +1,5 @@
 // The host example: starts the game as Unity's player would and stands in for the screen (nothing is drawn).
-// Tree() lists the visible widgets; Click/Press/Type/Drag touch one of them by its number in that listing (taken anew).
+// Tree() lists the visible widgets and unit models; Click/Press/Type/Drag touch one of them by its number in that listing (taken anew).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,10 +43,15 @@ namespace RgPlayer {
 			GameObject g = _t.gameObject;
 			if (!g.activeInHierarchy) return;
 			UIWidget w = g.GetComponent<UIWidget>();
-			bool tShown = w != null ? w.isVisible && !IsInputLabel(w) : Touchable(g);
+			bool tShown = w != null ? w.isVisible && !IsInputLabel(w) : Touchable(g) || IsModel(g);
 			UIPanel tPanel = NGUITools.FindInParents<UIPanel>(g);
 			if (tShown && (tPanel == null || tPanel.IsVisible(Point(g)))) _list.Add(g);
 			for (int i = 0; i < _t.childCount; i++) Walk(_t.GetChild(i), _list);
+		}
+
+		// a unit's model (what EPreFightUnit loads), drawn in 3D by Unity
+		static bool IsModel(GameObject _g) {
+			return _g.transform.parent != null && _g.transform.parent.GetComponent<EPreFightUnit>() != null && _g.GetComponent<Animator>() != null;
 		}
 
 		static bool IsInputLabel(UIWidget _w) {
@@ -78,6 +83,7 @@ namespace RgPlayer {
 			else if (w is UISprite tS) { tKind = "sprite"; tValue = tS.spriteName; }
 			else if (w is UITexture tT) { tKind = "texture"; tValue = tT.mainTexture != null ? tT.mainTexture.name : ""; }
 			else if (w != null) tKind = "widget";
+			else if (IsModel(_g)) tKind = "model";
 			tValue = (tValue ?? "").Replace("\r", "").Replace("\n", "\\n");
 			bool tClick = Touchable(_g) && UICamera.Raycast(Point(_g)) && UICamera.hoveredObject == _g;
 			return tKind + " " + _g.name + ": " + tValue + (tClick ? " [click]" : "");

@@ -211,6 +211,7 @@ namespace com.rg.RgOne
 					AddDunit (i,i);
 				}
 			}
+			LoadTeam ();
 		}
 
 		public override void Init(UMain _uMain)

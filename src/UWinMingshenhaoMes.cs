@@ -42,7 +42,7 @@ namespace com.rg.RgOne
 
 			RgCreator.CreateSprite(mWinMingshenhaoMes, "internalNGUI/Atlas/Base/Base", "panel_name_bg", 248f, 290f, 2);
 			RgCreator.CreateSprite(mWinMingshenhaoMes, "internalNGUI/Atlas/Text/Text", "wunvshenxiang", 248f, 295f, 3);
-			RgCreator.CreateTexture(mWinMingshenhaoMes, "externalNGUI/Textures/panel_tx_8", "panel_tx_8", 242f, 113f, 2);
+			RgCreator.CreateTexture(mWinMingshenhaoMes, "externalNGUI/Textures/panel_tx_8", "panel_tx_8", 242f, 113f, 2).GetEventLis().onClick += GoWin;
 
 			UtilIcon.GetResourceIcon(mWinMingshenhaoMes, -57.5f, 233f, 3, Cf.ItemKindEnum.Gem);
 			UtilIcon.GetResourceIcon(mWinMingshenhaoMes, -57.5f, 273f, 3, Cf.ItemKindEnum.Gold);

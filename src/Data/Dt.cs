@@ -34,6 +34,8 @@ namespace com.rg.RgOne
 
 		// 好友
 		public DNetFriendHome dFriendHome;
+		/// <summary> 好友的防守队伍 (队长在前) </summary>
+		public List<RDUnit> dFriendDefense;
 		public DNetFriendList dFriendList;
 		public List<RDFriend.RDFriendpet> dFriendPet;
 

@@ -64,6 +64,11 @@ public class RgDataGet
 		{
 			tPet.unitList = tPet.unitList.ConvertAll(Unit);
 		}
+		List<RDUnit> tUnits = _v as List<RDUnit>;
+		if (tUnits != null)
+		{
+			_v = tUnits.ConvertAll(Unit);
+		}
 		DNetGuildDefense tDef = _v as DNetGuildDefense;
 		if (tDef != null && tDef.unitList != null)
 		{
@@ -100,6 +105,7 @@ public class RgDataGet
 		tUnit.id = _u.id;
 		tUnit.lv = _u.lv;
 		tUnit.nowExp = _u.nowExp;
+		tUnit.defence = _u.defence;
 		tUnit.star = _u.star > 0 ? _u.star : tUnit.star;
 		tUnit.sell = _u.sell > 0 ? _u.sell : tUnit.sell;
 		return tUnit;

@@ -54,6 +54,9 @@ public class RgNetwork
 		{ "u4", (m, d, t) => m.uWinSummonTreasure.UpdateContents() },
 		{ "g6", (m, d, t) => m.uWinDefense.DataFinish() },
 		{ "l1", (m, d, t) => m.uFightResult.AddFriendSuccess() },
+		// 好友 (好友列表不在本工程里): friendHome 访问好友的主城, friendDefense 好友的防守队伍
+		{ "friendHome", (m, d, t) => { UWinFriend.selectFriend = RD.Create<UWinFriend.Friend>(d.Get("selectFriend")); EHomeScene.friendHome = true; Cf.RETURN_TYPE = Cf.ReturnEntranceType.UFriendVisit; m.UpdateFriendVisit(); } },
+		{ "friendDefense", (m, d, t) => { m.UpdateWinFriendDef(); m.uWinFriendDef.LoadData(Dt.inst.dFriendDefense); } },
 		// 公会: searchguild/m4/m5 搜索页, m15 重名检查, m2 按名字查看 (22 为已加入公会的窗口), m9/m12 离开公会
 		{ "searchguild", (m, d, t) => m.uWinGuild.AddSearchGuildInfo() },
 		{ "m1", (m, d, t) => { Prompt(m, d.stat); m.RemoveWinGuild(); m.UpdateWinGuildHad(); } },

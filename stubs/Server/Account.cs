@@ -143,8 +143,14 @@ namespace RgServer
 		/// <summary> dCub plus the owned units (dPetTest), runes (dRune) and items ("bag") </summary>
 		private Ans Pets(Player _p)
 		{
-			return Add(Cub(_p), A("dPetTest", A("slot", _p.slot, "unitList", _p.units), "bag", _p.items.Select(i => A("id", I(i.Key), "count", i.Value)).ToList(),
+			return Add(Cub(_p), A("dPetTest", A("slot", _p.slot, "unitList", _p.units.Select(u => UnitData(_p, u)).ToList()), "bag", _p.items.Select(i => A("id", I(i.Key), "count", i.Value)).ToList(),
 				"dRune", A("runeList", _p.runes.Select(r => A("id", r.id, "quality", r.quality, "salePrice", r.salePrice, "runeIdx", r.id % 100, "runeSet", r.id / 100 % 100)).ToList())));
+		}
+
+		/// <summary> an owned unit as answered: defence tells whether it is in the player's defence team </summary>
+		private static Ans UnitData(Player _p, Unit _u)
+		{
+			return A("id", _u.id, "kindId", _u.kindId, "lv", _u.lv, "star", _u.star, "sell", _u.sell, "defence", _p.defense.Contains(_u.id));
 		}
 
 		/// <summary> gives an award: _flag is the award kind (AWARD_FLAG: 1 token .. 12 rune, 10 xp, 11 vip xp), _id its item/unit/rune id </summary>

@@ -25,6 +25,8 @@ namespace RgServer
 		public List<RankAward> ghostHurtAwards = new List<RankAward>();
 		public List<Wish> wishes = new List<Wish>();
 		public List<Fuse> fuses = new List<Fuse>();
+		/// <summary> the unit kinds' own rarity (a unit's star 0), by kind id </summary>
+		public Dictionary<string, int> stars = new Dictionary<string, int>();
 		public List<Gacha> gachas = new List<Gacha>();
 		public List<News> news = new List<News>();
 		public Ghost ghost = new Ghost();

@@ -117,7 +117,7 @@ namespace RgServer
 					List<Unit> tUse = new List<Unit>();
 					foreach (FuseNeed n in f.ns)
 					{
-						Unit u = p.units.Find(x => tIds.Contains(x.id) && !tUse.Contains(x) && x.kindId == n.i && x.lv >= n.l);
+						Unit u = p.units.Find(x => tIds.Contains(x.id) && !tUse.Contains(x) && x.kindId == n.i && x.lv >= n.l && Star(x) >= n.s);
 						tUse.Add(u ?? throw new Refuse("素材が足りません"));
 					}
 					Pay(p, f.p, 0);
@@ -129,7 +129,7 @@ namespace RgServer
 				// 召唤: u1 rank gacha, u2 fever gacha, u4 treasure gacha
 				{ "u1", Draw }, { "u2", Draw }, { "u4", Draw },
 				// 单位
-				{ "g6", (p, q) => { p.defense = (q["b"] ?? string.Empty).Split(',').Select(I).Where(i => p.units.Exists(u => u.id == i)).ToList(); return Cub(p); } },
+				{ "g6", (p, q) => { p.defense = (q["b"] ?? string.Empty).Split(',').Select(I).Where(i => p.units.Exists(u => u.id == i)).ToList(); return Pets(p); } },
 				{ "d2", (p, q) => { Unit u = p.units.Find(x => x.id == I(q["a"])) ?? throw new Refuse("式神がいません"); p.units.Remove(u); p.s += u.sell; return Pets(p); } },
 				{ "i4", (p, q) => { Rune r = p.runes.Find(x => x.id == I(q["b"])) ?? throw new Refuse("ルーンがありません"); p.runes.Remove(r); p.s += r.salePrice; return Pets(p); } },
 				{ "l1", (p, q) => {
@@ -137,11 +137,17 @@ namespace RgServer
 					if (!p.friends.Contains(q["fid"])) p.friends.Add(q["fid"]);
 					return A("stat", string.Empty);
 				} },
+				// 好友: friendHome / friendDefense fill dFriendHome (and the friend shown) / dFriendDefense of the friend a
+				{ "friendHome", (p, q) => { Player f = FriendOf(p, q["a"]); return A("dFriendHome", A("exp", f.exp + "/" + ExpMax(f.l)), "selectFriend", A("name", f.n, "lv", f.l, "headid", f.img)); } },
+				{ "friendDefense", (p, q) => { Player f = FriendOf(p, q["a"]); return A("dFriendDefense", f.defense.Select(i => f.units.Find(u => u.id == i)).Where(u => u != null).Select(u => UnitData(f, u)).ToList()); } },
 				{ "f1", (p, q) => { if (!p.fights.Contains(I(q["a"]))) p.fights.Add(I(q["a"])); return Cub(p); } },
 				{ "v1", (p, q) => { if (p.reviewed == 0) { p.reviewed = 1; p.g += 50; } return Cub(p); } },
 			};
 		}
 
+		private Player FriendOf(Player _p, string _uid) { return _p.friends.Contains(_uid) ? PlayerOf(_uid, _p.server) : throw new Refuse("フレンドではありません"); }
+		/// <summary> a unit's star: its own, else (0) its kind's rarity </summary>
+		private int Star(Unit _u) { return _u.star > 0 ? _u.star : Got(state.stars, _u.kindId.ToString()); }
 		private static int Got(Player _p, string _key) { return Got(_p.progress, _key); }
 		private static int Got(Dictionary<string, int> _d, string _key) { int t; return _d.TryGetValue(_key, out t) ? t : 0; }
 		private static void Count(Player _p, string _key, int _add) { _p.progress[_key] = Got(_p, _key) + _add; }
