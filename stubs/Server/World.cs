@@ -145,7 +145,7 @@ namespace RgServer
 			};
 		}
 
-		private Player FriendOf(Player _p, string _uid) { return _p.friends.Contains(_uid) ? PlayerOf(_uid, _p.server) : throw new Refuse("フレンドではありません"); }
+		private Player FriendOf(Player _p, string _uid) { return (_p.friends.Contains(_uid) ? PlayerOf(_uid, _p.server) : throw new Refuse("フレンドではありません")) ?? throw new Refuse("プレイヤーがいません"); }
 		/// <summary> a unit's star: its own, else (0) its kind's rarity </summary>
 		private int Star(Unit _u) { return _u.star > 0 ? _u.star : Got(state.stars, _u.kindId.ToString()); }
 		private static int Got(Player _p, string _key) { return Got(_p.progress, _key); }
