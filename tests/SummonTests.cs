@@ -188,10 +188,11 @@ namespace RgTests
 		public void TooFewGemsShowTheMessageAndDrawNothing()
 		{
 			using GameRun g = Summon("WinSummonRankGacha", "demo");
+			int tUnits = P(g, "10001").units.Count;
 			g.Do("click " + Nth(g, 1, "bg_5", "[click]"));
 			g.Do("wait 10");
 			Assert.True(g.Shows("宝石が足りません"));
-			Assert.Equal((300, 5, 0), (P(g, "10001").g, P(g, "10001").units.Count, P(g, "10001").gachaPt.Count));
+			Assert.Equal((300, tUnits, 0), (P(g, "10001").g, P(g, "10001").units.Count, P(g, "10001").gachaPt.Count));
 			Assert.False(g.Shows("Max Lv."));
 		}
 
