@@ -22,15 +22,16 @@ namespace RgTests
 		private readonly List<string> mErr = new List<string>();
 		public List<string> tree = new List<string>();
 
-		public GameRun(GameServer _server = null, string _dataDir = null, string _platform = null)
+		/// <summary> _board: leave the notice board that the start shows open (else its confirm closes it) </summary>
+		public GameRun(GameServer _server = null, string _dataDir = null, string _platform = null, bool _board = false)
 		{
 			server = _server ?? new GameServer();
 			if (_server == null) server.Start(0);
 			dataDir = _dataDir ?? Directory.CreateTempSubdirectory("rgdata").FullName;
-			Launch(_platform);
+			Launch(_platform, _board);
 		}
 
-		public void Launch(string _platform = null)
+		public void Launch(string _platform = null, bool _board = false)
 		{
 			ProcessStartInfo tInfo = new ProcessStartInfo("dotnet", "Player.dll" + (_platform == null ? "" : " --platform " + _platform))
 			{
@@ -45,6 +46,13 @@ namespace RgTests
 			mProc.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (mErr) mErr.Add(e.Data); };
 			mProc.BeginOutputReadLine();
 			mProc.BeginErrorReadLine();
+			if (!_board) CloseBoard();
+		}
+
+		/// <summary> Closes the notice board (UWinNotice) with its confirm, if it shows: the account screen follows. </summary>
+		public void CloseBoard()
+		{
+			if (Shows("sprite gonggao")) Click("bg_3", "[click]");
 		}
 
 		/// <summary> Runs one player command and returns what it printed. </summary>

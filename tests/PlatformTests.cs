@@ -65,6 +65,8 @@ namespace RgTests
 			{
 				Application.persistentDataPath = Directory.CreateTempSubdirectory("rgdata").FullName;
 				Host.Start("pc");
+				Host.Click(Item("bg_3 [click]"));
+				Host.Wait(30);
 				Host.Type(Item("<名字>"), "demo");
 				Host.Type(Item("<パスワード>"), "demo123");
 				Host.Click(Item("bg_3 [click]"));

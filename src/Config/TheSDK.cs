@@ -64,13 +64,13 @@ public class TheSDK
 	}
 
 	/// <summary>
-	/// 注销：回到登录画面
+	/// 注销：回到登录画面 (经过公告, loginCount 不为 0 时公告立即关闭)
 	/// </summary>
 	public void Logout()
 	{
 		Debug.Log("TheSDK.Logout: no sign-in service, back to the account screen");
 		loginCount++;
-		UI.instance.uMain.UpdateAccount();
+		UI.instance.uMain.UpdateWinNotice();
 	}
 
 	#region 本设备绑定的账号

@@ -70,14 +70,14 @@ public class UMain : RgContainer
 	public RgContainer uWinFirstPay, uWinGFTeam, uWinGhostRule, uWinLvUp, uWinPetEvolution, uWinPetResolve, uWinRune;
 	public RgContainer uWinSelectLevels, uWinShiLianTa, uWinTavern, uWinUnderCity;
 
-	/// <summary> 启动: 网络提示层, 启动背景, 下载进度(隐藏), 登录界面 </summary>
+	/// <summary> 启动: 网络提示层, 启动背景, 下载进度(隐藏), 公告 (关闭后是登录界面) </summary>
 	public void Init()
 	{
 		Open(ref uNetwork, "UNetwork");
 		uNetwork.SetPanel(false).depth = 100;
 		UpdateUBootBg();
 		UpdateAsset();
-		UpdateAccount();
+		UpdateWinNotice();
 	}
 
 	/// <summary> 主城界面: 初始界面和玩家信息 </summary>
