@@ -487,8 +487,7 @@ namespace com.rg.RgOne {
                 );
                 btnP1.SetStyle(UIBasicSprite.Type.Sliced);
                 btnP1.SetWH(144,43);
-                // The claim-all button carries the current tab type. On the text tab it keeps the
-                // last value that was set.
+                // The claim-all button carries the current tab type.
                 uGetAllBtn.parameter = MAIL_TYPE.FRIEND;
 
             }else{
@@ -566,6 +565,7 @@ namespace com.rg.RgOne {
                 );
                 tSprite3.SetStyle(UIBasicSprite.Type.Sliced);
                 tSprite3.SetWH(144,43);
+                uGetAllBtn.parameter = MAIL_TYPE.TEXT;
             } else {
                 tSprite3   = RgCreator.CreateSprite(
                     mTypeCont, 

@@ -26,11 +26,11 @@ public class RgNetwork
 		{ "home", (m, d, t) => m.uAccount.ProcessHomeAfter(d) },
 		{ "movedev", (m, d, t) => m.uAccount.ProcessChangeAccount(true, d) },
 		{ "giveupbydevice", (m, d, t) => m.uAccount.ProcessGetDeleteAccount(true, d.stat) },
-		// 邮件: 列表的 type 为邮件种类, 领取为 5/6 (WASH 为其 cid), 文字邮件 1 为气泡 / 3 为列表, 阅读 10 为未读
+		// 邮件: 列表的 type 为邮件种类, 领取为 5/6 (WASH 为其 cid), 文字邮件 1 为气泡 (与其它刷新一样先重建分页按钮, 否则气泡画两次) / 3 为列表, 阅读 10 为未读
 		{ "mail", (m, d, t) => m.uWinMail.UpdateMail() },
 		{ "k4", (m, d, t) => { if (d.Get("dPackage") != null) m.uWinMail.BaoxiangOpenEffect(Package(), t); m.uWinMail.UpdateMailTwo(); } },
 		{ "k5", (m, d, t) => m.uWinMail.UpdateMailTwo() },
-		{ "k7", (m, d, t) => { if (t == MAIL_TYPE.TEXT) m.uWinMail.UpdateTextMail(); else m.uWinMail.UpdateBubble(); } },
+		{ "k7", (m, d, t) => { if (t == MAIL_TYPE.TEXT) m.uWinMail.UpdateTextMail(); else { m.uWinMail.AddTypeBtn(); m.uWinMail.UpdateBubble(); } } },
 		{ "k8", (m, d, t) => { if (t == 10) m.uWinMail.UpdateTextMail(); m.uWinMail.OnOpenTextMail(); } },
 		{ "task", Tasks }, { "w2", Tasks },
 		{ "k1", TaskGot }, { "k2", TaskGot }, { "k3", TaskGot },

@@ -152,7 +152,7 @@ namespace RgServer
 		{
 			switch (_flag)
 			{
-				case 2: break; // arena currency: no answer shows it
+				case 2: _p.pvpPower += _num; break;
 				case 3: _p.gf += _num; break;
 				case 4: _p.power += _num; break;
 				case 5: _p.g += _num; break;

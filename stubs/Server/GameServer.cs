@@ -97,6 +97,8 @@ namespace RgServer
 				{
 					if (tPath.EndsWith("/notice") || tPath.EndsWith(".txt"))
 					{
+						// no board: the notice file is empty
+						if (state.notice == null) return string.Empty;
 						tAns = A("board", state.notice);
 					}
 					else if (tPath.EndsWith("/member.php"))

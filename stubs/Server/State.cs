@@ -40,14 +40,14 @@ namespace RgServer
 
 	/// <summary>
 	/// a character on one world: s gold, g gems, gf guild coins, gwp guild war power, gi/m guild and rank
-	/// (1 member, 2 vice, 3 master), apply the guild applied to, title the weekly title (1..15), guide the done guide steps,
+	/// (1 member, 2 vice, 3 master), pvpPower the arena currency (award flag 2), apply the guild applied to, title the weekly title (1..15), guide the done guide steps,
 	/// progress task progress ("task id") and counters, shop* the magic shop's slots / renewals / renewal time
 	/// </summary>
 	public class Player
 	{
 		public string uid, n, joined;
 		public int server, l = 1, exp, s, g, img, v, power = 60, pvpPoint, gf, gwp = 5, cbfa, reviewed, gi, m, score, title = 1, slot = 50;
-		public int plutus, plutusMax = 3, onlineSec, ghostPt, ghostHurt, apply, shopSlots = 6, shopRoll;
+		public int plutus, plutusMax = 3, onlineSec, ghostPt, ghostHurt, apply, shopSlots = 6, shopRoll, pvpPower;
 		public long shopTime;
 		public List<Unit> units = new List<Unit>();
 		public List<Rune> runes = new List<Rune>();
@@ -102,6 +102,7 @@ namespace RgServer
 	public class Prize { public int seq, type, iid, num, pt, count; }
 	/// <summary> the boss event: descends at clock second dtime, lasts etime seconds; cid3..5 the featured units </summary>
 	public class Ghost { public int dtime, etime = 86400, gattr = 1, cid3, cid4, cid5; public string ph = string.Empty, ri = string.Empty; }
+	/// <summary> event news: id the exchange count, des the exchange conditions (or an image url) </summary>
 	public class News { public int id; public string title, time, des; }
 	public class Notice { public string top, mes, apkurl; public int hid, apkcode; }
 }
