@@ -1015,6 +1015,7 @@ namespace com.rg.RgOne {
             // The text tab returns after the mask and scroll bar exist, since AddTextMailBar
             // places its bars in mMask.
             if (mMailType == MAIL_TYPE.TEXT) {
+                mMailData = null;
                 AddTextMailBar();
                 return;
             }
