@@ -50,7 +50,7 @@ namespace RgTests
 			Assert.False(g.Shows("login_btn_denglu"));
 		}
 
-		// TheSDK.Logout (here after a game reset) goes through the board, which closes at once on a later login
+		// TheSDK.Logout (here after a game reset) opens the board again, which closes at once (loginCount is no longer 0)
 		[Fact]
 		public void AfterLogoutTheBoardClosesAtOnce()
 		{
