@@ -487,8 +487,7 @@ namespace com.rg.RgOne {
                 );
                 btnP1.SetStyle(UIBasicSprite.Type.Sliced);
                 btnP1.SetWH(144,43);
-                // The claim-all button carries the current tab type. On the text tab it keeps the
-                // last value that was set.
+                // The claim-all button carries the current tab type.
                 uGetAllBtn.parameter = MAIL_TYPE.FRIEND;
 
             }else{
@@ -566,6 +565,7 @@ namespace com.rg.RgOne {
                 );
                 tSprite3.SetStyle(UIBasicSprite.Type.Sliced);
                 tSprite3.SetWH(144,43);
+                uGetAllBtn.parameter = MAIL_TYPE.TEXT;
             } else {
                 tSprite3   = RgCreator.CreateSprite(
                     mTypeCont, 
@@ -1015,6 +1015,7 @@ namespace com.rg.RgOne {
             // The text tab returns after the mask and scroll bar exist, since AddTextMailBar
             // places its bars in mMask.
             if (mMailType == MAIL_TYPE.TEXT) {
+                mMailData = null;
                 AddTextMailBar();
                 return;
             }
