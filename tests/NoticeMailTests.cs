@@ -157,11 +157,12 @@ namespace RgTests
 		{
 			GameServer tServer = new GameServer();
 			tServer.Start(0);
-			tServer.PlayerOf("10001", 1).slot = 5;
+			int tUnits = tServer.PlayerOf("10001", 1).units.Count;
+			tServer.PlayerOf("10001", 1).slot = tUnits;
 			using GameRun g = OpenMail(tServer);
 			ClickAfter(g, "新しい式神", "bg_3 [click]");
 			g.Find("label: 式神の所持数が上限に達しています");
-			Assert.Equal(5, g.server.PlayerOf("10001", 1).units.Count);
+			Assert.Equal(tUnits, g.server.PlayerOf("10001", 1).units.Count);
 			g.Find("label: 新しい式神");
 		}
 
