@@ -44,11 +44,11 @@ public static class UtilUI
 		bool _softClip = true, Vector2 _softness = default(Vector2))
 	{
 		RgContainer tClip = RgCreator.CreateContainer(_parent, "mask", _pos.x, _pos.y, _depth, _pos.z);
-		// 遮罩面板在列表所在的窗口面板之上(_parent 不在面板里时, 在它旁边各自带面板的容器之上, 如窗口底板),
+		// 遮罩面板在列表所在的窗口面板之上(_parent 不在面板里时, 在窗口里它旁边各自带面板的容器之上, 如窗口底板),
 		// 调用处给的 _panelDepth 是绝对深度, 更高时用它(如 8: 在窗口 6 之上, 之后打开的 9 之下)
 		UIPanel tOwner = NGUITools.FindInParents<UIPanel>(_parent.go);
 		int tTop = tOwner != null ? tOwner.depth : -1;
-		if (tOwner == null && _parent.tf.parent != null)
+		if (tOwner == null && _parent.tf.parent != null && _parent.tf.parent.parent != null)
 			foreach (Transform tSib in _parent.tf.parent) if (tSib.GetComponent<UIPanel>() != null) tTop = Mathf.Max(tTop, tSib.GetComponent<UIPanel>().depth);
 		UIPanel tPanel = tClip.SetPanel(false);
 		tPanel.depth = Mathf.Max(_panelDepth, tTop + 1);
