@@ -19,7 +19,7 @@ public static class UtilIcon
 		return tCont;
 	}
 
-	/// <summary> 资源条: 底 + 图标 + 当前数量(金币/钻石/体力从玩家数据取, 其他由调用处填), 返回数量文字 </summary>
+	/// <summary> 资源条: 底 + 图标 + 当前数量(金币/钻石/体力从玩家数据取, 公会币从公会商店数据取, 其他由调用处填), 返回数量文字 </summary>
 	public static RgLabel GetResourceIcon(RgContainer _parent, float _x, float _y, int _depth, Cf.ItemKindEnum _kind,
 		Vector3 _labelOffset = default(Vector3), bool _showBg = true)
 	{
@@ -34,6 +34,7 @@ public static class UtilIcon
 			else if (_kind == Cf.ItemKindEnum.Gem) tValue = tCub.g.ToString();
 			else if (_kind == Cf.ItemKindEnum.Power) tValue = tCub.p + string.Empty;
 		}
+		if (_kind == Cf.ItemKindEnum.GuildAwardPoint && Dt.inst.dGuildShop != null) tValue = Dt.inst.dGuildShop.f.ToString();
 		return RgCreator.CreateText(tCont, "NGUI/Font/num", tValue, -10 + _labelOffset.x, _labelOffset.y, 3, 20, UIWidget.Pivot.Left);
 	}
 
@@ -47,6 +48,7 @@ public static class UtilIcon
 			case Cf.ItemKindEnum.Honor: return "start_icon";
 			case Cf.ItemKindEnum.FriendPoint: return "item_6";
 			case Cf.ItemKindEnum.PVPPoint: return "pvp_icon";
+			case Cf.ItemKindEnum.GuildAwardPoint: return "guildmoney_icon";
 		}
 		return "icon_" + _kind.ToString().ToLower();
 	}

@@ -67,9 +67,11 @@ public class RgNetwork
 		{ "m9", LeftGuild }, { "m12", LeftGuild },
 		{ "guildshop", (m, d, t) => { if (t == 3) m.UpdateWinGFShop(); else if (t == 2) m.uWinGuildHad.AddGuildShop(); else m.uWinGuild.AddGuildShop(); } },
 		{ "m13", (m, d, t) => { if (t == 14) m.uWinGuild.AddGuildShop(); else if (t == 13) m.uWinGuildHad.AddGuildShop(); else m.uWinGFShop.AddGuildShop(); } },
-		// 公会战
+		// 公会战: 地图申请倒计时结束时的 gwarusers 为 0, 成员窗口的为 -1; s2 申请后成员窗口保持所选, s3 开战后重开成员窗口
 		{ "guildwar", WarMap }, { "s6", WarMap },
-		{ "gwarusers", WarMembers }, { "s2", WarMembers }, { "s3", WarMembers },
+		{ "gwarusers", (m, d, t) => { if (t == 0) WarMap(m, d, t); else if (m.uWinGuildMember != null) m.uWinGuildMember.UpdateData(); } },
+		{ "s2", (m, d, t) => Prompt(m, d.stat) },
+		{ "s3", (m, d, t) => m.UpdateWinGuildMember() },
 		{ "gdefense", (m, d, t) => { if (m.uWinGFSetDefense == null) m.UpdateWinGFSetDefense(); else m.uWinGFSetDefense.AddSetDefense(); } },
 		{ "s1", (m, d, t) => m.uWinGFSetDefense.AddSetDefense() },
 		{ "gwaruserdek", (m, d, t) => m.uWinGFSetDefense.AddAtkMessage() },
@@ -222,13 +224,6 @@ public class RgNetwork
 
 	private static void WarMap(UMain _m, RgModel _d, int _type)
 	{
-		_m.uGuildFightMap.UpdateData();
-	}
-
-	/// <summary> 公会战成员名单: 成员窗口与地图都刷新 (打开时) </summary>
-	private static void WarMembers(UMain _m, RgModel _d, int _type)
-	{
-		if (_m.uWinGuildMember != null) _m.uWinGuildMember.UpdateData();
 		if (_m.uGuildFightMap != null) _m.uGuildFightMap.UpdateData();
 	}
 

@@ -115,7 +115,7 @@ namespace RgServer
 					w.members.RemoveAll(u => PlayerOf(u, p.server)?.gi == p.gi);
 					w.members.AddRange((q["b"] ?? string.Empty).Split(',').Where(u => MembersOf(GuildOf(p)).Exists(x => x.uid == u)));
 					if (!w.applied.Contains(p.gi)) w.applied.Add(p.gi);
-					return Add(WarData(p), WarMembers(p));
+					return Add(Add(WarData(p), WarMembers(p)), A("stat", "ギルド戦に申請しました"));
 				} },
 				{ "s3", (p, q) => {
 					War w = WarOf(p, 2);
@@ -128,11 +128,12 @@ namespace RgServer
 					if (w.bid != I(q["b"]) || WarLeft(w) <= 0) throw new Refuse("降参できません");
 					w.result = Foe(w, p.gi);
 					w.warEnd = Now();
+					w.day = DateTime.UtcNow.ToString("yyyy/MM/dd");
 					return WarData(p);
 				} },
 				{ "gdefense", (p, q) => Defense(PlayerOf(q["fid"], p.server) ?? throw new Refuse("プレイヤーがいません")) },
 				{ "s1", (p, q) => {
-					p.warDefense = (q["b"] ?? string.Empty).Split(',').Select(I).Select(i => p.units.Exists(u => u.id == i) ? i : -1).ToList();
+					p.warDefense = (q["b"] ?? string.Empty).Split(',').Select(I).Select(i => p.units.Exists(u => u.id == i) ? i : -1).Take(6).ToList();
 					return Defense(p);
 				} },
 				{ "s5", (p, q) => {
@@ -144,11 +145,12 @@ namespace RgServer
 					int tLeft = I(q["a"]), tAll = Math.Max(1, I(q["a"]) + I(q["c"]));
 					int tWins = tLeft == 0 ? 0 : tLeft == tAll ? 2 : 1;
 					int[] tRounds = { tWins >= 1 ? 1 : 2, tWins == 2 ? 1 : 2 };
-					w.fights.Add(new Fight { atk = p.uid, def = tDef.uid, res = tWins, score = tWins * 10, time = DateTime.UtcNow.ToString("MM/dd HH:mm") });
+					int tRes = tWins == 2 ? 1 : tWins == 1 ? -1 : 0;
+					w.fights.Add(new Fight { atk = p.uid, def = tDef.uid, res = tRes, score = tWins * 10, time = DateTime.UtcNow.ToString("MM/dd HH:mm") });
 					p.score += tWins * 10;
 					GuildOf(p).gscore += tWins * 10;
 					return Add(WarData(p), A("dGuildpkres", A("ts", tRounds.Select(r => A("w", r, "r", tLeft * 100 / tAll, "s", r == 1 ? 10 : 0)).ToList()),
-						"res", tWins == 2 ? 1 : tWins == 1 ? -1 : 0));
+						"res", tRes));
 				} },
 				{ "gwaruserdek", (p, q) => A("dGwaruserdek", A("ts", WarOf(p, 1).fights.Where(f => f.atk == q["fid"]).Select(FightData).ToList())) },
 				{ "gwaruserdef", (p, q) => A("dGwaruserdef", A("ts", WarOf(p, 1).fights.Where(f => f.def == q["fid"]).Select(FightData).ToList())) },
@@ -156,14 +158,15 @@ namespace RgServer
 				{ "gwardef", (p, q) => A("dGwardef", FightGroups(p, false)) },
 				{ "gwarrecord", (p, q) => A("dGwarrecord", A("ts", state.wars.Where(w => (w.gi == p.gi || w.enemy == p.gi) && w.result != -2).Select(w => A(
 					"limg", Leader(Foe(w, p.gi))?.img ?? 0, "gname", state.guilds.Find(g => g.gi == Foe(w, p.gi))?.gn ?? string.Empty, "f", w.result == p.gi ? 1 : 0,
-					"d", w.gi == p.gi ? 1 : 0, "t", w.bid.ToString(), "s", w.fights.Where(f => PlayerOf(f.atk, p.server)?.gi == p.gi).Sum(f => f.score))).ToList())) },
+					"d", w.gi == p.gi ? 1 : 0, "t", w.day ?? string.Empty, "s", w.fights.Where(f => PlayerOf(f.atk, p.server)?.gi == p.gi).Sum(f => f.score))).ToList())) },
 				{ "gwarcont", (p, q) => {
 					War w = WarOf(p, 1);
 					List<Player> tMs = MembersOf(GuildOf(p)).OrderByDescending(x => w.fights.Where(f => f.atk == x.uid).Sum(f => f.score)).ToList();
+					int tAll = Math.Max(1, tMs.Sum(x => w.fights.Where(f => f.atk == x.uid).Sum(f => f.score)));
 					return A("dGwarcont", A("ts", tMs.Select((x, i) => A("i", x.img, "l", x.l, "n", x.n, "uscore", x.score,
-						"cont", w.fights.Where(f => f.atk == x.uid).Sum(f => f.score), "contrank", i + 1)).ToList()));
+						"cont", w.fights.Where(f => f.atk == x.uid).Sum(f => f.score) * 100 / tAll, "contrank", i + 1)).ToList()));
 				} },
-				{ "guildranking", (p, q) => A("dGuildranking", A("d", DateTime.UtcNow.ToString("yyyy/MM/dd"), "ts", state.guilds.OrderByDescending(g => g.gscore).Select((g, i) => A(
+				{ "guildranking", (p, q) => A("dGuildranking", A("d", ((int)DateTime.UtcNow.DayOfWeek + 6) % 7 + 1 + string.Empty, "ts", state.guilds.OrderByDescending(g => g.gscore).Select((g, i) => A(
 					"i", Leader(g.gi)?.img ?? 0, "gname", g.gn, "s", Math.Min(5, 1 + g.gscore / 1000).ToString(), "uscore", g.gscore, "ranking", i + 1)).ToList())) },
 				{ "gwarweekawd", (p, q) => A("dGwarweekawd", A("usernum", MembersOf(Mine(p, 1)).Count, "ts", state.guilds.OrderByDescending(g => g.gscore).Take(3).Select((g, i) => A(
 					"ranking", i + 1, "name", g.gn, "sec", (i + 1).ToString(), "awd", "3," + (300 - i * 100))).ToList())) },
@@ -273,13 +276,13 @@ namespace RgServer
 				"applytime", Math.Max(0, w.applyEnd - Now()), "isapply", w.applied.Contains(_p.gi) ? 1 : 0, "wtime", WarLeft(w),
 				"pknum", (w.pkmax - w.fights.Count(f => f.atk == _p.uid)) + "/" + w.pkmax, "gpknum", _p.gwp + "/10", "gpktime", 3600,
 				"blo", Hp(w, Foe(w, _p.gi), _p.server), "blot", Hp(w, _p.gi, _p.server), "blom", w.blom, "rank", tMine.rank,
-				"ts", w.members.Select(u => PlayerOf(u, _p.server)).Where(x => x != null && x.gi == Foe(w, _p.gi)).Select(x => Tower(w, x)).ToList()));
+				"ts", w.members.Select(u => PlayerOf(u, _p.server)).Where(x => x != null && x.gi == Foe(w, _p.gi) && WarLeft(w) > 0).Select(x => Tower(w, x)).ToList()), "dGuildShop", Shop(_p)["dGuildShop"]);
 		}
 
-		/// <summary> an enemy defender on the map: ublo what is left of it (each lost round costs 1), flag 1 beaten </summary>
+		/// <summary> an enemy defender on the map (only while the war is fought): ublo what is left of it (each lost round costs 1), flag 1 beaten </summary>
 		private Ans Tower(War _w, Player _p)
 		{
-			int tLeft = Math.Max(0, 2 - _w.fights.Where(f => f.def == _p.uid).Sum(f => f.res));
+			int tLeft = Math.Max(0, 2 - _w.fights.Where(f => f.def == _p.uid).Sum(f => f.res == 1 ? 2 : f.res == -1 ? 1 : 0));
 			return A("u", _p.uid, "i", _p.img, "l", _p.l, "n", _p.n, "s", _p.title, "ublo", tLeft, "ublom", 2, "flag", tLeft == 0 ? 1 : 0);
 		}
 
@@ -294,12 +297,12 @@ namespace RgServer
 				"tdeknum", w.fights.Count(f => tMs.Exists(x => x.uid == f.atk)), "ts", tMs.Select(tLine).ToList()));
 		}
 
-		/// <summary> a player's war defence (s1), else the home defence (g6) </summary>
+		/// <summary> a player's war defence (s1), else the home defence (g6): six slots, an empty one as id 999999 </summary>
 		private Ans Defense(Player _d)
 		{
 			List<int> tIds = _d.warDefense.Exists(i => i > 0) ? _d.warDefense : _d.defense;
 			return A("dGuildDefense", A("u", _d.uid, "i", _d.img, "l", _d.l, "n", _d.n, "s", _d.title,
-				"unitList", tIds.Select(i => _d.units.Find(u => u.id == i)).Where(u => u != null).ToList()));
+				"unitList", Enumerable.Range(0, 6).Select(i => (object)_d.units.Find(u => i < tIds.Count && u.id == tIds[i]) ?? A("id", 999999)).ToList()));
 		}
 
 		private Ans FightData(Fight _f)

@@ -72,12 +72,14 @@ namespace RgServer
 	public class Guild { public int gi, tc = 30, gscore, rank; public string gn, gd, gnotice; public List<string> applies = new List<string>(); }
 	public class War
 	{
-		/// <summary> applyEnd / warEnd: server clock seconds; result: the winner's guild id, -2 while undecided </summary>
+		/// <summary> applyEnd / warEnd: server clock seconds; result: the winner's guild id, -2 while undecided; day: when it ended </summary>
 		public int bid, gi, enemy, applyEnd, warEnd, blom = 100, pkmax = 5, result = -2;
+		public string day;
 		public List<int> applied = new List<int>(), begun = new List<int>();
 		public List<string> members = new List<string>();
 		public List<Fight> fights = new List<Fight>();
 	}
+	/// <summary> res: the attacker's result, 1 win (both rounds), -1 draw (one round), 0 loss </summary>
 	public class Fight { public string atk, def, time; public int res, score; }
 
 	public class GuildShopItem { public int id, iid, num, price, buymax = 1, cdday = 1, maxlvl, war; }
