@@ -23,7 +23,8 @@ namespace RgTests
 			int[] tAt = _g.tree.Select((l, i) => _parts.All(l.Contains) ? i : -1).Where(i => i >= 0).ToArray();
 			Assert.True(tAt.Length > 0, string.Join("\n", _g.tree));
 			int tIdx = tAt[_k < 0 ? tAt.Length + _k : _k];
-			while (!_g.tree[tIdx].Contains(_head)) tIdx += _step;
+			while (tIdx >= 0 && !_g.tree[tIdx].Contains(_head)) tIdx += _step;
+			Assert.True(tIdx >= 0, string.Join("\n", _g.tree));
 			return int.Parse(_g.tree[tIdx].Split(' ')[0]);
 		}
 
@@ -78,6 +79,95 @@ namespace RgTests
 			Assert.True(g.Shows("ギルド戦に申請しました"));
 			Assert.Equal(new[] { "10003", "10002" }, WarOf(g, 1).members);
 			Assert.Contains(2001, WarOf(g, 1).applied);
+		}
+
+		[Fact]
+		public void DefenceIsSetWithTheCodesMessagesSavedAndReloadedWithEmptySlots()
+		{
+			using GameRun g = Map("erin");
+			g.Click("home_btn_fangyu");
+			Assert.Equal(3, Count(g, "frame_4"));
+			System.Action<string> tCard = kind => g.Do("click " + Seek(g, "head_bg", -1, -1, "icon_unit_" + kind));
+			tCard("100001");
+			Assert.True(g.Shows("同じ式神は配置できません"));
+			g.Do("click " + (g.Find("queren") - 1));
+			tCard("100049");
+			tCard("200001");
+			tCard("200019");
+			Assert.Equal(6, Count(g, "frame_4"));
+			tCard("300001");
+			Assert.True(g.Shows("これ以上配置できません"));
+			tCard("100003");
+			tCard("200001");
+			tCard("200019");
+			g.Do("click " + (g.Find("buzhiwancheng") - 1));
+			Assert.True(g.Shows("各チームに式神を1体以上配置してください"));
+			tCard("300001");
+			g.Do("click " + (g.Find("buzhiwancheng") - 1));
+			Assert.Equal(new[] { 5501, 5502, 5504, 5507, -1, -1 }, g.server.PlayerOf("10005", 1).warDefense);
+			g.Click("close_btn", "[click]");
+			g.Click("home_btn_fangyu");
+			Assert.Equal(4, Count(g, "frame_4"));
+			Assert.True(g.Shows("リーダー時、闇属性の攻撃力15%アップ。"));
+		}
+
+		[Fact]
+		public void EachMessageTabListsItsRows()
+		{
+			using GameRun g = Map("erin");
+			g.Click("home_btn_guildfightinfo");
+			Assert.True(g.Shows("label label: （互角） 05/10 20:05 （互角）"));
+			string[] tTabs = { "fangshou", "zhandoujilu", "gongxiandu", "gonghuipaiming", "meizhoujiangli" };
+			string[][] tRows = { new[] { "（撃破した）", "（撃破された）" }, new[] { "防衛勝利", "（2024/05/03）", "+20" }, new[] { "label label: エリン", "label label: 100%" },
+				new[] { "label label: " + (((int)System.DateTime.UtcNow.DayOfWeek + 6) % 7 + 1) + "日目", "label label: 月影", "label label: 桜花", "label label: 雷鳴", "label label: 星河" }, new[] { "参加人数：1人", "ランキング 3" } };
+			for (int i = 0; i < tTabs.Length; i++)
+			{
+				g.Do("click " + (g.Find(tTabs[i]) - 1));
+				Assert.All(tRows[i], r => Assert.True(g.Shows(r), r));
+			}
+		}
+
+		[Fact]
+		public void AttackEndShowsWinDrawAndLossAndTheMapFollows()
+		{
+			using GameRun g = Map("erin");
+			g.Click("guild_tower");
+			Assert.True(g.Shows("label label: フランク") && g.Shows("gongji: gongji"));
+			g.Do("click " + (g.Find("gongji: gongji") - 1));
+			Assert.False(g.Shows("gongji: gongji"));
+			g.Do("send action &key=s5&fid=10006&a=3&c=0");
+			g.Do("wait 90");
+			Assert.True(g.Shows("shengli_2") && g.Shows("label label: 雷鳴"));
+			g.Do("send action &key=s5&fid=10006&a=1&c=2");
+			Assert.True(g.Shows("pingshou"));
+			g.Do("send action &key=s5&fid=10006&a=0&c=3");
+			Assert.True(g.Shows("shibai_2"));
+			Assert.Equal(new[] { 1, -1, 0 }, WarOf(g, 2).fights.Skip(3).Select(f => f.res));
+			g.Do("click " + Seek(g, "bg_3", -1, -1, "sprite fanhui"));
+			Assert.False(g.Shows("shibai_2"));
+			Assert.True(g.Shows("num: 930") && g.Shows("num: 60") && g.Shows("gf_flag_36"));
+			Assert.Equal(1, Count(g, "guild_tower"));
+		}
+
+		[Fact]
+		public void WarShopBuysUntilTooFewCoinsAndHelpOpensItsTopics()
+		{
+			using GameRun g = Map("demo");
+			g.Click("home_btn_guildshop");
+			System.Action<string> tBuy = n => { g.Do("click " + Seek(g, "tItemBg", -1, 0, "label label: " + n)); g.Do("click " + (g.Find("goumai") - 1)); };
+			tBuy("進化の勾玉");
+			tBuy("火の精華");
+			Assert.Equal(100, g.server.PlayerOf("10001", 1).gf);
+			Assert.True(g.Shows("label label: 100") && g.Shows("lock_10"));
+			tBuy("火の精華");
+			Assert.True(g.Shows("ギルドポイントが足りません"));
+			Assert.Equal(100, g.server.PlayerOf("10001", 1).gf);
+			g.Do("click " + (g.Find("queren") - 1));
+			g.Click("close_btn", "[click]");
+			g.Click("fight_btn_bg");
+			Assert.True(g.Shows("参加の方法") && g.Shows("報酬"));
+			g.Do("click " + Seek(g, "panel_bg_1", -1, 0, "label label: 参加の方法"));
+			Assert.True(g.Shows("会長と副会長が申込期間中に参加メンバーを選びます"));
 		}
 	}
 }
