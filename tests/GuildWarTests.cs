@@ -150,6 +150,19 @@ namespace RgTests
 		}
 
 		[Fact]
+		public void NoAttackIsOfferedWithoutAttacksLeft()
+		{
+			using GameRun g = new GameRun();
+			g.server.state.wars.Find(w => w.bid == 2).pkmax = 1;
+			g.Enter("erin", "erin123");
+			g.Do("open UGuildFightMap");
+			Assert.Equal(0, Count(g, "gf_flag_12"));
+			g.Click("guild_tower");
+			Assert.True(g.Shows("gongji: gongji"));
+			Assert.False(g.Tree().Any(l => l.Contains("bg_3") && l.Contains("[click]")));
+		}
+
+		[Fact]
 		public void WarShopBuysUntilTooFewCoinsAndHelpOpensItsTopics()
 		{
 			using GameRun g = Map("demo");
