@@ -133,7 +133,7 @@ namespace RgServer
 				} },
 				{ "gdefense", (p, q) => Defense(PlayerOf(q["fid"], p.server) ?? throw new Refuse("プレイヤーがいません")) },
 				{ "s1", (p, q) => {
-					p.warDefense = (q["b"] ?? string.Empty).Split(',').Select(I).Select(i => p.units.Exists(u => u.id == i) ? i : -1).Take(6).ToList();
+					p.warDefense = (q["b"] ?? string.Empty).Split(',').Select(I).Select(i => p.units.Exists(u => u.id == i) ? i : -1).ToList();
 					return Defense(p);
 				} },
 				{ "s5", (p, q) => {
@@ -269,14 +269,16 @@ namespace RgServer
 			if (w == null)
 			{
 				return A("dGuild", GuildData(tMine), "dGuildWar", A("bid", 0, "bname", string.Empty, "applytime", 0, "isapply", 0, "wtime", 0, "pknum", "0/0",
-					"gpknum", _p.gwp + "/10", "gpktime", 3600, "blo", 0, "blom", 1, "blot", 0, "bgscore", 0, "rank", tMine.rank, "ts", new List<Ans>()));
+					"gpknum", _p.gwp + "/10", "gpktime", 3600, "blo", 0, "blom", 1, "blot", 0, "bgscore", 0, "rank", tMine.rank, "ts", new List<Ans>()),
+					"dGuildShop", Shop(_p)["dGuildShop"]);
 			}
 			Guild tFoe = state.guilds.Find(g => g.gi == Foe(w, _p.gi));
 			return A("dGuild", GuildData(tMine), "dGuildWar", A("bid", w.bid, "bname", tFoe?.gn ?? string.Empty, "bgscore", tFoe?.gscore ?? 0,
 				"applytime", Math.Max(0, w.applyEnd - Now()), "isapply", w.applied.Contains(_p.gi) ? 1 : 0, "wtime", WarLeft(w),
 				"pknum", (w.pkmax - w.fights.Count(f => f.atk == _p.uid)) + "/" + w.pkmax, "gpknum", _p.gwp + "/10", "gpktime", 3600,
 				"blo", Hp(w, Foe(w, _p.gi), _p.server), "blot", Hp(w, _p.gi, _p.server), "blom", w.blom, "rank", tMine.rank,
-				"ts", w.members.Select(u => PlayerOf(u, _p.server)).Where(x => x != null && x.gi == Foe(w, _p.gi) && WarLeft(w) > 0).Select(x => Tower(w, x)).ToList()), "dGuildShop", Shop(_p)["dGuildShop"]);
+				"ts", w.members.Select(u => PlayerOf(u, _p.server)).Where(x => x != null && x.gi == Foe(w, _p.gi) && WarLeft(w) > 0).Select(x => Tower(w, x)).ToList()),
+				"dGuildShop", Shop(_p)["dGuildShop"]);
 		}
 
 		/// <summary> an enemy defender on the map (only while the war is fought): ublo what is left of it (each lost round costs 1), flag 1 beaten </summary>
