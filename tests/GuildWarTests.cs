@@ -56,6 +56,23 @@ namespace RgTests
 		}
 
 		[Fact]
+		public void ApplicationEndTurnsTheMapToTheFightWithOneBasePerDefender()
+		{
+			using GameRun g = new GameRun();
+			War w = WarOf(g, 1);
+			w.applied.Add(2001);
+			w.applyEnd = 2;
+			g.Enter();
+			g.Do("open UGuildFightMap");
+			Assert.True(g.Shows("開始まで"));
+			g.server.timeShift = 10;
+			g.Do("wait 150");
+			Assert.False(g.Shows("開始まで"));
+			Assert.True(g.Shows("label label: 月影") && g.Shows("home_btn_renshu"));
+			Assert.Equal(1, Count(g, "guild_tower"));
+		}
+
+		[Fact]
 		public void MemberDefenceOpensAndMembersWithDefencesArePickedAndApplied()
 		{
 			using GameRun g = Map("demo");
