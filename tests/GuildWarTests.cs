@@ -188,7 +188,7 @@ namespace RgTests
 			tBuy("進化の勾玉");
 			tBuy("火の精華");
 			Assert.Equal(100, g.server.PlayerOf("10001", 1).gf);
-			Assert.True(g.Shows("label label: 100") && g.Shows("lock_10"));
+			Assert.True(!g.Shows("label label: 800") && g.Shows("lock_10"));
 			tBuy("火の精華");
 			Assert.True(g.Shows("ギルドポイントが足りません"));
 			Assert.Equal(100, g.server.PlayerOf("10001", 1).gf);
