@@ -152,7 +152,7 @@ namespace RgTests
 			Tap(g, "gonghuichengyuan");
 			Assert.True(g.Shows("label label: デイブ"));
 			Assert.False(g.Shows("label label: ボブ"));
-			Assert.True(g.Shows("label num: 2/30"));
+			Assert.True(g.Shows("label num: 3/30"));
 		}
 
 		[Fact]
@@ -229,6 +229,7 @@ namespace RgTests
 			Assert.True(g.Shows("label label: マスターは脱退できません"));
 			Assert.NotNull(G(g, 2001));
 			Leave(g, "10002");
+			Leave(g, "10007");
 			Tap(g, "gonghuichengyuan");
 			Tap(g, "gonghuixinxi2");
 			Tap(g, "gonghuichengyuan");

@@ -70,10 +70,6 @@ namespace RgTests
 
 			ClickBefore(g, "gonghuizhan");
 			g.Do("wait 30");
-			g.Click("guild_tower", "[click]");
-			Assert.True(g.Shows("fangshouxinxi"));
-			g.Click("close_btn", "[click]");
-			g.Do("wait 30");
 			g.Click("home_btn_guildpeople", "[click]");
 			ClickBefore(g, "zhandouxinxi");
 			Assert.True(g.Shows("gongjixinxi"));

@@ -53,7 +53,7 @@ namespace RgTests
 		/// <summary> The leaderboard's label texts after its column titles, four rows of name, points, rank. </summary>
 		static string[] Rows(GameRun _g)
 		{
-			return _g.Tree().SkipWhile(x => !x.Contains("label: 順位")).Skip(1).Where(x => x.Contains("label label: ")).Select(x => x.Split(": ").Last()).Take(12).ToArray();
+			return _g.Tree().SkipWhile(x => !x.Contains("label: 順位")).Skip(1).Where(x => x.Contains("label label: ")).Select(x => x.Split(": ").Last()).Take(15).ToArray();
 		}
 
 		[Fact]
@@ -93,11 +93,11 @@ namespace RgTests
 			using GameRun g = Ghost();
 			g.Do("click " + (g.Find("paihangbang_2") - 1));
 			g.Do("wait 30");
-			Assert.Equal(new[] { "キャロル", "900", "1", "ボブ", "300", "3", "デイブ", "0", "4", "アリス", "600", "2" }, Rows(g));
+			Assert.Equal(new[] { "キャロル", "900", "1", "ボブ", "300", "3", "デイブ", "0", "4", "ジーナ", "0", "5", "アリス", "600", "2" }, Rows(g));
 			Assert.Contains(g.tree, x => x.Contains("panel_bg_1: bg_52"));
 			g.Click("bg_10", "[click]");
 			g.Do("wait 30");
-			Assert.Equal(new[] { "キャロル", "150000", "1", "ボブ", "80000", "3", "デイブ", "0", "4", "アリス", "120000", "2" }, Rows(g));
+			Assert.Equal(new[] { "キャロル", "150000", "1", "ボブ", "80000", "3", "デイブ", "0", "4", "ジーナ", "0", "5", "アリス", "120000", "2" }, Rows(g));
 		}
 
 		[Fact]
