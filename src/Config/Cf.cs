@@ -132,7 +132,7 @@ namespace com.rg.RgOne
 
 		public enum FightResultEnum
 		{
-			FightQuit = 3
+			FightWin = 1, FightLose = 2, FightQuit = 3
 		}
 
 		//公会战布阵类型 (GF_SETDEF_TYPE)

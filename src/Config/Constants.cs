@@ -91,9 +91,9 @@ public class DRCfg
 	public enum SaleType
 	{
 		ShowNum = 0,
+		ShowTen,
 		ShowGem,
 		ShowGold,
-		ShowTen,
 		ShowTenGEMS,
 		RuneIntenPhase,
 		RuneIntenPhaseTwo,

@@ -12,6 +12,8 @@ public class DNetMap
 	public class MapItem
 	{
 		public Dictionary<int, Progress> blockDic;
+		/// <summary> 应答里的区块进度 (RgDataGet 按 id 放进 blockDic) </summary>
+		public List<Progress> blocks;
 	}
 
 	public class CityItem
@@ -21,6 +23,7 @@ public class DNetMap
 
 	public class Progress
 	{
+		public int id;
 		public int progress;
 	}
 }

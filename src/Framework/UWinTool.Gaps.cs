@@ -7,6 +7,7 @@ namespace com.rg.RgOne
 	{
 		/// <summary> 唯一的提示框(ShowSubmitAlert 等共用), 新的打开前先销毁旧的 </summary>
 		public static RgContainer alertContainer;
+		/// <summary> 嵌在界面里的详情卡 (ShowCard _type 2) </summary>
 		public static RgContainer maskContainer;
 		/// <summary> 还在屏幕上的飘字(ShowTextPrompt, GetSingleAward), 新的出现时旧的往上推 </summary>
 		private static List<RgContainer> mShowTextPromptContList = new List<RgContainer>();
@@ -145,7 +146,7 @@ namespace com.rg.RgOne
 		#region 详情卡(获得/购买/出售)
 		/// <summary>
 		/// 详情卡. _style 1: 一个确定按钮(_sul); 2: 两个按钮, _isSell 时 出售(_sul)/确定(_cal), 否则 购买(_sul)/取消(_cal).
-		/// _type 1: 遮住全屏的弹出框, 点按钮先关闭; 2: 嵌在 _parent 里, 只有第二个按钮关闭它.
+		/// _type 1: 遮住全屏的弹出框, 点按钮先关闭; 2: 嵌在 _parent 里, 第二个按钮或 DestoryAlertContainer (第一个按钮的请求完成时) 关闭它.
 		/// </summary>
 		private static void ShowCard(RgContainer _parent, MDele.MCallback _sul, MDele.MCallback _cal, int _style, int _type, float _x, float _y,
 			int _depth, float _z, bool _isSell, string _name, string _desc, System.Action<RgContainer> _icon)
@@ -157,6 +158,10 @@ namespace com.rg.RgOne
 				tCard.SetPanel(false).sortingOrder = _depth;
 				UtilUI.CreateCoverLayer(tCard);
 				UtilUI.WinScaleEffect2(tCard, tCard);
+			}
+			else
+			{
+				maskContainer = tCard;
 			}
 			RgSprite tBg = RgCreator.CreateSprite(tCard, RefPath.IN_BASE, "panel_bg_7", 0, 0, 1).SetStyle();
 			tBg.SetWH(400, 480);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using LitJson;
@@ -48,12 +49,21 @@ public class RgDataGet
 		{
 			return null;
 		}
+		if (_v.IsObject && _type == typeof(Dictionary<int, int>))
+		{
+			Dictionary<int, int> tMap = new Dictionary<int, int>();
+			foreach (string tKey in _v.Keys)
+			{
+				tMap[int.Parse(tKey)] = (int)_v[tKey];
+			}
+			return tMap;
+		}
 		if (_v.IsObject || _v.IsArray)
 		{
 			return JsonMapper.ToObject(_v.ToJson(), _type);
 		}
 		object tRaw = _v.IsString ? (object)(string)_v : _v.IsBoolean ? (bool)_v : _v.IsDouble ? (double)_v : _v.IsLong ? (long)_v : (object)(int)_v;
-		return System.Convert.ChangeType(tRaw, _type);
+		return _type.IsEnum ? System.Enum.ToObject(_type, tRaw) : System.Convert.ChangeType(tRaw, _type);
 	}
 
 	/// <summary> 应答中按 id 给出的单位、御守、物品换成 DB 数据加上应答的实例值 </summary>
@@ -73,6 +83,34 @@ public class RgDataGet
 		if (tRune != null && tRune.runeList != null)
 		{
 			tRune.runeList = tRune.runeList.ConvertAll(Rune);
+		}
+		// 战斗: 关卡、队伍、助战者的式神、所得按 id 换成 DB 数据
+		RDMap.Levels tLevel = _v as RDMap.Levels;
+		if (tLevel != null)
+		{
+			return RDMap.GetLevelById(tLevel.id) ?? tLevel;
+		}
+		List<RDUnit> tTeam = _v as List<RDUnit>;
+		if (tTeam != null)
+		{
+			return tTeam.ConvertAll(Unit);
+		}
+		List<RDFriend.RDFriendpet> tHelpers = _v as List<RDFriend.RDFriendpet>;
+		for (int i = 0; tHelpers != null && i < tHelpers.Count; i++)
+		{
+			tHelpers[i].unit = tHelpers[i].unit == null ? null : Unit(tHelpers[i].unit);
+		}
+		RDReceive tGot = _v as RDReceive;
+		if (tGot != null)
+		{
+			tGot.unitList = tGot.unitList == null ? null : tGot.unitList.ConvertAll(Unit);
+			tGot.runeList = tGot.runeList == null ? null : tGot.runeList.ConvertAll(Rune);
+			tGot.item = tGot.item == null ? null : tGot.item.ConvertAll(Item);
+		}
+		DNetMap tMap = _v as DNetMap;
+		for (int i = 0; tMap != null && tMap.mapList != null && i < tMap.mapList.Count; i++)
+		{
+			tMap.mapList[i].blockDic = tMap.mapList[i].blocks.ToDictionary(b => b.id);
 		}
 		DNetMagicShop tShop = _v as DNetMagicShop;
 		for (int i = 0; tShop != null && tShop.magicProductList != null && i < tShop.magicProductList.Count; i++)

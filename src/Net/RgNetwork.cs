@@ -15,6 +15,8 @@ public class RgNetwork
 
 	/// <summary> 选择服务器之前发往会员文件的账号请求 </summary>
 	private static readonly string[] ACCOUNT = { "server", "movedev", "giveupbydevice" };
+	/// <summary> 战斗场景 (DB 表 RDScene) </summary>
+	private const int FIGHT_SCENE = 10;
 	/// <summary> 登录应答给出的会话 </summary>
 	private static string mToken;
 
@@ -39,7 +41,7 @@ public class RgNetwork
 		{ "o1", (m, d, t) => { UWinZhaocaimao z = m.uWinZhaocaimao; z.hitCount = (float)Num(d.Get("hit")); z.AddEffect(); z.ShowText(z.hitCount); z.AddMes(); } },
 		{ "online", (m, d, t) => m.uWinOnlineAward.OnlineAwardContent() },
 		{ "o2", (m, d, t) => { m.uWinOnlineAward.ItemShow(); m.uWinOnlineAward.OnlineAwardContent(); } },
-		{ "pvp", (m, d, t) => m.uWinFightResultAward.UpdateData() },
+		{ "pvp", (m, d, t) => { if (m.uWinFightResultAward != null) m.uWinFightResultAward.UpdateData(); } },
 		{ "ghost", (m, d, t) => { if (m.uWinGhost == null) m.UpdateWinGhost(); m.uWinGhost.UpdateUI(); } },
 		{ "t1", (m, d, t) => { m.uWinGhost.UpdateExchangeAwards(); m.uWinGhost.UpdateRemainPT((int)d.Get("pt")); } },
 		{ "t3", (m, d, t) => m.uWinGhost.OpenMysBox() },
@@ -53,7 +55,10 @@ public class RgNetwork
 		{ "u2", (m, d, t) => { m.uWinSummonFevergacha.UpdateContents(); m.uWinSummonFevergacha.ShowPet(RgDataGet.Unit(d.Get("unit"))); } },
 		{ "u4", (m, d, t) => m.uWinSummonTreasure.UpdateContents() },
 		{ "g6", (m, d, t) => m.uWinDefense.DataFinish() },
-		{ "l1", (m, d, t) => m.uFightResult.AddFriendSuccess() },
+		{ "l1", (m, d, t) => { if (m.uFightResult != null) m.uFightResult.AddFriendSuccess(); } },
+		// 战斗 (战斗本身不在本工程里, 这是它的开始和结束): fight 的应答给出关卡、队伍、助战和掉落, 然后载入战斗场景; fightend 的应答给出所得, w 1 为胜利
+		{ "fight", (m, d, t) => { UtilValueClass.tLevel = Dt.inst.currentLevel; ULoading.BeginLoadScene(RDScene.GetById(FIGHT_SCENE)); } },
+		{ "fightend", (m, d, t) => World.instance.SetBattleResult((int)d.Get("w") == 1 ? Cf.FightResultEnum.FightWin : Cf.FightResultEnum.FightLose) },
 		// 公会: searchguild/m4/m5 搜索页, m15 重名检查, m2 按名字查看 (22 为已加入公会的窗口), m9/m12 离开公会
 		{ "searchguild", (m, d, t) => m.uWinGuild.AddSearchGuildInfo() },
 		{ "m1", (m, d, t) => { Prompt(m, d.stat); m.RemoveWinGuild(); m.UpdateWinGuildHad(); } },

@@ -64,9 +64,10 @@ public class World
 	{
 	}
 
-	/// <summary> 结算: 战斗停下, 打开结算界面(结果在 Dt.inst.isWinOrLoser) </summary>
+	/// <summary> 结算: 战斗停下, 结果记入 Dt.inst.isWinOrLoser (只有胜利为 Win, 失败和放弃为 Lose), 打开结算界面 </summary>
 	public void SetBattleResult(Cf.FightResultEnum _result)
 	{
+		Dt.inst.isWinOrLoser = _result == Cf.FightResultEnum.FightWin ? Result.Win : Result.Lose;
 		UI.instance.uMain.UpdateFightResult();
 	}
 

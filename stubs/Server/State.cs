@@ -26,6 +26,9 @@ namespace RgServer
 		public List<Wish> wishes = new List<Wish>();
 		public List<Fuse> fuses = new List<Fuse>();
 		public List<Gacha> gachas = new List<Gacha>();
+		/// <summary> the quest levels' awards and drops; pvpWin the award of a won PVP fight </summary>
+		public List<Level> levels = new List<Level>();
+		public Level pvpWin = new Level();
 		public List<News> news = new List<News>();
 		public Ghost ghost = new Ghost();
 		public Notice notice = new Notice();
@@ -48,6 +51,8 @@ namespace RgServer
 		public string uid, n, joined;
 		public int server, l = 1, exp, s, g, img, v, power = 60, pvpPoint, gf, gwp = 5, cbfa, reviewed, gi, m, score, title = 1, slot = 50;
 		public int plutus, plutusMax = 3, onlineSec, ghostPt, ghostHurt, apply, shopSlots = 6, shopRoll;
+		/// <summary> the fight under way: fightMode 0 none, 1 quest, 4 PVP; fightLevel its row </summary>
+		public int fightMode, fightLevel;
 		public long shopTime;
 		public List<Unit> units = new List<Unit>();
 		public List<Rune> runes = new List<Rune>();
@@ -89,6 +94,8 @@ namespace RgServer
 	public class OnlineAward { public int t, id, num, sec; }
 	public class Exchange { public int presentid, pid, type, num, PT, per = 1, star = 1; }
 	public class Reward { public int type, iid, num; }
+	/// <summary> a fight's win: s gold, g gems, h honor, exp, pvp arena points; drops (type 7 unit, 12 rune, else item) </summary>
+	public class Level { public int id, s, g, h, exp, pvp; public List<Reward> drops = new List<Reward>(); }
 	/// <summary> the rewards of the ranks r ("1", "2-10") </summary>
 	public class RankAward { public string r; public List<RankItem> rs = new List<RankItem>(); }
 	public class RankItem { public int type, iid, value, star = 1; }

@@ -65,7 +65,7 @@ namespace RgServer
 					Grant(p, new[] { 8, 6, 4, 5, 12 }[o.t - 1], o.id, o.num);
 					return Add(Online(p), Pets(p));
 				} },
-				{ "pvp", (p, q) => A("dPVP", A("rank", 1 + state.players.Count(x => x.server == p.server && x.pvpPoint > p.pvpPoint), "point", p.pvpPoint)) },
+				{ "pvp", (p, q) => A("dPVP", Pvp(p)) },
 				// 魔神降临: t1 exchanges points, t3 opens the mystery box
 				{ "ghost", (p, q) => GhostData(p) },
 				{ "t1", (p, q) => {
@@ -137,6 +137,7 @@ namespace RgServer
 					if (!p.friends.Contains(q["fid"])) p.friends.Add(q["fid"]);
 					return A("stat", string.Empty);
 				} },
+				{ "fight", StartFight }, { "fightend", EndFight },
 				{ "f1", (p, q) => { if (!p.fights.Contains(I(q["a"]))) p.fights.Add(I(q["a"])); return Cub(p); } },
 				{ "v1", (p, q) => { if (p.reviewed == 0) { p.reviewed = 1; p.g += 50; } return Cub(p); } },
 			};
