@@ -3,7 +3,7 @@ using com.rg.RgOne;
 
 /// <summary>
 /// 切换场景的加载界面. 引擎场景不在本工程里, 加载完成时由这里建出目标场景需要的对象:
-/// 主城建 EHomeScene (ifError 为 false 时再打开主城界面/引导), 其它场景(战斗)打开战斗界面并开始战斗.
+/// 主城建 EHomeScene (关掉战斗界面; ifError 为 false 时再打开主城界面/引导), 其它场景(战斗)打开战斗界面并开始战斗.
 /// ifError 为 true 表示调用方自己处理加载后的界面.
 /// </summary>
 public class ULoading : RgContainer
@@ -35,6 +35,9 @@ public class ULoading : RgContainer
 	{
 		if (destScene == RDScene.Home)
 		{
+			//战斗界面属于战斗场景, 随它关闭
+			mRt.RemoveUFight();
+			mRt.RemoveUMenu();
 			EHomeScene.Create();
 			if (!ifError)
 			{

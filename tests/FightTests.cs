@@ -1,0 +1,168 @@
+using System.Linq;
+using RgServer;
+using Xunit;
+
+namespace RgTests
+{
+	/// <summary> A fight's start and end (send fight / fightend, as the missing fight code), its result screens and the shops' confirm texts. </summary>
+	public class FightTests
+	{
+		private static Player Me(GameRun _g) { return _g.server.PlayerOf("10001", 1); }
+
+		/// <summary> clicks the button under the text sprite _text (listed just before it) </summary>
+		private static void Press(GameRun _g, string _text) { _g.Do("click " + (_g.Find(_text) - 1)); }
+
+		/// <summary> clicks the result screen's big button _text (its background is listed just after it) </summary>
+		private static void PressBig(GameRun _g, string _text) { _g.Do("click " + (_g.Find(_text) + 1)); }
+
+		/// <summary> starts a fight, ends it won (1) or lost (0) and waits for the result's buttons </summary>
+		private static void Fight(GameRun _g, string _start, int _win)
+		{
+			_g.Do("send fight " + _start);
+			_g.Do("send fightend &w=" + _win);
+			_g.Do("wait 200");
+		}
+
+		/// <summary> a won quest: closes the ghost notice and opens the chest </summary>
+		private static void WinQuest(GameRun _g, string _start)
+		{
+			Fight(_g, _start, 1);
+			Press(_g, "queren");
+			_g.Click("victory_baoxiang_1", "[click]");
+			_g.Do("wait 100");
+		}
+
+		[Fact]
+		public void WonFightShowsAwardsAndDropsSellsThemAndAddsTheHelper()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			WinQuest(g, "&t=1&a=100101&f=10002");
+			Assert.True(g.Shows("label label: 1-1"));
+			Assert.True(g.Shows("label num: 300"));
+			Player p = Me(g);
+			Assert.Equal(500300, p.s);
+			Assert.Equal(305, p.g);
+			Assert.Equal(3, p.items["20001"]);
+			Unit tDrop = Assert.Single(p.units, u => u.kindId == 100049);
+			Assert.Contains(p.runes, r => r.id == 90104);
+
+			Assert.True(g.Shows("強化石"));
+			Press(g, "queren");
+			Assert.True(g.Shows("鬼火"));
+			Press(g, "chushou");
+			Assert.True(g.Shows("鬼火を売却しますか？"));
+			Press(g, "queren");
+			Assert.DoesNotContain(p.units, u => u.id == tDrop.id);
+			Assert.Equal(500300 + tDrop.sell, p.s);
+			Press(g, "chushou");
+			Press(g, "queren");
+			Assert.DoesNotContain(p.runes, r => r.id == 90104);
+			Assert.Equal(500300 + tDrop.sell + 100, p.s);
+
+			Assert.True(g.Shows("ボブさんとフレンドになりませんか？"));
+			Press(g, "queren");
+			Assert.True(g.Shows("フレンド申請を送りました"));
+			Assert.False(g.Shows("フレンドになりませんか"));
+			Assert.Equal(new[] { "10002" }, p.friends);
+			Assert.DoesNotContain("Exception", g.Log);
+		}
+	
+		[Fact]
+		public void EachLeadOnButtonRemovesTheFightScreensAndOpensItsDestination()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			foreach (string tButton in new[] { "chongxintiaozhan_1", "huidaozhucheng", "home_btn_map", "home_btn_huicheng", "home_btn_xiangqian", "xiayiguan_1" })
+			{
+				WinQuest(g, tButton == "xiayiguan_1" ? "&t=1&a=100101" : "&t=1&a=100107");
+				while (g.Shows("queren")) Press(g, "queren");
+				if (tButton.StartsWith("home_btn")) g.Click(tButton, "[click]"); else PressBig(g, tButton);
+				g.Do("wait 30");
+				Assert.False(g.Shows("shengli_2"));
+				Assert.False(g.Shows("fight_btn_bg_white"));
+			}
+			Assert.DoesNotContain("Exception", g.Log);
+		}
+	
+		[Fact]
+		public void LostFightShowsTheLoseScreenAndItsButtonsAndAwardsNothing()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			Fight(g, "&t=1&a=100101", 0);
+			foreach (string tShown in new[] { "shibai_2", "強くなる方法", "式神を育てる", "ルーンを装備する", "スキルを強化する", "chongxintiaozhan_1", "home_btn_map", "home_btn_huicheng", "home_btn_xiangqian" })
+			{
+				Assert.True(g.Shows(tShown), tShown);
+			}
+			Assert.False(g.Shows("xiayiguan_1"));
+			g.Do("send fightend &w=1");
+			Assert.True(g.Shows("戦闘中ではありません"));
+			g.Do("send fight &t=1&a=999");
+			Assert.True(g.Shows("この戦闘は始められません"));
+			Assert.Equal(500000, Me(g).s);
+			Assert.DoesNotContain(Me(g).units, u => u.kindId == 100049);
+			g.Click("home_btn_map", "[click]");
+			Assert.False(g.Shows("shibai_2"));
+			Assert.DoesNotContain("Exception", g.Log);
+		}
+
+		[Fact]
+		public void PvpWinShowsTheWeeksAwardWindowFromPvp()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			Fight(g, "&t=4&a=10002", 1);
+			Assert.True(g.Shows("label num: 20"));
+			Assert.True(g.Shows("label num: 1200"));
+			Assert.True(g.Shows("label num: 1230"));
+			Press(g, "queren");
+			Press(g, "queren");
+			Assert.False(g.Shows("icon_fight"));
+			Assert.True(g.Shows("fanhui"));
+			Assert.Equal(1230, Me(g).pvpPoint);
+			Assert.Equal(305, Me(g).g);
+			Assert.DoesNotContain("Exception", g.Log);
+		}
+	
+		[Fact]
+		public void PausePanelShowsTheDropsContinuesOrGivesUpAsLostInEveryFight()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			g.Do("send fight &t=1&a=100101");
+			g.Click("fight_btn_bg_white", "[click]");
+			Assert.True(g.Shows("zanting"));
+			Assert.Equal(new[] { "label label: 300", "label label: 0", "label label: 5", "label label: 3" }, g.tree.Where(l => l.Contains("label label")).Select(l => l.Substring(l.IndexOf(' ') + 1)));
+			g.Do("click " + (g.Find("fight_btn_auto") - 1));
+			Assert.False(g.Shows("zanting"));
+			for (int i = 0; i < 2; i++)
+			{
+				if (i == 1)
+				{
+					g.Click("home_btn_huicheng", "[click]");
+					g.Do("send fight &t=1&a=100102");
+				}
+				g.Click("fight_btn_bg_white", "[click]");
+				g.Do("click " + (g.Find("fight_btn_fangqi") - 1));
+				Assert.True(g.Shows("shibai_2"));
+				Assert.False(g.Shows("zanting"));
+			}
+			Assert.Equal(500000, Me(g).s);
+			Assert.DoesNotContain("Exception", g.Log);
+		}
+
+		[Fact]
+		public void AmuletHelpInAFightClosesIntoTheGuideStep()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			g.Do("send fight &t=1&a=100101");
+			g.Do("open WinAmuletHelp");
+			g.Click("close_btn", "[click]");
+			Assert.False(g.Shows("panel_guide_tx2"));
+			Assert.True(g.Shows("flag_1"));
+			Assert.DoesNotContain("Exception", g.Log);
+		}
+	}
+}
