@@ -164,5 +164,43 @@ namespace RgTests
 			Assert.True(g.Shows("flag_1"));
 			Assert.DoesNotContain("Exception", g.Log);
 		}
+	
+		[Fact]
+		public void SecretShopBuysUnlocksAndRefreshesWithTheRightTexts()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			Player p = Me(g);
+			g.Do("open WinMagicShop");
+			g.Click("panel_bg_10", "[click]");
+			Press(g, "sprite goumai");
+			Assert.True(g.Shows("2000　を使って購入しますか？"));
+			Press(g, "queren");
+			Assert.True(g.Shows("購入しました"));
+			Assert.False(g.Shows("sprite goumai"));
+			Assert.Equal(498000, p.s);
+			Assert.Equal(4, p.items["20001"]);
+
+			g.Click("panel_bg_4", "[click]");
+			Assert.True(g.Shows("20　で商品を更新しますか？"));
+			Press(g, "queren");
+			Assert.True(g.Shows("商品を更新しました"));
+			Assert.Equal(280, p.g);
+
+			g.Do("drag " + g.Find("panel_bg_10") + " 0 400");
+			g.Do("click " + (g.Find("lock_1") - 1));
+			Assert.True(g.Shows("20000ゴールドで開放"));
+			Press(g, "queren");
+			Assert.True(g.Shows("開放しました"));
+			Assert.Equal(7, p.shopSlots);
+
+			p.s = 100;
+			g.Do("open WinMagicShop");
+			g.Click("panel_bg_10", "[click]");
+			Press(g, "sprite goumai");
+			Assert.True(g.Shows("銅貨が足りません"));
+			Assert.Equal(100, p.s);
+			Assert.DoesNotContain("Exception", g.Log);
+		}
 	}
 }
