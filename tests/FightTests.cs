@@ -202,5 +202,73 @@ namespace RgTests
 			Assert.Equal(100, p.s);
 			Assert.DoesNotContain("Exception", g.Log);
 		}
+	
+		[Fact]
+		public void LuckyCatDrawsWhileUsesAreLeftWithTheRightText()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			g.Do("open WinZhaocaimao");
+			Assert.True(g.Shows("label num: 3/3"));
+			Assert.True(g.Shows("無料"));
+			g.Click("panel_bg_14", "[click]");
+			Assert.True(g.Shows("label num: 2/3"));
+			Assert.Equal(506500, Me(g).s);
+			for (int i = 1; i >= 0; i--)
+			{
+				g.Click("panel_bg_14", "[click]");
+				Assert.True(g.Shows("20　を使ってゴールドを購入しますか？"));
+				Press(g, "queren");
+				Assert.True(g.Shows("label num: " + i + "/3"));
+			}
+			Assert.Equal(260, Me(g).g);
+			g.Click("panel_bg_14", "[click]");
+			Assert.True(g.Shows("本日の残り回数がありません"));
+			Assert.Equal(3, Me(g).plutus);
+			Assert.DoesNotContain("Exception", g.Log);
+		}
+
+		[Fact]
+		public void BlessingUpgradesWithItsItemOnly()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			g.Do("send skilltrees");
+			g.Click("bg_75", "[click]");
+			Press(g, "shengji_2");
+			Assert.True(g.Shows("攻撃の祝福を強化しますか？"));
+			Press(g, "queren");
+			Assert.Equal(4, Me(g).items["40010"]);
+			Assert.Equal(499000, Me(g).s);
+			Me(g).items["40010"] = 0;
+			Press(g, "shengji_2");
+			Press(g, "queren");
+			Assert.True(g.Shows("素材が足りません"));
+			Assert.Equal(499000, Me(g).s);
+			Assert.DoesNotContain("Exception", g.Log);
+		}
+
+		[Fact]
+		public void OnlineAwardIsClaimedOnceWhenReachedOnly()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			g.Do("open WinOnlineAward");
+			Assert.True(g.Shows("label label: 30分後に受取"));
+			Assert.Equal(2, g.tree.Count(l => l.Contains("bg_3: bg_3 [click]")));
+			g.Click("bg_3", "[click]");
+			Assert.True(g.Shows("icon_award_1002"));
+			Assert.Equal(501000, Me(g).s);
+			Press(g, "queren");
+			Assert.True(g.Shows("yilingqu"));
+			foreach (string tIdx in new[] { "1", "3" })
+			{
+				g.Do("send action &key=o2&a=" + tIdx);
+				Assert.True(g.Shows("まだ受け取れません"));
+			}
+			Assert.Equal(501000, Me(g).s);
+			Assert.Equal(300, Me(g).g);
+			Assert.DoesNotContain("Exception", g.Log);
+		}
 	}
 }
