@@ -112,6 +112,9 @@ namespace RgTests
 		{
 			using GameRun g = new GameRun();
 			g.Enter();
+			g.Do("send pvp");
+			g.Do("send action &key=l1&fid=10003");
+			Assert.Equal(new[] { "10003" }, Me(g).friends);
 			Fight(g, "&t=4&a=10002", 1);
 			Assert.True(g.Shows("label num: 20"));
 			Assert.True(g.Shows("label num: 1200"));
