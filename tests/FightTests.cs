@@ -67,7 +67,7 @@ namespace RgTests
 			Assert.Equal(new[] { "10002" }, p.friends);
 			Assert.DoesNotContain("Exception", g.Log);
 		}
-	
+
 		[Fact]
 		public void EachLeadOnButtonRemovesTheFightScreensAndOpensItsDestination()
 		{
@@ -78,13 +78,12 @@ namespace RgTests
 				WinQuest(g, tButton == "xiayiguan_1" ? "&t=1&a=100101" : "&t=1&a=100107");
 				while (g.Shows("queren")) Press(g, "queren");
 				if (tButton.StartsWith("home_btn")) g.Click(tButton, "[click]"); else PressBig(g, tButton);
-				g.Do("wait 30");
 				Assert.False(g.Shows("shengli_2"));
 				Assert.False(g.Shows("fight_btn_bg_white"));
 			}
 			Assert.DoesNotContain("Exception", g.Log);
 		}
-	
+
 		[Fact]
 		public void LostFightShowsTheLoseScreenAndItsButtonsAndAwardsNothing()
 		{
@@ -127,7 +126,7 @@ namespace RgTests
 			Assert.Equal(305, Me(g).g);
 			Assert.DoesNotContain("Exception", g.Log);
 		}
-	
+
 		[Fact]
 		public void PausePanelShowsTheDropsContinuesOrGivesUpAsLostInEveryFight()
 		{
@@ -167,7 +166,7 @@ namespace RgTests
 			Assert.True(g.Shows("flag_1"));
 			Assert.DoesNotContain("Exception", g.Log);
 		}
-	
+
 		[Fact]
 		public void SecretShopBuysUnlocksAndRefreshesWithTheRightTexts()
 		{
@@ -205,7 +204,7 @@ namespace RgTests
 			Assert.Equal(100, p.s);
 			Assert.DoesNotContain("Exception", g.Log);
 		}
-	
+
 		[Fact]
 		public void LuckyCatDrawsWhileUsesAreLeftWithTheRightText()
 		{
