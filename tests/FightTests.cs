@@ -36,6 +36,7 @@ namespace RgTests
 		public void WonFightShowsAwardsAndDropsSellsThemAndAddsTheHelper()
 		{
 			using GameRun g = new GameRun();
+			Me(g).friends.Clear();
 			g.Enter();
 			WinQuest(g, "&t=1&a=100101&f=10002");
 			Assert.True(g.Shows("label label: 1-1"));
@@ -110,6 +111,7 @@ namespace RgTests
 		public void PvpWinShowsTheWeeksAwardWindowFromPvp()
 		{
 			using GameRun g = new GameRun();
+			Me(g).friends.Clear();
 			g.Enter();
 			g.Do("send pvp");
 			g.Do("send action &key=l1&fid=10003");
