@@ -74,10 +74,11 @@ public class RgDataGet
 		{
 			tPet.unitList = tPet.unitList.ConvertAll(Unit);
 		}
+		// 单位列表 (好友的防守队伍, 战斗的队伍)
 		List<RDUnit> tUnits = _v as List<RDUnit>;
 		if (tUnits != null)
 		{
-			_v = tUnits.ConvertAll(Unit);
+			return tUnits.ConvertAll(Unit);
 		}
 		DNetGuildDefense tDef = _v as DNetGuildDefense;
 		if (tDef != null && tDef.unitList != null)
@@ -89,16 +90,11 @@ public class RgDataGet
 		{
 			tRune.runeList = tRune.runeList.ConvertAll(Rune);
 		}
-		// 战斗: 关卡、队伍、助战者的式神、所得按 id 换成 DB 数据
+		// 战斗: 关卡、助战者的式神、所得按 id 换成 DB 数据
 		RDMap.Levels tLevel = _v as RDMap.Levels;
 		if (tLevel != null)
 		{
 			return RDMap.GetLevelById(tLevel.id) ?? tLevel;
-		}
-		List<RDUnit> tTeam = _v as List<RDUnit>;
-		if (tTeam != null)
-		{
-			return tTeam.ConvertAll(Unit);
 		}
 		List<RDFriend.RDFriendpet> tHelpers = _v as List<RDFriend.RDFriendpet>;
 		for (int i = 0; tHelpers != null && i < tHelpers.Count; i++)
