@@ -115,6 +115,25 @@ namespace RgTests
 			Click("bg_3", "[click]");
 		}
 
+		/// <summary> Starts the game in this process (desktop) against a fresh server stand-in, runs _body, then stops the server. </summary>
+		public static void InProcess(Action _body)
+		{
+			GameServer tServer = new GameServer();
+			tServer.Start(0);
+			Environment.SetEnvironmentVariable("RG_SERVER", tServer.baseUrl);
+			try
+			{
+				UnityEngine.Application.persistentDataPath = Directory.CreateTempSubdirectory("rgdata").FullName;
+				RgPlayer.Host.Start("pc");
+				_body();
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("RG_SERVER", null);
+				tServer.Stop();
+			}
+		}
+
 		public string Log { get { lock (mErr) return string.Join("\n", mErr); } }
 
 		public void Quit()

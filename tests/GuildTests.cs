@@ -11,10 +11,11 @@ namespace RgTests
 
 		private static Guild G(GameRun _g, int _gi) { return _g.server.state.guilds.FirstOrDefault(x => x.gi == _gi); }
 
-		/// <summary> Logs in, opens the guild and, if given, clicks the tab (or button) whose text sprite is _tab. </summary>
-		private static GameRun Open(string _name = "demo", string _tab = null)
+		/// <summary> Logs in (first taking _leave's player out of its guild), opens the guild and, if given, clicks the tab (or button) whose text sprite is _tab. </summary>
+		private static GameRun Open(string _name = "demo", string _tab = null, string _leave = null)
 		{
 			GameRun g = new GameRun();
+			if (_leave != null) Leave(g, _leave);
 			g.Enter(_name, _name + "123");
 			g.Do("open Guild");
 			g.Do("wait 20");
@@ -52,11 +53,7 @@ namespace RgTests
 		[Fact]
 		public void SearchByNameShowsTheCodesOrTheServersMessageOrTheGuild()
 		{
-			using GameRun g = new GameRun();
-			Leave(g, "10002");
-			g.Enter("bob", "bob123");
-			g.Do("open Guild");
-			g.Do("wait 20");
+			using GameRun g = Open("bob", _leave: "10002");
 			Tap(g, "sousuo");
 			Assert.True(g.Shows("label label: 検索するギルド名を入力してください"));
 			g.Type("存在しない", "input", "<ギルド名を入力>");
@@ -70,11 +67,7 @@ namespace RgTests
 		[Fact]
 		public void ApplyAndWithdraw()
 		{
-			using GameRun g = new GameRun();
-			Leave(g, "10002");
-			g.Enter("bob", "bob123");
-			g.Do("open Guild");
-			g.Do("wait 20");
+			using GameRun g = Open("bob", _leave: "10002");
 			Tap(g, "shenqing");
 			Assert.True(g.Shows("加入を申請しました"));
 			Assert.Equal(2001, P(g, "10002").apply);

@@ -58,13 +58,8 @@ namespace RgTests
 		[Fact]
 		public void SupportMailCarriesPlayerWorldDeviceOsAndVersion()
 		{
-			GameServer tServer = new GameServer();
-			tServer.Start(0);
-			Environment.SetEnvironmentVariable("RG_SERVER", tServer.baseUrl);
-			try
+			GameRun.InProcess(() =>
 			{
-				Application.persistentDataPath = Directory.CreateTempSubdirectory("rgdata").FullName;
-				Host.Start("pc");
 				Host.Click(Item("bg_3 [click]"));
 				Host.Wait(30);
 				Host.Type(Item("<名字>"), "demo");
@@ -77,12 +72,7 @@ namespace RgTests
 				string tMail = Assert.IsType<Win32Exception>(e).Message;
 				Assert.Contains("'mailto:support@mail.example?Subject=", tMail);
 				foreach (string s in new[] { "アリス", "%ワールド1 桜%", SystemInfo.deviceName, SystemInfo.operatingSystem, "1.0.0" }) Assert.Contains(s, tMail);
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("RG_SERVER", null);
-				tServer.Stop();
-			}
+			});
 		}
 
 		static int Item(string _part)

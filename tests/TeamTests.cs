@@ -180,13 +180,8 @@ namespace RgTests
 		[Fact]
 		public void WakeResultShowsTheUnitBeforeAndAfter()
 		{
-			GameServer tServer = new GameServer();
-			tServer.Start(0);
-			Environment.SetEnvironmentVariable("RG_SERVER", tServer.baseUrl);
-			try
+			GameRun.InProcess(() =>
 			{
-				Application.persistentDataPath = Directory.CreateTempSubdirectory("rgdata").FullName;
-				Host.Start("pc");
 				RgAsset.LoadDB();
 				RDUnit tBefore = RDUnit.GetBaseByKindId(300001), tAfter = RDUnit.GetBaseByKindId(300101);
 				tBefore.id = tAfter.id = 5005;
@@ -203,12 +198,7 @@ namespace RgTests
 				Host.Click(int.Parse(tTree.Split('\n').First(l => l.Contains("[click]")).Split(' ')[0]));
 				Assert.Null(tMain.uWinWakeResult);
 				Assert.NotNull(tMain.uWinPet);
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("RG_SERVER", null);
-				tServer.Stop();
-			}
+			});
 		}
 	}
 }
