@@ -203,6 +203,21 @@ namespace RgTests
 		}
 
 		[Fact]
+		public void NonMemberBuysInTheGuildShopWithHisCoinsAndIsRefusedWithout()
+		{
+			using GameRun g = Open("bob", "gonghuishangdian", "10002");
+			int tCard = Nth(g, "tItemBg", 0);
+			g.Do("click " + tCard);
+			Tap(g, "goumai");
+			Assert.True(g.Shows("購入しました"));
+			Assert.Equal(0, P(g, "10002").gf);
+			Assert.Equal(1, P(g, "10002").items["20001"]);
+			g.Do("click " + tCard);
+			Tap(g, "goumai");
+			Assert.True(g.Shows("ギルドポイントが足りません"));
+		}
+
+		[Fact]
 		public void MemberLeavesToTheFinderPageAlone()
 		{
 			using GameRun g = Open("bob", "gonghuichengyuan");

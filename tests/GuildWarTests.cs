@@ -32,6 +32,12 @@ namespace RgTests
 
 		private static War WarOf(GameRun _g, int _bid) { return _g.server.state.wars.Find(w => w.bid == _bid); }
 
+		/// <summary> the texts of the labels that contain any of _parts, in the order listed </summary>
+		private static string[] Labels(GameRun _g, params string[] _parts)
+		{
+			return _g.Tree().Where(l => l.Contains("label label: ") && _parts.Any(l.Contains)).Select(l => l.Substring(l.IndexOf("label label: ") + 13)).ToArray();
+		}
+
 		[Fact]
 		public void FightMapShowsScoresBarsCountdownAttacksAndCoinsThenBeginAndSurrender()
 		{
@@ -53,6 +59,41 @@ namespace RgTests
 			g.Do("click " + (g.Find("queren") - 1));
 			Assert.Equal(2004, WarOf(g, 2).result);
 			Assert.True(g.Shows("現在ギルド戦は開催されていません") && g.Shows("home_btn_fight"));
+			Assert.Equal(0, Count(g, "guild_tower"));
+		}
+
+		// 桜花 applied with アリス and ボブ, 月影 did not: the application time is over and no fight runs, so picks stay open
+		[Fact]
+		public void AppliedMembersAreTheSortieLimitAfterTheApplicationTime()
+		{
+			using GameRun g = new GameRun();
+			War w = WarOf(g, 1);
+			w.members.AddRange(new[] { "10001", "10002" });
+			w.applied[0] = 2001;
+			w.applyEnd = 0;
+			g.Enter();
+			g.Do("open UGuildFightMap");
+			g.Click("home_btn_guildpeople");
+			Assert.True(g.Shows("出撃メンバー：2/2（最大2人）"));
+			g.Do("click " + Seek(g, "flag_53", 1, 0, "label label: ジーナ"));
+			Assert.True(g.Shows("出撃メンバーが上限に達しています"));
+		}
+
+		[Fact]
+		public void AFightReadsAsTheDefendersLossInHisTabAndLogAndAsTheAttackersWinInHis()
+		{
+			using GameRun g = Map("erin");
+			g.Click("home_btn_guildfightinfo");
+			g.Do("click " + (g.Find("fangshou") - 1));
+			Assert.Equal(new[] { "（撃破された）", "05/10 20:10", "（撃破した）", "（撃破した）", "05/10 20:20", "（撃破された）" }, Labels(g, "（撃破", "05/10"));
+			g.Click("close_btn", "[click]");
+			g.Click("home_btn_fangyu");
+			g.Do("click " + (g.Find("fangshouxinxi") - 1));
+			Assert.Equal(new[] { "戦績：敗北", "戦績：勝利" }, Labels(g, "戦績："));
+			g.Click("close_btn", "[click]");
+			g.Click("guild_tower");
+			g.Do("click " + (g.Find("gongjixinxi") - 1));
+			Assert.Equal(new[] { "結果：勝利", "結果：敗北" }, Labels(g, "結果："));
 		}
 
 		[Fact]

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// 公会战战报: gs per guild pair (gwardek, gwardef), ts per fight (gwaruserdek, gwaruserdef).
-/// dekres is 0, 1 or -1 (the attack result).
+/// dekres is 1 (won), 0 (lost) or -1 (a draw), from the side of the list's owner: the attacker's in gwardek and gwaruserdek, the defender's in gwardef and gwaruserdef.
 /// </summary>
 public class DNetGwar
 {

@@ -76,8 +76,8 @@ public class RgNetwork
 		{ "m9", LeftGuild }, { "m12", LeftGuild },
 		{ "guildshop", (m, d, t) => { if (t == 3) m.UpdateWinGFShop(); else if (t == 2) m.uWinGuildHad.AddGuildShop(); else m.uWinGuild.AddGuildShop(); } },
 		{ "m13", (m, d, t) => { Prompt(m, d.stat); if (t == 14) m.uWinGuild.AddGuildShop(); else if (t == 13) m.uWinGuildHad.AddGuildShop(); else m.uWinGFShop.AddGuildShop(); } },
-		// 公会战: 地图申请倒计时结束时的 gwarusers 为 0, 成员窗口的为 -1; s2 申请后成员窗口保持所选, s3 开战后重开成员窗口
-		{ "guildwar", WarMap }, { "s6", WarMap },
+		// 公会战: 地图申请倒计时结束时的 gwarusers 为 0, 成员窗口的为 -1; s2 申请后成员窗口保持所选, s3 开战后重开成员窗口, s6 投降后重开地图 (没有据点)
+		{ "guildwar", WarMap }, { "s6", (m, d, t) => m.UpdateUGuildFightMap() },
 		{ "gwarusers", (m, d, t) => { if (t == 0) WarMap(m, d, t); else if (m.uWinGuildMember != null) m.uWinGuildMember.UpdateData(); } },
 		{ "s2", (m, d, t) => Prompt(m, d.stat) },
 		{ "s3", (m, d, t) => m.UpdateWinGuildMember() },

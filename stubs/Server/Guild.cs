@@ -97,8 +97,8 @@ namespace RgServer
 				} },
 				{ "guildshop", (p, q) => Shop(p) },
 				{ "m13", (p, q) => {
-					Mine(p, 1);
 					GuildShopItem s = state.guildShop.Find(x => x.id == I(q["a"])) ?? throw new Refuse("商品がありません");
+					if (s.war == 1) Mine(p, 1);
 					if (ShopLeft(p, s) <= 0) throw new Refuse("購入上限に達しました");
 					if (p.gf < s.price) throw new Refuse("ギルドコインが足りません");
 					p.gf -= s.price;
@@ -152,8 +152,8 @@ namespace RgServer
 					return Add(WarData(p), A("dGuildpkres", A("ts", tRounds.Select(r => A("w", r, "r", tLeft * 100 / tAll, "s", r == 1 ? 10 : 0)).ToList()),
 						"res", tRes));
 				} },
-				{ "gwaruserdek", (p, q) => A("dGwaruserdek", A("ts", WarOf(p, 1).fights.Where(f => f.atk == q["fid"]).Select(FightData).ToList())) },
-				{ "gwaruserdef", (p, q) => A("dGwaruserdef", A("ts", WarOf(p, 1).fights.Where(f => f.def == q["fid"]).Select(FightData).ToList())) },
+				{ "gwaruserdek", (p, q) => A("dGwaruserdek", A("ts", WarOf(p, 1).fights.Where(f => f.atk == q["fid"]).Select(f => FightData(f, false)).ToList())) },
+				{ "gwaruserdef", (p, q) => A("dGwaruserdef", A("ts", WarOf(p, 1).fights.Where(f => f.def == q["fid"]).Select(f => FightData(f, true)).ToList())) },
 				{ "gwardek", (p, q) => A("dGwardek", FightGroups(p, true)) },
 				{ "gwardef", (p, q) => A("dGwardef", FightGroups(p, false)) },
 				{ "gwarrecord", (p, q) => A("dGwarrecord", A("ts", state.wars.Where(w => (w.gi == p.gi || w.enemy == p.gi) && w.result != -2).Select(w => A(
@@ -296,7 +296,7 @@ namespace RgServer
 				"udeknum", w.fights.Count(f => f.atk == x.uid)));
 			return A("dGuildWarMember", A("isbeginwar", w.begun.Contains(_p.gi) ? 1 : 0, "totalnum", tMs.Count(x => w.members.Contains(x.uid)),
 				"surnum", tMs.Count(x => w.members.Contains(x.uid) && (int)Tower(w, x)["ublo"] > 0),
-				"tdeknum", w.fights.Count(f => tMs.Exists(x => x.uid == f.atk)), "ts", tMs.Select(tLine).ToList()));
+				"tdeknum", tMs.Count(x => w.members.Contains(x.uid)), "ts", tMs.Select(tLine).ToList()));
 		}
 
 		/// <summary> a player's war defence (s1), else the home defence (g6): six slots, an empty one as id 999999 </summary>
@@ -307,11 +307,12 @@ namespace RgServer
 				"unitList", Enumerable.Range(0, 6).Select(i => (object)_d.units.Find(u => i < tIds.Count && u.id == tIds[i]) ?? A("id", 999999)).ToList()));
 		}
 
-		private Ans FightData(Fight _f)
+		/// <summary> a fight as a list shows it: dekres from the side of the list's owner, the defender (_def) or the attacker (1 his win, 0 his loss, -1 a draw) </summary>
+		private Ans FightData(Fight _f, bool _def)
 		{
 			Player a = state.players.Find(x => x.uid == _f.atk), d = state.players.Find(x => x.uid == _f.def);
 			Func<Player, string> tGuild = x => state.guilds.Find(g => x != null && g.gi == x.gi)?.gn ?? string.Empty;
-			return A("dekres", _f.res, "dektime", _f.time, "score", _f.score, "gdekname", tGuild(a), "gdefname", tGuild(d),
+			return A("dekres", _def && _f.res != -1 ? 1 - _f.res : _f.res, "dektime", _f.time, "score", _f.score, "gdekname", tGuild(a), "gdefname", tGuild(d),
 				"udekimg", a?.img ?? 0, "udeklvl", a?.l ?? 0, "udekname", a?.n ?? string.Empty, "udefimg", d?.img ?? 0, "udeflvl", d?.l ?? 0, "udefname", d?.n ?? string.Empty);
 		}
 
@@ -322,7 +323,7 @@ namespace RgServer
 			int tA = _attacks ? _p.gi : Foe(w, _p.gi), tD = _attacks ? Foe(w, _p.gi) : _p.gi;
 			Func<int, Guild> tG = gi => state.guilds.Find(g => g.gi == gi);
 			return A("gs", new List<Ans> { A("gdekname", tG(tA)?.gn ?? string.Empty, "gdefname", tG(tD)?.gn ?? string.Empty, "gdekimg", Leader(tA)?.img ?? 0, "gdefimg", Leader(tD)?.img ?? 0,
-				"ts", w.fights.Where(f => PlayerOf(f.atk, _p.server)?.gi == tA).Select(FightData).ToList()) });
+				"ts", w.fights.Where(f => PlayerOf(f.atk, _p.server)?.gi == tA).Select(f => FightData(f, !_attacks)).ToList()) });
 		}
 
 		#endregion
