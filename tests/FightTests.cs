@@ -85,6 +85,20 @@ namespace RgTests
 			Assert.DoesNotContain("Exception", g.Log);
 		}
 
+		// the next level's (100102) first enemy team: melee 100001 and 100002 in the near row, ranged 100049 in the far one
+		[Fact]
+		public void NextLevelButtonLeadsToAFormationWithTheNextLevelsEnemies()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			WinQuest(g, "&t=1&a=100101");
+			while (g.Shows("queren")) Press(g, "queren");
+			PressBig(g, "xiayiguan_1");
+			g.Do("open WinFormation");
+			string[] tEnemy = g.Tree().SkipWhile(l => !l.Contains("敵チーム")).Where(l => l.Contains("icon_unit_") || l.Contains("head_bg_2")).Select(l => l.Split(' ')[2].TrimEnd(':')).ToArray();
+			Assert.Equal(new[] { "icon_unit_100001", "icon_unit_100002", "head_bg_2", "head_bg_2", "head_bg_2", "icon_unit_100049", "head_bg_2", "head_bg_2", "head_bg_2", "head_bg_2" }, tEnemy);
+		}
+
 		[Fact]
 		public void LostFightShowsTheLoseScreenAndItsButtonsAndAwardsNothing()
 		{

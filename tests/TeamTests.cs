@@ -69,6 +69,23 @@ namespace RgTests
 			Assert.Equal(new[] { "Model_5005" }, Models(g));
 		}
 
+		// the leader 5001 freed, 5003 picked into its slot 0 and saved: reopened, 5003 leads (no leader skill), 5002 follows
+		[Fact]
+		public void DefenceTeamReopensWithTheSavedLeaderAndSlots()
+		{
+			using GameRun g = new GameRun();
+			g.Enter();
+			g.Do("open WinDefense");
+			Slot(g, 0);
+			Card(g, "100003");
+			g.Click("bg_5", "[click]");
+			g.Do("wait 30");
+			Assert.Equal(new[] { 5003, 5002 }, Demo(g).defense);
+			g.Do("open WinDefense");
+			Assert.True(g.Shows("リーダースキルなし"));
+			Assert.Equal(new[] { "Model_5003", "Model_5002" }, Models(g));
+		}
+
 		[Fact]
 		public void FriendHomeShowsTheFriendAndItsBackButtonReturnsHome()
 		{

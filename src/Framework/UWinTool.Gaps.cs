@@ -295,10 +295,11 @@ namespace com.rg.RgOne
 			return tList;
 		}
 
-		/// <summary> 防守式神排序(排第一的是队长): 同 SortUnit, 在原表上排 </summary>
+		/// <summary> 防守式神排序(排第一的是队长): 按应答 (dPetTest) 里的顺序, 服务器按保存的顺序给出防守队伍; 在原表上排 </summary>
 		public static void SortDefenceUnit(List<RDUnit> _units)
 		{
-			_units.Sort(CompareUnit);
+			List<RDUnit> tAll = Dt.inst.dPetTest.unitList;
+			_units.Sort((a, b) => tAll.IndexOf(a).CompareTo(tAll.IndexOf(b)));
 		}
 
 		private static int CompareUnit(RDUnit a, RDUnit b)

@@ -140,10 +140,10 @@ namespace RgServer
 				"t", 300, "g", _p.g, "s", _p.s, "img", _p.img, "v", _p.v, "guildlvl", tLvl, "cbfa", _p.cbfa), "dCtb", A("guildlvl", tLvl));
 		}
 
-		/// <summary> dCub plus the owned units (dPetTest), runes (dRune) and items ("bag") </summary>
+		/// <summary> dCub plus the owned units (dPetTest: the defence team first, in its saved order, the leader first), runes (dRune) and items ("bag") </summary>
 		private Ans Pets(Player _p)
 		{
-			return Add(Cub(_p), A("dPetTest", A("slot", _p.slot, "unitList", _p.units.Select(u => UnitData(_p, u)).ToList()), "bag", _p.items.Select(i => A("id", I(i.Key), "count", i.Value)).ToList(),
+			return Add(Cub(_p), A("dPetTest", A("slot", _p.slot, "unitList", _p.units.OrderBy(u => (uint)_p.defense.IndexOf(u.id)).Select(u => UnitData(_p, u)).ToList()), "bag", _p.items.Select(i => A("id", I(i.Key), "count", i.Value)).ToList(),
 				"dRune", A("runeList", _p.runes.Select(r => A("id", r.id, "quality", r.quality, "salePrice", r.salePrice, "runeIdx", r.id % 100, "runeSet", r.id / 100 % 100)).ToList())));
 		}
 

@@ -20,7 +20,7 @@ namespace RgServer
 			if (_q["f"] != null && (tHelper == null || tHelper == _p || tHelper.units.Count == 0)) throw new Refuse("助っ人がいません");
 			_p.fightMode = tMode;
 			_p.fightLevel = tRow.id;
-			List<Unit> tTeam = _p.units.Where(u => _p.defense.Contains(u.id)).ToList();
+			List<Unit> tTeam = _p.defense.Select(i => _p.units.Find(u => u.id == i)).Where(u => u != null).ToList();
 			Ans tDict = A("a", _q["a"]);
 			List<Ans> tHelpers = new List<Ans>();
 			if (tHelper != null)
