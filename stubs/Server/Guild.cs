@@ -294,9 +294,10 @@ namespace RgServer
 			List<Player> tMs = MembersOf(GuildOf(_p));
 			Func<Player, Ans> tLine = x => Add(MemberData(x), A("defflag", w.members.Contains(x.uid) ? 1 : 0, "isdefense", x.warDefense.Exists(i => i > 0) ? 1 : 0,
 				"udeknum", w.fights.Count(f => f.atk == x.uid)));
-			return A("dGuildWarMember", A("isbeginwar", w.begun.Contains(_p.gi) ? 1 : 0, "totalnum", tMs.Count(x => w.members.Contains(x.uid)),
+			int tApplied = tMs.Count(x => w.members.Contains(x.uid));
+			return A("dGuildWarMember", A("isbeginwar", w.begun.Contains(_p.gi) ? 1 : 0, "totalnum", tApplied,
 				"surnum", tMs.Count(x => w.members.Contains(x.uid) && (int)Tower(w, x)["ublo"] > 0),
-				"tdeknum", tMs.Count(x => w.members.Contains(x.uid)), "ts", tMs.Select(tLine).ToList()));
+				"tdeknum", tApplied, "ts", tMs.Select(tLine).ToList()));
 		}
 
 		/// <summary> a player's war defence (s1), else the home defence (g6): six slots, an empty one as id 999999 </summary>
