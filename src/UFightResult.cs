@@ -378,8 +378,7 @@ namespace com.rg.RgOne {
 
 		/// <summary>
 		/// Copies the server reward into mReceive so later steps read a stable snapshot. When
-		/// dReceive is null, mReceive keeps its previous value, and ReceiveItem reads it without a
-		/// null check.
+		/// dReceive is null, mReceive keeps its previous value, an empty reward at first.
 		/// </summary>
 		private void AddWinCont() {
 			bool isFirend = false;
@@ -463,10 +462,10 @@ namespace com.rg.RgOne {
 			}
 			RgLabel tLabelText = RgCreator.CreateText(mFightResult, tLabelStr, 440, 205, 24, 25, UIWidget.Pivot.Right, 0, 0xFAECBBFF);
 			tLabelText.FontSize = 20;
-			// The chest sequence is built before the static experience bars. The animated bars
-			// replace those only after the chest is opened.
-			ReceiveItem();
+			// The static experience bars are built first. The animated bars replace them once the
+			// chest is opened, or at once when nothing dropped.
 			UnitExp();
+			ReceiveItem();
 
 			if (Dt.inst.dGhostMap != null)
 			{
@@ -673,6 +672,7 @@ namespace com.rg.RgOne {
 
 			List<RDUnit> tList = Dt.inst.dPetTest.unitList;
 
+			bool hasFriendPet = false;
 			//过滤掉朋友携带的宠物，以防止它更新
 			string fUid = "";
 			if (Dt.inst.fightResultDict.ContainsKey("firenduid")) {
@@ -687,6 +687,7 @@ namespace com.rg.RgOne {
 					}
 				}
 				if (fPetInfo != null) {
+					hasFriendPet = true;
 					// Same helper filter as in UnitExp. If UnitExp already ran, the unit is gone
 					// and this loop finds nothing to remove.
 					for (int i = 0; i < tChosen.Count; i++) {
@@ -863,7 +864,7 @@ namespace com.rg.RgOne {
 						}
 					}
 					int p=UtilValueClass.GetBlockValue().vLevel.teamMax;
-					if(Dt.inst.fightResultDict.ContainsKey("firenduid"))
+					if(hasFriendPet)
 					{
 						p--;
 					}
@@ -974,7 +975,7 @@ namespace com.rg.RgOne {
 			RegisterTimedUpdate(_addBack, 0.01f, false);
 		}
 
-		private RDReceive mReceive;
+		private RDReceive mReceive = new RDReceive();
 
 		private void ReceiveItem() {
 			if (mReceive.essence != null) {
@@ -1012,8 +1013,8 @@ namespace com.rg.RgOne {
 				}
 			}
 			UtilG.Log("mItemList.Count = " + mItemList.Count);
-			// With nothing dropped, no chest appears, and UnitExpUp, ItemShow and AddFriends are
-			// never reached from here.
+			// With nothing dropped, no chest appears; closing is allowed at once and UnitExpUp and
+			// AddFriends run directly.
 			if (mItemList.Count > 0) {
 					RgContainer tBaoxiangCont = RgCreator.CreateContainer(mFightResult,"tBaoxiangCont",0,0,50,0);
 					UtilUI.CreateCoverLayer(tBaoxiangCont,0x00000080);
@@ -1079,6 +1080,10 @@ namespace com.rg.RgOne {
 							},true);
 						
 					},true);
+			} else {
+				isCanClose = true;
+				UnitExpUp();
+				AddFriends();
 			}
 		}
 
@@ -1405,7 +1410,7 @@ namespace com.rg.RgOne {
 				}
 				return;
 			}
-			RDFriend.RDFriendpet fPetInfo = new RDFriend.RDFriendpet();
+			RDFriend.RDFriendpet fPetInfo = null;
 			if (!String.IsNullOrEmpty(friendUid)) {
 				//从朋友的队伍里把朋友信息拿出来
 				for (int i = 0; i < Dt.inst.dFriendPet.Count; i++) {
@@ -1416,7 +1421,7 @@ namespace com.rg.RgOne {
 				}
 			}
 			// flag 0 marks a helper who is not yet a friend. A helper not found in dFriendPet
-			// leaves the blank new record here.
+			// leaves it null here.
 			if (fPetInfo != null && fPetInfo.flag == 0) {//已经是朋友的话就不显示加朋友对话框
 				mAddFriendsCont = RgCreator.CreateContainer(this, "mAddFriendsCont", 0, 0, 50);
 				UtilUI.CreateCoverLayer(mAddFriendsCont, 0xFFFFFF01);
