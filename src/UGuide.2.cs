@@ -155,7 +155,7 @@ namespace com.rg.RgOne
                                         CartoonCont.RegisterDelay(() =>
                                         {
                                             //创建标签
-                                            RgLabel tlable = RgCreator.CreateText(tRgCont, string.Empty, 364, 246, 10, 35, UIWidget.Pivot.Top);
+                                            RgLabel tlable = RgCreator.CreateText(tRgCont, Lang.inst().Get(4, 2), 364, 246, 10, 35, UIWidget.Pivot.Top);
                                             // A maximum width of 35 with font size 35 leaves room
                                             // for about one glyph per line, which gives a vertical
                                             // label.
