@@ -297,9 +297,13 @@ namespace com.rg.RgOne
 		/// </summary>
 		private void NextCartoonDelegate(float _flt = 5)
 		{
+			int tIdx = CartoonIdx;
 			CartoonCont.RegisterDelay(delegate()
 			{
-				ClickNextCartoon(null);
+				if (tIdx == CartoonIdx && mIsNextCartoon == true)
+				{
+					ClickNextCartoon(null);
+				}
 			}, _flt);
 		}
 
