@@ -471,7 +471,7 @@ namespace com.rg.RgOne
 			// filled mTowerRegionCont with a notice overlay, and this replaces it.
 			if (mGuildWarData.ts != null && mGuildWarData.ts.Count > 0) {
 				mTowerRegionCont = UtilG.Destory (mTowerRegionCont);
-				mTowerRegionCont = RgCreator.CreateContainer (mUGuildFightMap, "mTowerRegionCont", 0, 0, 0, 0);
+				mTowerRegionCont = RgCreator.CreateContainer (mMask, "mTowerRegionCont", 0, 0, 0, 0);
 				// These are fixed map positions for up to 25 towers, in the coordinates of the
 				// mask that holds the three background strips. More than 25 entries in ts would
 				// index past the end of this array.
@@ -488,7 +488,7 @@ namespace com.rg.RgOne
 				for (int i = 0; i < mGuildWarData.ts.Count; i++) {
 					// The index shown on each tower starts at 1, while the position lookup starts
 					// at 0.
-					GuildTower (mGuildWarData.ts [i], (i+1), mMask, vecArr[i].x, vecArr[i].y, 5);
+					GuildTower (mGuildWarData.ts [i], (i+1), mTowerRegionCont, vecArr[i].x, vecArr[i].y, 5);
 				}
 			}
 		}
