@@ -405,10 +405,18 @@ namespace com.rg.RgOne
 			// The model container must exist before AddDunit below, which parents each model to
 			// mModelCont.
 			AddUnitModel();
+			// The old models went with the container, so slots kept from before are drawn again
+			// unless the list below rebuilds them.
+			mModelDic.Clear();
+			if (Dt.inst.dGuildDefense.unitList == null || Dt.inst.dGuildDefense.unitList.Count != 6) {
+				foreach (KeyValuePair<int, RDUnit> kv in mModelUnitDataDic) {
+					AddDunit(kv.Value, kv.Key);
+				}
+			}
 
 			if (Dt.inst.dGuildDefense.unitList != null) {
 				// Slots are rebuilt only when the list has exactly six entries. With any other
-				// count the current slots and models are left untouched.
+				// count the current slots are kept, their models drawn again above.
 				if (Dt.inst.dGuildDefense.unitList.Count == 6) {
 					mModelUnitDataDic.Clear();
 					// This clear must come before AddDunit, because mModelDic.Add throws on a slot
