@@ -169,6 +169,7 @@ namespace com.rg.RgOne
             }
             World.mLight.transform.localEulerAngles = Vector3.zero;
             // 依次加载模型
+            mAddCount = 0;
             AddUnit(0);
 
         }
@@ -195,9 +196,8 @@ namespace com.rg.RgOne
                 }
             }
 
-            // Stops the load chain once every distinct id has a model. mAddCount is never reset
-            // here, so a second CreateUnits call adds no models while the count already equals the
-            // limit.
+            // Stops the load chain once every distinct id has a model. CreateUnits resets
+            // mAddCount before each new load chain.
             if (mAddCount >= tIdLen)
             {
                 return;
@@ -618,7 +618,7 @@ namespace com.rg.RgOne
                 mMaskOffsetPosY = 0;
             }
             this.mMask = UtilUI.CreateMask(mExchangeListCont, new Vector3(0, mMaskPosY, 0), new Vector4(0, -45, 268, 390), 2, 0, true, new Vector2());
-            mMask.parent.SetPanel(false).clipOffset = new Vector2(mMask.parent.SetPanel(false).clipOffset.x, mMask.parent.SetPanel(false).clipOffset.y);
+            mMask.parent.SetPanel(false).clipOffset = new Vector2(mMask.parent.SetPanel(false).clipOffset.x, mMaskOffsetPosY);
 
             mScrollInitPos = mMask.parent.tf.localPosition;
             int tCellHeight = mCellHeight;
