@@ -98,6 +98,7 @@ namespace com.rg.RgOne
             {
                 mListCont = UtilG.Destory(mListCont);
             }
+            mListConts.Clear();
             this.mListCont = RgCreator.CreateContainer(this.mRankCont, "mListCont", 0, -78);
             if (mMaskPosY == float.MaxValue) { mMaskPosY = 0; mMaskOffsetPosY = 0; }
             // Clip area of 790 x 396 at depth 8, matching the panel settings below.
