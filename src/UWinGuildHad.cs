@@ -757,6 +757,10 @@ namespace com.rg.RgOne
 			// Hooks are rebuilt on every open, so the dictionary must be emptied first or Add
 			// would throw on a duplicate key.
 			mHookDic.Clear();
+			mFuHuiIdx1 =-1;
+			mFuHuiIdx2 =-1;
+			mCacheOldFuHui1 = string.Empty;
+			mCacheOldFuHui2 = string.Empty;
 			// This assigns a reference, not a copy, so indices here are the same as in
 			// Dt.inst.dGuserslist.ts. The checks below rely on that when they index ts[i]. The
 			// leader is included in the list and is only skipped on click.
