@@ -14,6 +14,7 @@ namespace com.rg.RgOne
 		
 		RDGuildWarMember.DNetGuildWarMember mGuildWarMemberData;
 		List<string> mApplyIDList = new List<string>();
+		List<RgContainer> mItemContList = new List<RgContainer>();
 		RgLabel mMemberNum;
 
 		public UWinGuildMember()
@@ -71,6 +72,11 @@ namespace com.rg.RgOne
 			// The list is rebuilt on every refresh: SingleItem adds back each member whose defflag
 			// is 1, so the server's current picks become the starting selection.
 			mApplyIDList.Clear();
+			for (int i = 0; i < mItemContList.Count; i++)
+			{
+				UtilG.Destory(mItemContList[i]);
+			}
+			mItemContList.Clear();
 			
 			
 			if (mGuildWarMemberData.ts != null && mGuildWarMemberData.ts.Count > 0)
@@ -272,6 +278,7 @@ namespace com.rg.RgOne
 		private void SingleItem(RgContainer _parent, RDGuildWarMember.DNetGuildWarMemberItem _data, float _x, float _y, int _depth, bool _leader = false)
 		{
 			var tItemCont = RgCreator.CreateContainer( _parent, "tItemCont", _x, _y, _depth );
+			mItemContList.Add(tItemCont);
 			var tBg = RgCreator.CreateSprite(tItemCont, "internalNGUI/Atlas/Base/Base", "panel_bg_1", 440, 0, 1, UIWidget.Pivot.Right);
 			tBg.SetStyle( UIBasicSprite.Type.Sliced );
 			// The background is right-pivoted at x = 440, so the 792-wide row starts at -352 and
