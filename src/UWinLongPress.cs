@@ -8,7 +8,7 @@ namespace com.rg.RgOne
 {
     /// <summary>
     /// One shared instance holds position, star and press state once. Each SetLongPress call
-    /// overrides the position and star used by every tip.
+    /// overrides the position used by every tip; the star is read from the pressed item.
     /// </summary>
     public class UWinLongPress : RgContainer
     {
@@ -98,6 +98,7 @@ namespace com.rg.RgOne
             mLongClickId = (int)_param[0];
             mLongClickType = (int)_param[1];
             mCount = (int)_param[2];
+            if (_param.Length > 3 && _param[3] is int) mStar = (int)_param[3];
             RgView pUI = null;
             if (_param.Length > 3 && _param[3] != null && _param[3] is RgView) pUI = (RgView)_param[3];
 
@@ -223,8 +224,8 @@ namespace com.rg.RgOne
                else if (mLongClickId >= 90000 && mLongClickId <= 99999)  // type rune
                 {
                     // Rune ids split into two-digit fields, so 91203 gives runeIdx 3 and runeSet
-                    // 12. Quality comes from mStar, set by the last SetLongPress call, not from
-                    // the pressed item.
+                    // 12. Quality comes from mStar, taken from the pressed item's listener
+                    // parameter.
                     RDRune rune = new RDRune();
                     rune.runeIdx = (RDRune.RuneIdx)(_id % 100);
                     rune.runeSet = (RDRune.RuneSet)(_id / 100 % 100);
