@@ -211,7 +211,7 @@ namespace com.rg.RgOne
             moneyLabel = RgCreator.CreateText(shopContainer, "NGUI/Font/num", string.Empty, 363, 228, 24, 19);
             // The refresh price comes from dMagicShop.g. ReloadProduct checks it against cub.g, so
             // it is paid in gems.
-            moneyLabel.Text = Dt.inst.dMagicShop.g + (string.Empty);
+            moneyLabel.Text = Dt.inst.dMagicShop != null ? Dt.inst.dMagicShop.g + (string.Empty) : string.Empty;
             moneyLabel.SetMaxLines(1);
             moneyLabel.SetMaxWidth(100);
             moneyLabel.SetOutline(255, 1, 1);
@@ -221,7 +221,7 @@ namespace com.rg.RgOne
         {
             // With too few gems for a refresh, confirming the alert leaves the shop and opens the
             // first-pay window instead.
-            if (cub != null && cub.g < Dt.inst.dMagicShop.g)//金币不足
+            if (cub != null && Dt.inst.dMagicShop != null && cub.g < Dt.inst.dMagicShop.g)//金币不足
             {
                 UWinTool.ShowSubmitAlert(shopContainer, Lang.inst().Get(2, 103), 10,
                     () =>
@@ -309,7 +309,7 @@ namespace com.rg.RgOne
                             }
 
                             UtilG.Log(rd.costsilver + "=================" + nameStr);
-                            UWinTool.SaleSurePanel(shopContainer, rd.costsilver, Cf.ItemKindEnum.Gold, 2, 10, () =>
+                            UWinTool.SaleSurePanel(shopContainer, rd.costsilver, rd.ctype == 1 ? Cf.ItemKindEnum.Gold : Cf.ItemKindEnum.Gem, 2, 10, () =>
                             {
                                 // The buy request names the offer by rd.i, not by its position in
                                 // the list.
@@ -356,7 +356,7 @@ namespace com.rg.RgOne
                                         , null, null, 1, false, true);
                                     return;
                                 }
-                                UWinTool.SaleSurePanel(shopContainer, rd.costsilver, Cf.ItemKindEnum.Gold, 2, 10, () =>
+                                UWinTool.SaleSurePanel(shopContainer, rd.costsilver, rd.ctype == 1 ? Cf.ItemKindEnum.Gold : Cf.ItemKindEnum.Gem, 2, 10, () =>
                                 {
                                     RgNetwork.SendHttp(this.mRt, "action", "&key=j1&a=" + rd.i, 0);
                                 }
@@ -388,7 +388,7 @@ namespace com.rg.RgOne
                                         , null, null, 1, false, true);
                                     return;
                                 }
-                                UWinTool.SaleSurePanel(shopContainer, rd.costsilver, Cf.ItemKindEnum.Gold, 2, 10, () =>
+                                UWinTool.SaleSurePanel(shopContainer, rd.costsilver, rd.ctype == 1 ? Cf.ItemKindEnum.Gold : Cf.ItemKindEnum.Gem, 2, 10, () =>
                                 {
                                     RgNetwork.SendHttp(this.mRt, "action", "&key=j1&a=" + rd.i, 0);
                                 }
@@ -428,7 +428,7 @@ namespace com.rg.RgOne
                                     , null, null, 1, false, true);
                                 return;
                             }
-                            UWinTool.SaleSurePanel(shopContainer, rd.costsilver, Cf.ItemKindEnum.Gold, 2, 10, () =>
+                            UWinTool.SaleSurePanel(shopContainer, rd.costsilver, rd.ctype == 1 ? Cf.ItemKindEnum.Gold : Cf.ItemKindEnum.Gem, 2, 10, () =>
                             {
                                 RgNetwork.SendHttp(this.mRt, "action", "&key=j1&a=" + rd.i, 0);
                             }
