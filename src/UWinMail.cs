@@ -1524,9 +1524,9 @@ namespace com.rg.RgOne {
                     RgNetwork.SendHttp(mRt, "action", "&key=k4&a=" + tAward.id, type);
                 }
             } else if (tAward.flag == AWARD_FLAG.YX_RUNE) {
-                // The set compared here is taken from the digits of tAward.id, (id % 10000) / 100,
-                // while the icon code reads the set from cid.
-                int runeSet = (tAward.id % 10000 / 100);
+                // The set compared here is taken from the digits of tAward.cid, (cid / 100) % 100,
+                // the same way the icon code reads it.
+                int runeSet = ((tAward.cid / 100) % 100);
                 int sameRuneCount = 0;
                 if (Dt.inst.dRune != null) {
                     for (int i = 0, len = Dt.inst.dRune.runeList.Count; i < len; i++) {
