@@ -417,6 +417,7 @@ namespace com.rg.RgOne {
             this.mChousePetCont.SetPanel(false).depth = 9;
             // Hooks are keyed by unit id, not kind, because several owned units can share a kind.
             this.mCpHookDic.Clear();
+            this.mCacheCpId = 0;
             RgSprite bg = RgCreator.CreateSprite(this.mChousePetCont, "internalNGUI/Atlas/Base/Base", "panel_bg_7", 0, 0, 1, UIWidget.Pivot.Center, 0);
             bg.SetStyle(UIBasicSprite.Type.Sliced);
             bg.SetWH(446, 540);
@@ -475,6 +476,7 @@ namespace com.rg.RgOne {
                     if (tSortUnitList_2[i].id == this.mCacheNeedPetForPhp[this.mNeedPetLocIndex].id) {
                         this.ShowThisFuseMes(tSortUnitList_2[i]);
                         this.mCacheUpCpId = tSortUnitList_2[i].id;
+                        this.mCacheCpId = tSortUnitList_2[i].id;
                         this.mCacheCpUnit = tSortUnitList_2[i];
                         this.mCpHookDic[tSortUnitList_2[i].id].active = true;
                     }
@@ -483,6 +485,7 @@ namespace com.rg.RgOne {
                 if (i == 0) {
                     this.ShowThisFuseMes(tSortUnitList_2[i]);
                     this.mCacheUpCpId = tSortUnitList_2[i].id;
+                    this.mCacheCpId = tSortUnitList_2[i].id;
                     this.mCacheCpUnit = tSortUnitList_2[i];
                     this.mCpHookDic[tSortUnitList_2[i].id].active = true;
                 }
@@ -517,8 +520,8 @@ namespace com.rg.RgOne {
             if (this.mCpHookDic.ContainsKey(this.mCacheUpCpId)) {
                 this.mCpHookDic[this.mCacheUpCpId].active = false;
             }
-            // mCacheCpId is never updated by the preselection in AddChousePet. Because of that,
-            // the else branch can run for a unit that is not the highlighted one.
+            // mCacheCpId is also set by the preselection in AddChousePet, so it follows the
+            // highlighted unit.
             if (this.mCacheCpId != tUnit.id) {
                 this.mCacheCpId = tUnit.id;
                 this.mCacheUpCpId = tUnit.id;
