@@ -348,8 +348,9 @@ namespace com.rg.RgOne
 				{6,40},
 			};
 
-			// tMax maps star rating to maximum level and only has keys 1 to 6, so a star outside
-			// that range makes the indexer throw KeyNotFoundException.
+			// tMax maps star rating to maximum level for keys 1 to 6; stars above 6 use the 6-star
+			// value. A star below 1 makes the indexer throw KeyNotFoundException.
+			if (_unit.star > 6) tMax[_unit.star] = tMax[6];
 			RgLabel tAtkText = RgCreator.CreateText(propertyCont, "NGUI/Font/num", tMax[_unit.star] + string.Empty, -123, -107, 1, 22, UIWidget.Pivot.Right);
 			RgLabel tHpText = RgCreator.CreateText(propertyCont, "NGUI/Font/num", (int)(UWinStrength.CurrentProperty(_unit, tMax[_unit.star]).hp) + string.Empty, -123f, -139, 1, 22, UIWidget.Pivot.Right);
 			RgLabel tDefText = RgCreator.CreateText(propertyCont, "NGUI/Font/num", (int)(UWinStrength.CurrentProperty(_unit, tMax[_unit.star]).atk) + string.Empty, -123f, -170, 1, 22, UIWidget.Pivot.Right);
@@ -704,9 +705,9 @@ namespace com.rg.RgOne
 
 			RgLabel tTimeText = RgCreator.CreateText(mTimeCountCont, string.Empty, -235, -276, 6, 25);
 
-			// Two or more whole days left shows a static "days + hours" text with no ticking.
+			// A whole day or more left shows a static "days + hours" text with no ticking.
 			// Below that threshold, a per-second countdown is registered instead.
-			if (tDay > 1)
+			if (tDay >= 1)
 			{
 				TimeSpan timeSpan = new TimeSpan(0, 0, mSecond);
 				tTimeText.Text = timeSpan.Days + Lang.inst().Get(2, 87) + timeSpan.Hours + Lang.inst().Get(2, 157);
