@@ -340,12 +340,13 @@ namespace com.rg.RgOne
             tDefTxt.SetColor(0xfff799ff);
             tAtkSpeedTxt.SetColor(0xfff799ff);
             tCriRateTxt.SetColor(0xfff799ff);
-            // Star rating to maximum level: 1 star is 15, up to 6 stars at 40. A star outside 1 to
-            // 6 throws KeyNotFoundException.
+            // Star rating to maximum level: 1 star is 15, up to 6 stars at 40; stars above 6 use
+            // the 6-star value. A star below 1 throws KeyNotFoundException.
             Dictionary<int, int> tLevelDictionary = new Dictionary<int, int>()
             {
                 {1,15},{2,20},{3,25},{4,30},{5,35},{6,40}
             };
+            if (_unit.star > 6) tLevelDictionary[_unit.star] = tLevelDictionary[6];
             //属性   
             RgLabel tHpNum = RgCreator.CreateText(tPropertyCont, "NGUI/Font/num", string.Empty + tLevelDictionary[_unit.star], -123, -107, 1, 22, UIWidget.Pivot.Right, 0, 0xfaecbbff);
             // Labels are offset by one row: the row titled by string 11 shows hp, the next atk,
@@ -745,9 +746,9 @@ namespace com.rg.RgOne
             RgLabel tTimeTitle = RgCreator.CreateText(mTimeCountCont, Lang.inst().Get(2, 1509), -447, -245, 3, 25, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             tTimeTitle.SetColor(UnityEngine.Color.yellow);
             RgLabel tTimeText = RgCreator.CreateText(mTimeCountCont, string.Empty, -235, -276, 6, 25, UIWidget.Pivot.Center, 0, 0xfaecbbff);
-            // More than one full day left shows a static days-and-hours text that is only
+            // At least one full day left shows a static days-and-hours text that is only
             // refreshed when UpdateContents runs again.
-            if (tDay > 1)
+            if (tDay >= 1)
             {
                 // TimeSpan(0, 0, s) splits the seconds: 200000 seconds is 2 days 7 hours.
                 TimeSpan mTime = new TimeSpan(0, 0, mSecond);
@@ -769,9 +770,8 @@ namespace com.rg.RgOne
                     {
                         //得到結束時間與現有時間的差值
                         TimeSpan mTime = new TimeSpan(0, 0, mSecond);
-                        // Days are not shown here; this branch only runs with at most one full day
-                        // left, and the text shows only the hours-minutes-seconds part of that
-                        // time.
+                        // Days are not shown here; this branch only runs with less than a full day
+                        // left, which the hours-minutes-seconds text shows whole.
                         tTimeText.Text = mTime.Hours + Lang.inst().Get(2, 157) + mTime.Minutes + Lang.inst().Get(2, 158) + mTime.Seconds + Lang.inst().Get(2, 159);
                         
                         tTimeBarBg.Width = mTimeSurplus * mSecond;
