@@ -123,7 +123,7 @@ namespace com.rg.RgOne {
 				RgLabel lbName = RgCreator.CreateText(mCont, _backUnit.name, -38, -230, 5, 25, UIWidget.Pivot.Left, 0, 0xFAECBBFF);
 				lbName.SetColor(0xFF00FFFF);
 				//绘制星级
-				UWinTool.GetUnitStar(_forUnit, mCont, lbName.Width, -230, 3, 2, 23, false);
+				UWinTool.GetUnitStar(_backUnit, mCont, lbName.Width, -230, 3, 2, 23, false);
 				
 				// The close tap is enabled only at 4 s, after the last effect has started.
 				UIEventListener lis = mBg.GetEventLis(false, false);

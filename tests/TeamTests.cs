@@ -211,7 +211,7 @@ namespace RgTests
 				string tTree = Host.Tree();
 				Assert.Contains("sprite element_dark", tTree);
 				Assert.Contains("label label: 黒曜・覚醒", tTree);
-				Assert.Equal(4, tTree.Split('\n').Count(l => l.Contains("star_2")));
+				Assert.Equal(5, tTree.Split('\n').Count(l => l.Contains("star_2")));
 				Host.Click(int.Parse(tTree.Split('\n').First(l => l.Contains("[click]")).Split(' ')[0]));
 				Assert.Null(tMain.uWinWakeResult);
 				Assert.NotNull(tMain.uWinPet);
