@@ -82,6 +82,12 @@ namespace RgTests
 				Assert.False(g.Shows("shengli_2"));
 				Assert.False(g.Shows("fight_btn_bg_white"));
 			}
+			// a won quest without drops (100102) has no chest: the experience shows and the buttons work at once
+			Fight(g, "&t=1&a=100102", 1);
+			while (g.Shows("queren")) Press(g, "queren");
+			Assert.True(g.Shows("label num: +"));
+			g.Click("home_btn_map", "[click]");
+			Assert.False(g.Shows("shengli_2"));
 			Assert.DoesNotContain("Exception", g.Log);
 		}
 
@@ -211,6 +217,14 @@ namespace RgTests
 			Press(g, "queren");
 			Assert.True(g.Shows("開放しました"));
 			Assert.Equal(7, p.shopSlots);
+
+			// an offer priced in gems is confirmed with the gem icon
+			g.Do("click " + (g.Find("icon_award_50001") - 1));
+			Press(g, "sprite goumai");
+			System.Collections.Generic.List<string> tTree = g.Tree();
+			Assert.Contains("sprite gem_icon", tTree[tTree.FindIndex(l => l.Contains("30　を使って購入しますか？")) + 1]);
+			Press(g, "queren");
+			Assert.Equal(250, p.g);
 
 			p.s = 100;
 			g.Do("open WinMagicShop");

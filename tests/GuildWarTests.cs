@@ -46,6 +46,8 @@ namespace RgTests
 			Assert.True(g.Shows("num: 80%") && g.Shows("num: 90%") && g.Shows("num: 01:59:") && g.Shows("guildmoney_icon") && g.Shows("num: 150"));
 			Assert.Equal(4, Count(g, "gf_flag_12"));
 			Assert.Equal(1, Count(g, "guild_tower"));
+			g.Do("send guildwar");
+			Assert.Equal(1, Count(g, "guild_tower"));
 			g.Click("home_btn_guildpeople");
 			Assert.True(g.Shows("出撃メンバー：") && g.Shows("kaishizhandou"));
 			g.Do("click " + (g.Find("kaishizhandou") - 1));

@@ -61,6 +61,10 @@ namespace RgTests
 		{
 			using GameRun g = Ghost();
 			Assert.True(g.Shows("終了まで") && g.Shows("累計PT：600") && g.Shows("残りPT：600"));
+			// a refresh (the countdown's request) shows the three bosses again
+			g.Do("send ghost");
+			g.Do("wait 30");
+			Assert.Equal(3, g.Tree().Count(x => x.Contains("model Model_")));
 			g.Click("bg_75", "[click]");
 			g.Do("wait 30");
 			Assert.Equal(550, P(g, "10001").ghostPt);
@@ -132,6 +136,24 @@ namespace RgTests
 			g.Do("open WinSummonTreasure");
 			g.Do("wait 30");
 			Assert.True(g.Shows("1等") && g.Shows("3/3") && Countdown(g));
+		}
+
+		// a day and a half left shows its day, as the treasure screen does
+		[Fact]
+		public void RankAndFeverScreensShowTheDayOfADayAndAHalfLeft()
+		{
+			GameServer tServer = new GameServer();
+			tServer.Start(0);
+			tServer.state.gachas.ForEach(x => x.end = 131400);
+			using GameRun g = new GameRun(tServer);
+			g.Enter("carol", "carol123");
+			foreach (string tWin in new[] { "WinSummonRankGacha", "WinSummonFevergacha" })
+			{
+				g.Do("open " + tWin);
+				g.Do("wait 30");
+				Assert.Contains(g.Tree(), x => x.EndsWith("1日12時間"));
+				g.Click("back_btn_1", "[click]");
+			}
 		}
 
 		[Fact]

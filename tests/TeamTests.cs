@@ -145,6 +145,34 @@ namespace RgTests
 			Assert.Equal(480000, p.s);
 		}
 
+		// a candidate picked again after the picker was closed unconfirmed stays picked: 5005, not the first candidate 5099
+		[Fact]
+		public void FusionKeepsACandidatePickedAgainAfterThePickerWasClosed()
+		{
+			using GameRun g = new GameRun();
+			Demo(g).units.Add(new Unit { id = 5099, kindId = 300001, lv = 2 });
+			g.Enter();
+			g.Do("open WinPetFuse");
+			g.Click("icon_unit_500049", "[click]");
+			Button(g, "sprite ronghe:");
+			g.Click("icon_unit_200001", "[click]");
+			Button(g, "xuanqu");
+			for (int i = 0; i < 2; i++)
+			{
+				g.Click("icon_unit_300001", "[click]");
+				string[] tTree = g.Tree().ToArray();
+				int tLv1 = Enumerable.Range(1, tTree.Length - 1).First(k => tTree[k].Contains("Lv.1") && tTree[k - 1].Contains("icon_unit_300001 [click]"));
+				g.Do("click " + tTree[tLv1 - 1].Split(' ')[0]);
+				if (i == 0) g.Click("close_btn", "[click]");
+			}
+			Button(g, "xuanqu");
+			Button(g, "sprite ronghe:");
+			Button(g, "queren");
+			Assert.DoesNotContain(Demo(g).units, u => u.id == 5005);
+			Assert.Contains(Demo(g).units, u => u.id == 5099);
+			Assert.DoesNotContain("Exception", g.Log);
+		}
+
 		// the server checks the material's star too: the 4-star 5004 is refused, nothing is used
 		[Fact]
 		public void FusionRefusesAMaterialBelowTheRequiredStar()
