@@ -28,30 +28,30 @@ namespace RgPlayer {
 			}
 		}
 
-		static string A(string[] _p, int _k) { return _k < _p.Length ? _p[_k] : throw new ArgumentException(Usage); }
+		static string Arg(string[] _p, int _k) { return _k < _p.Length ? _p[_k] : throw new ArgumentException(Usage); }
 
-		static float F(string _s) {
+		static float ParseFloat(string _s) {
 			return float.TryParse(_s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : throw new ArgumentException(Usage);
 		}
 
-		static int N(string[] _p) { return (int)F(A(_p, 1)); }
+		static int FirstIntArg(string[] _p) { return (int)ParseFloat(Arg(_p, 1)); }
 
 		static void Run(string[] p) {
 			string tRest = p.Length > 2 ? p[2] : "";
 			switch (p[0]) {
 				case "tree": Console.Write(Host.Tree()); return;
 				case "log": foreach (string l in Host.Logs.Skip(Math.Max(0, Host.Logs.Count - 30))) Console.WriteLine(l); return;
-				case "wait": Host.Wait(N(p)); return;
-				case "click": Host.Click(N(p)); break;
-				case "press": Host.Press(N(p), true); break;
-				case "release": Host.Press(N(p), false); break;
-				case "type": Host.Type(N(p), tRest); break;
+				case "wait": Host.Wait(FirstIntArg(p)); return;
+				case "click": Host.Click(FirstIntArg(p)); break;
+				case "press": Host.Press(FirstIntArg(p), true); break;
+				case "release": Host.Press(FirstIntArg(p), false); break;
+				case "type": Host.Type(FirstIntArg(p), tRest); break;
 				case "drag":
-					string[] d = A(p, 2).Split(' ');
-					Host.Drag(N(p), F(d[0]), F(A(d, 1)));
+					string[] d = Arg(p, 2).Split(' ');
+					Host.Drag(FirstIntArg(p), ParseFloat(d[0]), ParseFloat(Arg(d, 1)));
 					break;
-				case "open": Host.Open(A(p, 1)); break;
-				case "send": Host.Send(A(p, 1), tRest); break;
+				case "open": Host.Open(Arg(p, 1)); break;
+				case "send": Host.Send(Arg(p, 1), tRest); break;
 				default: throw new ArgumentException(Usage);
 			}
 			Host.Wait(Settle);

@@ -7,9 +7,9 @@ namespace RgTests
 	/// <summary> The guild pages in the friend window, reached as the home menu's guild button would (open Guild). </summary>
 	public class GuildTests
 	{
-		private static Player P(GameRun _g, string _uid) { return _g.server.state.players.First(p => p.uid == _uid && p.server == 1); }
+		private static Player PlayerOf(GameRun _g, string _uid) { return _g.server.state.players.First(p => p.uid == _uid && p.server == 1); }
 
-		private static Guild G(GameRun _g, int _gi) { return _g.server.state.guilds.FirstOrDefault(x => x.gi == _gi); }
+		private static Guild GuildOf(GameRun _g, int _gi) { return _g.server.state.guilds.FirstOrDefault(x => x.gi == _gi); }
 
 		/// <summary> Logs in (first taking _leave's player out of its guild), opens the guild and, if given, clicks the tab (or button) whose text sprite is _tab. </summary>
 		private static GameRun Open(string _name = "demo", string _tab = null, string _leave = null)
@@ -46,7 +46,7 @@ namespace RgTests
 
 		private static void Leave(GameRun _g, string _uid)
 		{
-			Player p = P(_g, _uid);
+			Player p = PlayerOf(_g, _uid);
 			p.gi = p.m = 0;
 		}
 
@@ -70,12 +70,12 @@ namespace RgTests
 			using GameRun g = Open("bob", _leave: "10002");
 			Tap(g, "shenqing");
 			Assert.True(g.Shows("加入を申請しました"));
-			Assert.Equal(2001, P(g, "10002").apply);
-			Assert.Contains("10002", G(g, 2001).applies);
+			Assert.Equal(2001, PlayerOf(g, "10002").apply);
+			Assert.Contains("10002", GuildOf(g, 2001).applies);
 			Assert.False(g.Shows("申請中のギルドはありません"));
 			Tap(g, "flag_65");
-			Assert.Equal(0, P(g, "10002").apply);
-			Assert.DoesNotContain("10002", G(g, 2001).applies);
+			Assert.Equal(0, PlayerOf(g, "10002").apply);
+			Assert.DoesNotContain("10002", GuildOf(g, 2001).applies);
 			Assert.True(g.Shows("申請中のギルドはありません"));
 		}
 
@@ -94,12 +94,12 @@ namespace RgTests
 			g.Type("一緒に遊びましょう仲間募集中です", "input", "<ギルドの紹介文を入力してください>");
 			Tap(g, "chuangjiangonghui");
 			Assert.True(g.Shows("このギルド名は使えません"));
-			Assert.Equal(0, P(g, "10001").gi);
+			Assert.Equal(0, PlayerOf(g, "10001").gi);
 			g.Type("星空", "input", "桜花");
 			Tap(g, "chuangjiangonghui");
 			Guild tNew = g.server.state.guilds.Single(x => x.gn == "星空");
 			Assert.Equal("一緒に遊びましょう仲間募集中です", tNew.gd);
-			Assert.Equal(3, P(g, "10001").m);
+			Assert.Equal(3, PlayerOf(g, "10001").m);
 			Assert.True(g.Shows("ギルドを作成しました"));
 			OnePage(g, "gonghuixinxi2");
 			Assert.False(g.Shows("chuangjiangonghui"));
@@ -117,8 +117,8 @@ namespace RgTests
 			g.Do("click " + (tIntro + 1));
 			g.Type("今週のお知らせですみなさん頑張りましょう", "input", "<内容を入力してください>");
 			Tap(g, "queren");
-			Assert.Equal("新しい紹介文ですよろしくお願いします", G(g, 2001).gd);
-			Assert.Equal("今週のお知らせですみなさん頑張りましょう", G(g, 2001).gnotice);
+			Assert.Equal("新しい紹介文ですよろしくお願いします", GuildOf(g, 2001).gd);
+			Assert.Equal("今週のお知らせですみなさん頑張りましょう", GuildOf(g, 2001).gnotice);
 			Assert.True(g.Shows("label label: 新しい紹介文ですよろしくお願いします"));
 			Assert.True(g.Shows("label label: 今週のお知らせですみなさん頑張りましょう"));
 		}
@@ -128,20 +128,20 @@ namespace RgTests
 		{
 			using GameRun g = new GameRun();
 			Leave(g, "10002");
-			P(g, "10002").apply = 2001;
-			G(g, 2001).applies.Add("10002");
+			PlayerOf(g, "10002").apply = 2001;
+			GuildOf(g, 2001).applies.Add("10002");
 			g.Enter();
 			g.Do("open Guild");
 			g.Do("wait 20");
 			Tap(g, "chengyuanshenqing");
 			Assert.True(g.Shows("label label: ボブ"));
 			Tap(g, "flag_64");
-			Assert.Equal(2001, P(g, "10004").gi);
+			Assert.Equal(2001, PlayerOf(g, "10004").gi);
 			Assert.False(g.Shows("label label: デイブ"));
 			Tap(g, "flag_65");
-			Assert.Equal(0, P(g, "10002").apply);
-			Assert.Equal(0, P(g, "10002").gi);
-			Assert.Empty(G(g, 2001).applies);
+			Assert.Equal(0, PlayerOf(g, "10002").apply);
+			Assert.Equal(0, PlayerOf(g, "10002").gi);
+			Assert.Empty(GuildOf(g, 2001).applies);
 			Tap(g, "gonghuichengyuan");
 			Assert.True(g.Shows("label label: デイブ"));
 			Assert.False(g.Shows("label label: ボブ"));
@@ -152,11 +152,11 @@ namespace RgTests
 		public void LeaderAppointsADeputyKicksAndTransfersTheLead()
 		{
 			using GameRun g = new GameRun();
-			Player tDave = P(g, "10004");
+			Player tDave = PlayerOf(g, "10004");
 			tDave.gi = 2001;
 			tDave.m = 1;
 			tDave.apply = 0;
-			G(g, 2001).applies.Clear();
+			GuildOf(g, 2001).applies.Clear();
 			g.Enter();
 			g.Do("open Guild");
 			g.Do("wait 20");
@@ -164,7 +164,7 @@ namespace RgTests
 			Tap(g, "renmingfuhuizhang");
 			g.Do("click " + (Nth(g, "label label: ボブ", -1) - 4));
 			Tap(g, "queding");
-			Assert.Equal(2, P(g, "10002").m);
+			Assert.Equal(2, PlayerOf(g, "10002").m);
 			Assert.True(g.Shows("flag_201"));
 			Tap(g, "flag_32");
 			g.Do("click " + Nth(g, "flag_65", -1));
@@ -174,8 +174,8 @@ namespace RgTests
 			Tap(g, "weirenhuizhang");
 			g.Type("ボブ", "input", "<新しいマスターの名前を入力>");
 			Tap(g, "queren");
-			Assert.Equal(3, P(g, "10002").m);
-			Assert.Equal(1, P(g, "10001").m);
+			Assert.Equal(3, PlayerOf(g, "10002").m);
+			Assert.Equal(1, PlayerOf(g, "10001").m);
 			Assert.True(g.Shows("tuichugonghui"));
 			Assert.False(g.Shows("jiesangonghui"));
 		}
@@ -184,7 +184,7 @@ namespace RgTests
 		public void GuildShopBuysAndTellsWhenPointsAreTooFew()
 		{
 			using GameRun g = new GameRun();
-			P(g, "10001").gf = 250;
+			PlayerOf(g, "10001").gf = 250;
 			g.Enter();
 			g.Do("open Guild");
 			g.Do("wait 20");
@@ -193,13 +193,13 @@ namespace RgTests
 			g.Do("click " + tCard);
 			Tap(g, "goumai");
 			Assert.True(g.Shows("購入しました"));
-			Assert.Equal(50, P(g, "10001").gf);
-			Assert.Equal(2, P(g, "10001").items["30001"]);
+			Assert.Equal(50, PlayerOf(g, "10001").gf);
+			Assert.Equal(2, PlayerOf(g, "10001").items["30001"]);
 			Assert.True(g.Shows("label label: 50"));
 			g.Do("click " + tCard);
 			Tap(g, "goumai");
 			Assert.True(g.Shows("ギルドポイントが足りません"));
-			Assert.Equal(50, P(g, "10001").gf);
+			Assert.Equal(50, PlayerOf(g, "10001").gf);
 		}
 
 		[Fact]
@@ -210,8 +210,8 @@ namespace RgTests
 			g.Do("click " + tCard);
 			Tap(g, "goumai");
 			Assert.True(g.Shows("購入しました"));
-			Assert.Equal(0, P(g, "10002").gf);
-			Assert.Equal(1, P(g, "10002").items["20001"]);
+			Assert.Equal(0, PlayerOf(g, "10002").gf);
+			Assert.Equal(1, PlayerOf(g, "10002").items["20001"]);
 			g.Do("click " + tCard);
 			Tap(g, "goumai");
 			Assert.True(g.Shows("ギルドポイントが足りません"));
@@ -223,7 +223,7 @@ namespace RgTests
 			using GameRun g = Open("bob", "gonghuichengyuan");
 			Tap(g, "tuichugonghui");
 			Tap(g, "queren");
-			Assert.Equal(0, P(g, "10002").gi);
+			Assert.Equal(0, PlayerOf(g, "10002").gi);
 			Assert.True(g.Shows("ギルドを脱退しました"));
 			OnePage(g, "chuangjiangonghui2");
 			Assert.False(g.Shows("gonghuichengyuan"));
@@ -235,7 +235,7 @@ namespace RgTests
 			using GameRun g = Open(_tab: "gonghuichengyuan");
 			Tap(g, "jiesangonghui");
 			Assert.True(g.Shows("label label: マスターは脱退できません"));
-			Assert.NotNull(G(g, 2001));
+			Assert.NotNull(GuildOf(g, 2001));
 			Leave(g, "10002");
 			Leave(g, "10007");
 			Tap(g, "gonghuichengyuan");
@@ -243,7 +243,7 @@ namespace RgTests
 			Tap(g, "gonghuichengyuan");
 			Tap(g, "jiesangonghui");
 			Tap(g, "queren");
-			Assert.Null(G(g, 2001));
+			Assert.Null(GuildOf(g, 2001));
 			Assert.True(g.Shows("ギルドを解散しました"));
 			OnePage(g, "chuangjiangonghui2");
 			Assert.False(g.Shows("gonghuichengyuan"));

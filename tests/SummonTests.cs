@@ -8,7 +8,7 @@ namespace RgTests
 {
 	public class SummonTests
 	{
-		static Player P(GameRun _g, string _uid) { return _g.server.state.players.Find(p => p.uid == _uid && p.server == 1); }
+		static Player PlayerOf(GameRun _g, string _uid) { return _g.server.state.players.Find(p => p.uid == _uid && p.server == 1); }
 
 		/// <summary> Logs in and opens the boss event through its data request. </summary>
 		static GameRun Ghost()
@@ -67,22 +67,22 @@ namespace RgTests
 			Assert.Equal(3, g.Tree().Count(x => x.Contains("model Model_")));
 			g.Click("bg_75", "[click]");
 			g.Do("wait 30");
-			Assert.Equal(550, P(g, "10001").ghostPt);
-			Assert.Equal(3, P(g, "10001").items["20001"]);
+			Assert.Equal(550, PlayerOf(g, "10001").ghostPt);
+			Assert.Equal(3, PlayerOf(g, "10001").items["20001"]);
 			Assert.True(g.Shows("残りPT：550") && g.Shows("残り4回"));
 			g.Do("click " + (g.Find("queren") - 1));
-			P(g, "10001").ghostPt = 40;
+			PlayerOf(g, "10001").ghostPt = 40;
 			g.Click("bg_75", "[click]");
 			g.Do("wait 10");
 			Assert.True(g.Shows("PTが足りません"));
-			Assert.Equal(3, P(g, "10001").items["20001"]);
+			Assert.Equal(3, PlayerOf(g, "10001").items["20001"]);
 		}
 
 		[Fact]
 		public void RewardTiersOfPointsAndDamageMarkTheTierHoldingTheRank()
 		{
 			using GameRun g = Ghost();
-			P(g, "10001").ghostHurt = 999999;
+			PlayerOf(g, "10001").ghostHurt = 999999;
 			g.Do("click " + (g.Find("paimingjiangli_2") - 1));
 			g.Do("wait 30");
 			Assert.Equal("2-10", Marked(g));
@@ -160,11 +160,11 @@ namespace RgTests
 		public void RankAndFeverDrawsShowEachUnitDrawnAndTheServerHoldsThemAndTheirPoints()
 		{
 			using GameRun g = Summon("WinSummonRankGacha");
-			P(g, "10003").gachaPt["1"] = 20;
+			PlayerOf(g, "10003").gachaPt["1"] = 20;
 			g.Click("bg_5", "[click]");
 			g.Do("wait 30");
 			Assert.True(g.Shows("label: 光明") && g.Shows("22%") && g.Shows("[ffff00]22[-] PT"));
-			Assert.Equal(3, P(g, "10003").units.Count);
+			Assert.Equal(3, PlayerOf(g, "10003").units.Count);
 			g.Click("back_btn_1", "[click]");
 			g.Do("click " + Nth(g, 1, "bg_5", "[click]"));
 			g.Do("wait 30");
@@ -174,7 +174,7 @@ namespace RgTests
 				g.Do("click " + Nth(g, -1, "back_btn_1", "[click]"));
 				g.Do("wait 2");
 			}
-			Player tP = P(g, "10003");
+			Player tP = PlayerOf(g, "10003");
 			Assert.Equal(6000 - 2000, tP.g);
 			Assert.Equal(13, tP.units.Count);
 			Assert.Equal(42, tP.gachaPt["1"]);
@@ -202,7 +202,7 @@ namespace RgTests
 			g.Click("bg_5", "[click]");
 			g.Do("wait 30");
 			Assert.True(g.Shows("0/1") && g.Shows("0/3") && g.Shows("7/10"));
-			Player tP = P(g, "10003");
+			Player tP = PlayerOf(g, "10003");
 			Assert.Equal((6000 - 1800, 300000 + 15000, 1, 3), (tP.g, tP.s, tP.items["55001"], tP.items["50001"]));
 		}
 
@@ -210,11 +210,11 @@ namespace RgTests
 		public void TooFewGemsShowTheMessageAndDrawNothing()
 		{
 			using GameRun g = Summon("WinSummonRankGacha", "demo");
-			int tUnits = P(g, "10001").units.Count;
+			int tUnits = PlayerOf(g, "10001").units.Count;
 			g.Do("click " + Nth(g, 1, "bg_5", "[click]"));
 			g.Do("wait 10");
 			Assert.True(g.Shows("宝石が足りません"));
-			Assert.Equal((300, tUnits, 0), (P(g, "10001").g, P(g, "10001").units.Count, P(g, "10001").gachaPt.Count));
+			Assert.Equal((300, tUnits, 0), (PlayerOf(g, "10001").g, PlayerOf(g, "10001").units.Count, PlayerOf(g, "10001").gachaPt.Count));
 			Assert.False(g.Shows("Max Lv."));
 		}
 

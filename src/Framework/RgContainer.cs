@@ -89,10 +89,10 @@ public class RgContainer
 	/// <summary> 按屏幕和设计分辨率的差把容器移到 _pivot 指的屏幕边/角(Center 不动) </summary>
 	public void RegulateAdapter(UIWidget.Pivot _pivot = UIWidget.Pivot.Center)
 	{
-		Vector2 tO = NGUIMath.GetPivotOffset(_pivot);
+		Vector2 tOffset = NGUIMath.GetPivotOffset(_pivot);
 		Vector3 p = tf.localPosition;
-		p.x += (tO.x - 0.5f) * (Cf.screenToAppWidth - DESIGN_WIDTH);
-		p.y += (tO.y - 0.5f) * (Cf.screenToAppHeight - DESIGN_HEIGHT);
+		p.x += (tOffset.x - 0.5f) * (Cf.screenToAppWidth - DESIGN_WIDTH);
+		p.y += (tOffset.y - 0.5f) * (Cf.screenToAppHeight - DESIGN_HEIGHT);
 		tf.localPosition = p;
 	}
 

@@ -116,10 +116,10 @@ public class RgDataGet
 		DNetMagicShop tShop = _v as DNetMagicShop;
 		for (int i = 0; tShop != null && tShop.magicProductList != null && i < tShop.magicProductList.Count; i++)
 		{
-			RDMagicProduct tP = tShop.magicProductList[i];
-			tP.rdccb = tP.rdccb == null ? null : Unit(tP.rdccb);
-			tP.rdcrb = tP.rdcrb == null ? null : Rune(tP.rdcrb);
-			tP.reelIconItem = tP.reelIconItem == null ? null : Item(tP.reelIconItem);
+			RDMagicProduct tProduct = tShop.magicProductList[i];
+			tProduct.rdccb = tProduct.rdccb == null ? null : Unit(tProduct.rdccb);
+			tProduct.rdcrb = tProduct.rdcrb == null ? null : Rune(tProduct.rdcrb);
+			tProduct.reelIconItem = tProduct.reelIconItem == null ? null : Item(tProduct.reelIconItem);
 		}
 		return _v;
 	}
