@@ -67,14 +67,14 @@ namespace com.rg.RgOne
 		/// <summary> 奖励类型(AWARD_FLAG)对应的图标: Key 精灵名, Value 图集 </summary>
 		private static KeyValuePair<string, string> AwardIcon(RDMail.Award _award)
 		{
-			int tFlag = (int)_award.flag;
+			int tFlag = _award.flag;
 			string tName = "icon_award_flag_" + tFlag;
-			if (tFlag == (int)AWARD_FLAG.GOLD) tName = "gold_icon";
-			else if (tFlag == (int)AWARD_FLAG.DIAMOND) tName = "gem_icon";
-			else if (tFlag == (int)AWARD_FLAG.PHYSICAL_STRENGTH) tName = "physical_icon";
-			else if (tFlag == (int)AWARD_FLAG.ARENA_CURRENCY) tName = "pvp_icon";
-			else if (tFlag == (int)AWARD_FLAG.UNION_CURRENCY) tName = "item_6";
-			else if (tFlag == (int)AWARD_FLAG.ITEM) return new KeyValuePair<string, string>("icon_award_" + _award.cid, RefPath.EX_ICO_ITEM);
+			if (tFlag == AWARD_FLAG.GOLD) tName = "gold_icon";
+			else if (tFlag == AWARD_FLAG.DIAMOND) tName = "gem_icon";
+			else if (tFlag == AWARD_FLAG.PHYSICAL_STRENGTH) tName = "physical_icon";
+			else if (tFlag == AWARD_FLAG.ARENA_CURRENCY) tName = "pvp_icon";
+			else if (tFlag == AWARD_FLAG.UNION_CURRENCY) tName = "item_6";
+			else if (tFlag == AWARD_FLAG.ITEM) return new KeyValuePair<string, string>("icon_award_" + _award.cid, RefPath.EX_ICO_ITEM);
 			return new KeyValuePair<string, string>(tName, RefPath.IN_BASE);
 		}
 

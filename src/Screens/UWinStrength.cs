@@ -18,10 +18,10 @@ public class UWinStrength : UWin
 	{
 		float tRate = (float)_lv / System.Math.Max(_unit.lv, 1);
 		Property tProp = new Property();
-		tProp.hp = (float)_unit.hp * tRate;
-		tProp.atk = (float)_unit.atk * tRate;
-		tProp.def = (float)_unit.def * tRate;
-		tProp.atkSpeed = (float)_unit.atkSpeed;
+		tProp.hp = _unit.hp * tRate;
+		tProp.atk = _unit.atk * tRate;
+		tProp.def = _unit.def * tRate;
+		tProp.atkSpeed = _unit.atkSpeed;
 		return tProp;
 	}
 }

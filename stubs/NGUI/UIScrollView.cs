@@ -96,8 +96,7 @@ public class UIScrollView : MonoBehaviour {
 
 	static void SetBar(UIProgressBar _bar, float _content, float _view, float _scrolled) {
 		if (_bar == null) return;
-		bool tLarger = _content > _view;
-		_bar.value = tLarger ? _scrolled / (_content - _view) : 0f;
+		_bar.value = _content > _view ? _scrolled / (_content - _view) : 0f;
 	}
 
 	// touch forwarded by UIDragScrollView
