@@ -86,7 +86,7 @@ public static class UtilUI
 	/// <summary> 有奖励在邮件里的提示: 两个按钮(去看邮件 / 关闭) </summary>
 	public static void CreateLookMail(RgContainer _parent, string _msg, float _x, float _y, MDele.MCallback _onLook, MDele.MCallback _onClose)
 	{
-		RgContainer tAlert = UWinTool.ShowSubmitAlert(_parent, _msg, 10, _onLook, _onClose, 2);
+		RgContainer tAlert = UWinTool.ShowSubmitAlert(_parent, _msg, 10, _onLook, _onClose, (int)DRCfg.AlertTypeEnum.Two);
 		if (tAlert == null) return;
 		tAlert.X = _x;
 		tAlert.Y = _y;
