@@ -27,14 +27,11 @@ namespace com.rg.RgOne
 			// Then its info is removed with Cf.RemoveGuideInfo. Finally GUIDE_STEP and
 			// GUIDE_STEP_IDX are set to the next step. Some steps only report and leave the state
 			// for other code to change.
-			bool flag = this.sceneList.Count == 0;
-			if (flag)
+			if (this.sceneList.Count == 0)
 			{
-				bool flag2 = Cf.GUIDE_STEP == Cf.GuideStep.Step_one;
-				if (flag2)
+				if (Cf.GUIDE_STEP == Cf.GuideStep.Step_one)
 				{
-					bool flag3 = Cf.GUIDE_STEP_IDX == 1;
-					if (flag3)
+					if (Cf.GUIDE_STEP_IDX == 1)
 					{
 						// IDX is moved to 2 before the house click starts. A call that arrives
 						// while the click is still running takes the IDX 2 branch and does not
@@ -50,8 +47,7 @@ namespace com.rg.RgOne
 								// Houses whose entry, model or container transform is missing are
 								// skipped, so a map with houses not yet built or loaded does not
 								// throw here.
-								bool flag4 = keyValuePair.Value != null && keyValuePair.Value.mModelTf != null && keyValuePair.Value.cont.tf != null;
-								if (flag4)
+								if (keyValuePair.Value != null && keyValuePair.Value.mModelTf != null && keyValuePair.Value.cont.tf != null)
 								{
 									// The Euler angles are 41.2 degrees around x, 66.8 degrees
 									// around y and no roll, applied identically to every house.
@@ -62,8 +58,7 @@ namespace com.rg.RgOne
 					}
 					else
 					{
-						bool flag5 = Cf.GUIDE_STEP_IDX == 2;
-						if (flag5)
+						if (Cf.GUIDE_STEP_IDX == 2)
 						{
 							// IDX is not changed here. Every call at sub-step 2 re-runs this
 							// forced guide until other code moves IDX to 3.
@@ -71,8 +66,7 @@ namespace com.rg.RgOne
 						}
 						else
 						{
-							bool flag6 = Cf.GUIDE_STEP_IDX == 3;
-							if (flag6)
+							if (Cf.GUIDE_STEP_IDX == 3)
 							{
 								// Step_one is complete. The report is sent and its info removed
 								// before GUIDE_STEP is replaced with Step_one_one.
@@ -89,11 +83,9 @@ namespace com.rg.RgOne
 				}
 				else
 				{
-					bool flag7 = Cf.GUIDE_STEP == Cf.GuideStep.Step_one_one;
-					if (flag7)
+					if (Cf.GUIDE_STEP == Cf.GuideStep.Step_one_one)
 					{
-						bool flag8 = Cf.GUIDE_STEP_IDX == 1;
-						if (flag8)
+						if (Cf.GUIDE_STEP_IDX == 1)
 						{
 							// As in Step_one, IDX is advanced before the Summon house click, so a
 							// repeated call does not click twice.
@@ -103,8 +95,7 @@ namespace com.rg.RgOne
 						}
 						else
 						{
-							bool flag9 = Cf.GUIDE_STEP_IDX == 2;
-							if (flag9)
+							if (Cf.GUIDE_STEP_IDX == 2)
 							{
 								// IDX becomes 3 before the initial view is refreshed. This step
 								// has no branch for sub-step 3, so calls at 3 do nothing until IDX
@@ -116,8 +107,7 @@ namespace com.rg.RgOne
 							{
 								// Only sub-step 4 is handled past this point. It moves to 5 and
 								// runs nothing else.
-								bool flag10 = Cf.GUIDE_STEP_IDX == 4;
-								if (flag10)
+								if (Cf.GUIDE_STEP_IDX == 4)
 								{
 									Cf.GUIDE_STEP_IDX = 5;
 								}
@@ -126,11 +116,9 @@ namespace com.rg.RgOne
 					}
 					else
 					{
-						bool flag11 = Cf.GUIDE_STEP == Cf.GuideStep.Step_one_two;
-						if (flag11)
+						if (Cf.GUIDE_STEP == Cf.GuideStep.Step_one_two)
 						{
-							bool flag12 = Cf.GUIDE_STEP_IDX == 1;
-							if (flag12)
+							if (Cf.GUIDE_STEP_IDX == 1)
 							{
 								// Step_one_two handles only sub-steps 1 and 4. Calls at 2 or 3 do
 								// nothing.
@@ -139,8 +127,7 @@ namespace com.rg.RgOne
 							}
 							else
 							{
-								bool flag13 = Cf.GUIDE_STEP_IDX == 4;
-								if (flag13)
+								if (Cf.GUIDE_STEP_IDX == 4)
 								{
 									Cf.GUIDE_STEP_IDX = 5;
 								}
@@ -148,11 +135,9 @@ namespace com.rg.RgOne
 						}
 						else
 						{
-							bool flag14 = Cf.GUIDE_STEP == Cf.GuideStep.Step_two;
-							if (flag14)
+							if (Cf.GUIDE_STEP == Cf.GuideStep.Step_two)
 							{
-								bool flag15 = Cf.GUIDE_STEP_IDX == 1;
-								if (flag15)
+								if (Cf.GUIDE_STEP_IDX == 1)
 								{
 									// Step_two ends and Step_four_one begins in the same call.
 									// Step_four_one has no action for sub-step 1, so the Transport
@@ -167,17 +152,14 @@ namespace com.rg.RgOne
 							}
 							else
 							{
-								bool flag16 = Cf.GUIDE_STEP == Cf.GuideStep.Step_four_one;
-								if (flag16)
+								if (Cf.GUIDE_STEP == Cf.GuideStep.Step_four_one)
 								{
-									bool flag17 = Cf.GUIDE_STEP_IDX == 1;
-									if (flag17)
+									if (Cf.GUIDE_STEP_IDX == 1)
 									{
 									}
 									else
 									{
-										bool flag18 = Cf.GUIDE_STEP_IDX == 2;
-										if (flag18)
+										if (Cf.GUIDE_STEP_IDX == 2)
 										{
 											UI.instance.uMain.UpdateInitial(true);
 											// The prompt text is entry 50 of group 4 in the Lang
@@ -192,8 +174,7 @@ namespace com.rg.RgOne
 										}
 										else
 										{
-											bool flag19 = Cf.GUIDE_STEP_IDX == 5;
-											if (flag19)
+											if (Cf.GUIDE_STEP_IDX == 5)
 											{
 												// IDX stays 5 after the fight starts. A second call
 												// at 5 starts the fight again unless other code has
@@ -202,15 +183,13 @@ namespace com.rg.RgOne
 											}
 											else
 											{
-												bool flag20 = Cf.GUIDE_STEP_IDX == 6;
-												if (flag20)
+												if (Cf.GUIDE_STEP_IDX == 6)
 												{
 													GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 												}
 												else
 												{
-													bool flag21 = Cf.GUIDE_STEP_IDX == 7;
-													if (flag21)
+													if (Cf.GUIDE_STEP_IDX == 7)
 													{
 														// CallGuidFunc runs first, and the guide fight
 														// switches are set after it.
@@ -221,16 +200,13 @@ namespace com.rg.RgOne
 														// needs policyCenterEnemy. timedSkillIsRunning is
 														// set whenever World.instance exists, even if both
 														// policy centres are missing.
-														bool flag22 = World.instance != null;
-														if (flag22)
+														if (World.instance != null)
 														{
-															bool flag23 = World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null;
-															if (flag23)
+															if (World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null)
 															{
 																World.instance.policyCenterWe.policyCard.policyCardUser.enabledPowerGrow = true;
 															}
-															bool flag24 = World.instance.policyCenterEnemy != null;
-															if (flag24)
+															if (World.instance.policyCenterEnemy != null)
 															{
 																World.instance.policyCenterEnemy.franticTicking = true;
 															}
@@ -239,8 +215,7 @@ namespace com.rg.RgOne
 													}
 													else
 													{
-														bool flag25 = Cf.GUIDE_STEP_IDX == 8;
-														if (flag25)
+														if (Cf.GUIDE_STEP_IDX == 8)
 														{
 															// Step_four_one completes into Step_three at
 															// sub-step 1. The new state is set before BcakClick,
@@ -260,24 +235,20 @@ namespace com.rg.RgOne
 								}
 								else
 								{
-									bool flag26 = Cf.GUIDE_STEP == Cf.GuideStep.Step_three;
-									if (flag26)
+									if (Cf.GUIDE_STEP == Cf.GuideStep.Step_three)
 									{
 										// Step_three has no action except moving sub-step 4 to 5.
 										// Other sub-steps do nothing here.
-										bool flag27 = Cf.GUIDE_STEP_IDX == 4;
-										if (flag27)
+										if (Cf.GUIDE_STEP_IDX == 4)
 										{
 											Cf.GUIDE_STEP_IDX = 5;
 										}
 									}
 									else
 									{
-										bool flag28 = Cf.GUIDE_STEP == Cf.GuideStep.Step_four;
-										if (flag28)
+										if (Cf.GUIDE_STEP == Cf.GuideStep.Step_four)
 										{
-											bool flag29 = Cf.GUIDE_STEP_IDX == 1;
-											if (flag29)
+											if (Cf.GUIDE_STEP_IDX == 1)
 											{
 												// Step_four completes into Step_five_one at sub-step
 												// 1. UpdateGuide refreshes the UI for it.
@@ -290,11 +261,9 @@ namespace com.rg.RgOne
 										}
 										else
 										{
-											bool flag30 = Cf.GUIDE_STEP == Cf.GuideStep.Step_five_one;
-											if (flag30)
+											if (Cf.GUIDE_STEP == Cf.GuideStep.Step_five_one)
 											{
-												bool flag31 = Cf.GUIDE_STEP_IDX == 1;
-												if (flag31)
+												if (Cf.GUIDE_STEP_IDX == 1)
 												{
 													Cf.GUIDE_STEP_IDX = 2;
 													// The home menu is refreshed before the forced guide
@@ -305,8 +274,7 @@ namespace com.rg.RgOne
 												}
 												else
 												{
-													bool flag32 = Cf.GUIDE_STEP_IDX == 6;
-													if (flag32)
+													if (Cf.GUIDE_STEP_IDX == 6)
 													{
 														// Step_five_one completes into Step_six_one at
 														// sub-step 2, not 1. This call does not run sub-step
@@ -321,11 +289,9 @@ namespace com.rg.RgOne
 											}
 											else
 											{
-												bool flag33 = Cf.GUIDE_STEP == Cf.GuideStep.Step_six_one;
-												if (flag33)
+												if (Cf.GUIDE_STEP == Cf.GuideStep.Step_six_one)
 												{
-													bool flag34 = Cf.GUIDE_STEP_IDX == 4;
-													if (flag34)
+													if (Cf.GUIDE_STEP_IDX == 4)
 													{
 														// Step_six_one completes into Step_five at sub-step
 														// 4. The rune window guide starts immediately.
@@ -339,33 +305,28 @@ namespace com.rg.RgOne
 												}
 												else
 												{
-													bool flag35 = Cf.GUIDE_STEP == Cf.GuideStep.Step_five;
-													if (flag35)
+													if (Cf.GUIDE_STEP == Cf.GuideStep.Step_five)
 													{
 													}
 													else
 													{
-														bool flag38 = Cf.GUIDE_STEP == Cf.GuideStep.Step_nine;
-														if (flag38)
+														if (Cf.GUIDE_STEP == Cf.GuideStep.Step_nine)
 														{
 															// Sub-steps 4 and 5 run the same rune window guide.
 															// Neither changes IDX here.
-															bool flag39 = Cf.GUIDE_STEP_IDX == 4;
-															if (flag39)
+															if (Cf.GUIDE_STEP_IDX == 4)
 															{
 																GuideManager.DoCompulsionGuide(UI.instance.uMain.uWinRune, UI.instance.uMain);
 															}
 															else
 															{
-																bool flag40 = Cf.GUIDE_STEP_IDX == 5;
-																if (flag40)
+																if (Cf.GUIDE_STEP_IDX == 5)
 																{
 																	GuideManager.DoCompulsionGuide(UI.instance.uMain.uWinRune, UI.instance.uMain);
 																}
 																else
 																{
-																	bool flag41 = Cf.GUIDE_STEP_IDX == 6;
-																	if (flag41)
+																	if (Cf.GUIDE_STEP_IDX == 6)
 																	{
 																		// The pet, background and rune windows are closed
 																		// and the initial view is refreshed before the step
@@ -390,11 +351,9 @@ namespace com.rg.RgOne
 														}
 														else
 														{
-															bool flag42 = Cf.GUIDE_STEP == Cf.GuideStep.Step_six;
-															if (flag42)
+															if (Cf.GUIDE_STEP == Cf.GuideStep.Step_six)
 															{
-																bool flag43 = Cf.GUIDE_STEP_IDX == 1;
-																if (flag43)
+																if (Cf.GUIDE_STEP_IDX == 1)
 																{
 																	// IDX is advanced before the Strength house click,
 																	// so a call during the click takes the IDX 2 branch.
@@ -407,8 +366,7 @@ namespace com.rg.RgOne
 																}
 																else
 																{
-																	bool flag44 = Cf.GUIDE_STEP_IDX == 2;
-																	if (flag44)
+																	if (Cf.GUIDE_STEP_IDX == 2)
 																	{
 																		// The Strength house is clicked, then Step_six is
 																		// reported. The state moves to Step_eleven at
@@ -425,15 +383,13 @@ namespace com.rg.RgOne
 															}
 															else
 															{
-																bool flag45 = Cf.GUIDE_STEP == Cf.GuideStep.Step_eleven;
-																if (flag45)
+																if (Cf.GUIDE_STEP == Cf.GuideStep.Step_eleven)
 																{
 																	// Step_eleven sub-steps. 1 and 2 only advance IDX.
 																	// 3, 4 and 8 only log. 5, 6 and 7 re-run a forced
 																	// guide on this object without changing IDX. 9
 																	// finishes the step.
-																	bool flag46 = Cf.GUIDE_STEP_IDX == 1;
-																	if (flag46)
+																	if (Cf.GUIDE_STEP_IDX == 1)
 																	{
 																		UtilG.Log("新手引导【11】结束-===============第1步执行完==============》》》》》");
 																		Cf.GUIDE_STEP_IDX = 2;
@@ -441,61 +397,53 @@ namespace com.rg.RgOne
 																	}
 																	else
 																	{
-																		bool flag47 = Cf.GUIDE_STEP_IDX == 2;
-																		if (flag47)
+																		if (Cf.GUIDE_STEP_IDX == 2)
 																		{
 																			UtilG.Log("新手引导【11】结束-===============第2步执行完==============》》》》》");
 																			Cf.GUIDE_STEP_IDX = 3;
 																		}
 																		else
 																		{
-																			bool flag48 = Cf.GUIDE_STEP_IDX == 3;
-																			if (flag48)
+																			if (Cf.GUIDE_STEP_IDX == 3)
 																			{
 																				UtilG.Log("新手引导【11】结束-===============第3步执行完==============》》》》》");
 																			}
 																			else
 																			{
-																				bool flag49 = Cf.GUIDE_STEP_IDX == 4;
-																				if (flag49)
+																				if (Cf.GUIDE_STEP_IDX == 4)
 																				{
 																					UtilG.Log("新手引导【11】结束-===============第4步执行完==============》》》》》");
 																				}
 																				else
 																				{
-																					bool flag50 = Cf.GUIDE_STEP_IDX == 5;
-																					if (flag50)
+																					if (Cf.GUIDE_STEP_IDX == 5)
 																					{
 																						UtilG.Log("新手引导【11】结束-===============第5步执行完==============》》》》》");
 																						GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																					}
 																					else
 																					{
-																						bool flag51 = Cf.GUIDE_STEP_IDX == 6;
-																						if (flag51)
+																						if (Cf.GUIDE_STEP_IDX == 6)
 																						{
 																							UtilG.Log("新手引导【11】结束-===============第6步执行完==============》》》》》");
 																							GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																						}
 																						else
 																						{
-																							bool flag52 = Cf.GUIDE_STEP_IDX == 7;
-																							if (flag52)
+																							if (Cf.GUIDE_STEP_IDX == 7)
 																							{
 																								UtilG.Log("新手引导【11】结束-===============第7步执行完==============》》》》》");
 																								GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																							}
 																							else
 																							{
-																								bool flag53 = Cf.GUIDE_STEP_IDX == 8;
-																								if (flag53)
+																								if (Cf.GUIDE_STEP_IDX == 8)
 																								{
 																									UtilG.Log("新手引导【11】结束-===============第8步执行完==============》》》》》");
 																								}
 																								else
 																								{
-																									bool flag54 = Cf.GUIDE_STEP_IDX == 9;
-																									if (flag54)
+																									if (Cf.GUIDE_STEP_IDX == 9)
 																									{
 																										UtilG.Log("新手引导【11】结束-===============第9步执行完==============》》》》》");
 																										// The report is sent first. The camera then leaves
@@ -521,18 +469,15 @@ namespace com.rg.RgOne
 																}
 																else
 																{
-																	bool flag55 = Cf.GUIDE_STEP == Cf.GuideStep.Step_seven;
-																	if (flag55)
+																	if (Cf.GUIDE_STEP == Cf.GuideStep.Step_seven)
 																	{
-																		bool flag56 = Cf.GUIDE_STEP_IDX == 1;
-																		if (flag56)
+																		if (Cf.GUIDE_STEP_IDX == 1)
 																		{
 																			UI.instance.uMain.UpdateInitial(true);
 																			// The task icon and info bar are added only if
 																			// uHomeInfo exists. IDX still advances to 2 without
 																			// them.
-																			bool flag57 = UI.instance.uMain.uHomeInfo != null;
-																			if (flag57)
+																			if (UI.instance.uMain.uHomeInfo != null)
 																			{
 																				UI.instance.uMain.uHomeInfo.AddTaskIcon(1, 1);
 																				UI.instance.uMain.uHomeInfo.ShowTaskInfoBar(1, 1);
@@ -542,8 +487,7 @@ namespace com.rg.RgOne
 																		}
 																		else
 																		{
-																			bool flag58 = Cf.GUIDE_STEP_IDX == 2;
-																			if (flag58)
+																			if (Cf.GUIDE_STEP_IDX == 2)
 																			{
 																				// IDX stays 2, so each call repeats the forced guide
 																				// on the home info panel.
@@ -553,25 +497,20 @@ namespace com.rg.RgOne
 																	}
 																	else
 																	{
-																		bool flag59 = Cf.GUIDE_STEP == Cf.GuideStep.Step_ten;
-																		if (flag59)
+																		if (Cf.GUIDE_STEP == Cf.GuideStep.Step_ten)
 																		{
-																			bool flag60 = Cf.GUIDE_STEP_IDX == 1;
-																			if (flag60)
+																			if (Cf.GUIDE_STEP_IDX == 1)
 																			{
 																				// This enables the guide fight switches. IDX then
 																				// moves to 2 whatever the null checks find.
 																				World.instance.policyCenterWe.CallGuidFunc();
-																				bool flag61 = World.instance != null;
-																				if (flag61)
+																				if (World.instance != null)
 																				{
-																					bool flag62 = World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null;
-																					if (flag62)
+																					if (World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null)
 																					{
 																						World.instance.policyCenterWe.policyCard.policyCardUser.enabledPowerGrow = true;
 																					}
-																					bool flag63 = World.instance.policyCenterEnemy != null;
-																					if (flag63)
+																					if (World.instance.policyCenterEnemy != null)
 																					{
 																						World.instance.policyCenterEnemy.franticTicking = true;
 																					}
@@ -581,8 +520,7 @@ namespace com.rg.RgOne
 																			}
 																			else
 																			{
-																				bool flag64 = Cf.GUIDE_STEP_IDX == 2;
-																				if (flag64)
+																				if (Cf.GUIDE_STEP_IDX == 2)
 																				{
 																					// Step_ten is reported at sub-step 2, but GUIDE_STEP
 																					// is not changed here. Another call in the same
@@ -594,26 +532,22 @@ namespace com.rg.RgOne
 																		}
 																		else
 																		{
-																			bool flag65 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twelve_one;
-																			if (flag65)
+																			if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twelve_one)
 																			{
 																				UtilG.Log("新手引导【"+Cf.GuideStep.Step_three+"】结束-===============第"+Cf.GUIDE_STEP_IDX+"步执行完==============》》》》》");
-																				bool flag67 = Cf.GUIDE_STEP_IDX == 2;
-																				if (flag67)
+																				if (Cf.GUIDE_STEP_IDX == 2)
 																				{
 																					GuideManager.DoCompulsionGuide(UI.instance.uMain.uWinPet, UI.instance.uMain);
 																				}
 																				else
 																				{
-																					bool flag68 = Cf.GUIDE_STEP_IDX == 3;
-																					if (flag68)
+																					if (Cf.GUIDE_STEP_IDX == 3)
 																					{
 																						GuideManager.DoCompulsionGuide(UI.instance.uMain.uWinRune, UI.instance.uMain);
 																					}
 																					else
 																					{
-																						bool flag69 = Cf.GUIDE_STEP_IDX == 5;
-																						if (flag69)
+																						if (Cf.GUIDE_STEP_IDX == 5)
 																						{
 																							// IDX is set to 6 before the rune window guide
 																							// starts. The next call takes the RuneInfo branch.
@@ -622,13 +556,11 @@ namespace com.rg.RgOne
 																						}
 																						else
 																						{
-																							bool flag70 = Cf.GUIDE_STEP_IDX == 6;
-																							if (flag70)
+																							if (Cf.GUIDE_STEP_IDX == 6)
 																							{
 																								// IDX moves to 7 only from the RuneInfo callback. If
 																								// uWinPet is null nothing happens and IDX stays 6.
-																								bool flag71 = UI.instance.uMain.uWinPet != null;
-																								if (flag71)
+																								if (UI.instance.uMain.uWinPet != null)
 																								{
 																									UI.instance.uMain.uWinPet.RuneInfo(delegate
 																									{
@@ -639,8 +571,7 @@ namespace com.rg.RgOne
 																							}
 																							else
 																							{
-																								bool flag72 = Cf.GUIDE_STEP_IDX == 7;
-																								if (flag72)
+																								if (Cf.GUIDE_STEP_IDX == 7)
 																								{
 																									// Step_twelve_one is reported at sub-step 7 and
 																									// GUIDE_STEP is left unchanged. A later call at
@@ -651,8 +582,7 @@ namespace com.rg.RgOne
 																								}
 																								else
 																								{
-																									bool flag73 = Cf.GUIDE_STEP_IDX == 11;
-																									if (flag73)
+																									if (Cf.GUIDE_STEP_IDX == 11)
 																									{
 																										Cf.GUIDE_STEP = Cf.GuideStep.Step_defined;
 																										Cf.GUIDE_STEP_IDX = 1;
@@ -665,11 +595,9 @@ namespace com.rg.RgOne
 																			}
 																			else
 																			{
-																				bool flag74 = Cf.GUIDE_STEP == Cf.GuideStep.Step_sixteen;
-																				if (flag74)
+																				if (Cf.GUIDE_STEP == Cf.GuideStep.Step_sixteen)
 																				{
-																					bool flag75 = Cf.GUIDE_STEP_IDX == 1;
-																					if (flag75)
+																					if (Cf.GUIDE_STEP_IDX == 1)
 																					{
 																						// Steps sixteen, eight and eight_two each point a
 																						// forced guide at the fight result window at
@@ -679,11 +607,9 @@ namespace com.rg.RgOne
 																				}
 																				else
 																				{
-																					bool flag76 = Cf.GUIDE_STEP == Cf.GuideStep.Step_eight;
-																					if (flag76)
+																					if (Cf.GUIDE_STEP == Cf.GuideStep.Step_eight)
 																					{
-																						bool flag77 = Cf.GUIDE_STEP_IDX == 1;
-																						if (flag77)
+																						if (Cf.GUIDE_STEP_IDX == 1)
 																						{
 																							GuideManager.DoCompulsionGuide(UI.instance.uMain.uFightResult, UI.instance.uMain);
 																						}
@@ -694,18 +620,15 @@ namespace com.rg.RgOne
 																						// still reports it. Otherwise the checks below
 																						// compare other steps, and a call in that state does
 																						// nothing.
-																						bool flag78 = Cf.IsHaveGuide(Cf.GuideStep.Step_eight_one) && Cf.GUIDE_STEP == Cf.GuideStep.Step_eight_one;
-																						if (flag78)
+																						if (Cf.IsHaveGuide(Cf.GuideStep.Step_eight_one) && Cf.GUIDE_STEP == Cf.GuideStep.Step_eight_one)
 																						{
-																							bool flag79 = Cf.GUIDE_STEP_IDX == 1;
-																							if (flag79)
+																							if (Cf.GUIDE_STEP_IDX == 1)
 																							{
 																								GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																							}
 																							else
 																							{
-																								bool flag80 = Cf.GUIDE_STEP_IDX == 2;
-																								if (flag80)
+																								if (Cf.GUIDE_STEP_IDX == 2)
 																								{
 																									// Step_eight_one is reported at sub-step 2.
 																									// GUIDE_STEP and IDX are left unchanged.
@@ -716,23 +639,19 @@ namespace com.rg.RgOne
 																						}
 																						else
 																						{
-																							bool flag81 = Cf.GUIDE_STEP == Cf.GuideStep.Step_eight_two;
-																							if (flag81)
+																							if (Cf.GUIDE_STEP == Cf.GuideStep.Step_eight_two)
 																							{
-																								bool flag82 = Cf.GUIDE_STEP_IDX == 1;
-																								if (flag82)
+																								if (Cf.GUIDE_STEP_IDX == 1)
 																								{
 																									GuideManager.DoCompulsionGuide(UI.instance.uMain.uFightResult, UI.instance.uMain);
 																								}
 																							}
 																							else
 																							{
-																								bool flag83 = Cf.GUIDE_STEP == Cf.GuideStep.Step_seventeen;
-																								if (flag83)
+																								if (Cf.GUIDE_STEP == Cf.GuideStep.Step_seventeen)
 																								{
 																									UtilG.Log("新手引导【17】结束-=============================》》》》》");
-																									bool flag84 = Cf.GUIDE_STEP_IDX == 1;
-																									if (flag84)
+																									if (Cf.GUIDE_STEP_IDX == 1)
 																									{
 																										UtilG.Log("新手引导【17】结束-===============第1步执行完==============》》》》》");
 																										// IDX becomes 2 before the PK window is refreshed.
@@ -743,16 +662,14 @@ namespace com.rg.RgOne
 																									}
 																									else
 																									{
-																										bool flag85 = Cf.GUIDE_STEP_IDX == 2;
-																										if (flag85)
+																										if (Cf.GUIDE_STEP_IDX == 2)
 																										{
 																											UtilG.Log("新手引导【17】结束-===============第2步执行完==============》》》》》");
 																											GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																										}
 																										else
 																										{
-																											bool flag86 = Cf.GUIDE_STEP_IDX == 3;
-																											if (flag86)
+																											if (Cf.GUIDE_STEP_IDX == 3)
 																											{
 																												// Sub-step 3 only logs, and sub-step 4 has no
 																												// branch. The step is reported only at sub-step 5.
@@ -760,8 +677,7 @@ namespace com.rg.RgOne
 																											}
 																											else
 																											{
-																												bool flag87 = Cf.GUIDE_STEP_IDX == 5;
-																												if (flag87)
+																												if (Cf.GUIDE_STEP_IDX == 5)
 																												{
 																													UtilG.Log("新手引导【17】结束-===============第4步执行完==============》》》》》");
 																													RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_seventeen), 0);
@@ -773,14 +689,12 @@ namespace com.rg.RgOne
 																								}
 																								else
 																								{
-																									bool flag88 = Cf.GUIDE_STEP == Cf.GuideStep.Step_eighteen;
-																									if (flag88)
+																									if (Cf.GUIDE_STEP == Cf.GuideStep.Step_eighteen)
 																									{
 																										UtilG.Log("新手引导【18】结束-=============================》》》》》");
 																										// Step_eighteen handles only sub-step 3, and only
 																										// reports it.
-																										bool flag89 = Cf.GUIDE_STEP_IDX == 3;
-																										if (flag89)
+																										if (Cf.GUIDE_STEP_IDX == 3)
 																										{
 																											UtilG.Log("新手引导【18】结束-===============第1步执行完==============》》》》》");
 																											RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_eighteen), 0);
@@ -789,11 +703,9 @@ namespace com.rg.RgOne
 																									}
 																									else
 																									{
-																										bool flag90 = Cf.GUIDE_STEP == Cf.GuideStep.Step_seventeen_one;
-																										if (flag90)
+																										if (Cf.GUIDE_STEP == Cf.GuideStep.Step_seventeen_one)
 																										{
-																											bool flag91 = Cf.GUIDE_STEP_IDX == 2;
-																											if (flag91)
+																											if (Cf.GUIDE_STEP_IDX == 2)
 																											{
 																												// Step_seventeen_one. Sub-step 2 guides the home
 																												// menu. Sub-steps 3 to 5 re-run a guide on this
@@ -803,29 +715,25 @@ namespace com.rg.RgOne
 																											}
 																											else
 																											{
-																												bool flag92 = Cf.GUIDE_STEP_IDX == 3;
-																												if (flag92)
+																												if (Cf.GUIDE_STEP_IDX == 3)
 																												{
 																													GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																												}
 																												else
 																												{
-																													bool flag93 = Cf.GUIDE_STEP_IDX == 4;
-																													if (flag93)
+																													if (Cf.GUIDE_STEP_IDX == 4)
 																													{
 																														GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																													}
 																													else
 																													{
-																														bool flag94 = Cf.GUIDE_STEP_IDX == 5;
-																														if (flag94)
+																														if (Cf.GUIDE_STEP_IDX == 5)
 																														{
 																															GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																														}
 																														else
 																														{
-																															bool flag95 = Cf.GUIDE_STEP_IDX == 6;
-																															if (flag95)
+																															if (Cf.GUIDE_STEP_IDX == 6)
 																															{
 																																// Step_seventeen_one completes into
 																																// Step_seventeen_two at sub-step 2. The forced guide
@@ -843,11 +751,9 @@ namespace com.rg.RgOne
 																										}
 																										else
 																										{
-																											bool flag96 = Cf.GUIDE_STEP == Cf.GuideStep.Step_seventeen_two;
-																											if (flag96)
+																											if (Cf.GUIDE_STEP == Cf.GuideStep.Step_seventeen_two)
 																											{
-																												bool flag97 = Cf.GUIDE_STEP_IDX == 2;
-																												if (flag97)
+																												if (Cf.GUIDE_STEP_IDX == 2)
 																												{
 																													// IDX is advanced before each guide, so sub-steps 2
 																													// and 3 each run once per call and lead on to 4.
@@ -856,16 +762,14 @@ namespace com.rg.RgOne
 																												}
 																												else
 																												{
-																													bool flag98 = Cf.GUIDE_STEP_IDX == 3;
-																													if (flag98)
+																													if (Cf.GUIDE_STEP_IDX == 3)
 																													{
 																														Cf.GUIDE_STEP_IDX = 4;
 																														GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																													}
 																													else
 																													{
-																														bool flag99 = Cf.GUIDE_STEP_IDX == 4;
-																														if (flag99)
+																														if (Cf.GUIDE_STEP_IDX == 4)
 																														{
 																															// Step_seventeen_two is reported at sub-step 4 and
 																															// GUIDE_STEP is left unchanged.
@@ -877,17 +781,14 @@ namespace com.rg.RgOne
 																											}
 																											else
 																											{
-																												bool flag100 = Cf.GUIDE_STEP == Cf.GuideStep.Step_seventeen_three;
-																												if (flag100)
+																												if (Cf.GUIDE_STEP == Cf.GuideStep.Step_seventeen_three)
 																												{
-																													bool flag101 = Cf.GUIDE_STEP_IDX == 1;
-																													if (flag101)
+																													if (Cf.GUIDE_STEP_IDX == 1)
 																													{
 																													}
 																													else
 																													{
-																														bool flag102 = Cf.GUIDE_STEP_IDX == 2;
-																														if (flag102)
+																														if (Cf.GUIDE_STEP_IDX == 2)
 																														{
 																															// Step_seventeen_three follows the same sub-step
 																															// pattern as Step_seventeen_one. It reports at 6
@@ -896,29 +797,25 @@ namespace com.rg.RgOne
 																														}
 																														else
 																														{
-																															bool flag103 = Cf.GUIDE_STEP_IDX == 3;
-																															if (flag103)
+																															if (Cf.GUIDE_STEP_IDX == 3)
 																															{
 																																GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																															}
 																															else
 																															{
-																																bool flag104 = Cf.GUIDE_STEP_IDX == 4;
-																																if (flag104)
+																																if (Cf.GUIDE_STEP_IDX == 4)
 																																{
 																																	GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																																}
 																																else
 																																{
-																																	bool flag105 = Cf.GUIDE_STEP_IDX == 5;
-																																	if (flag105)
+																																	if (Cf.GUIDE_STEP_IDX == 5)
 																																	{
 																																		GuideManager.DoCompulsionGuide(this, UI.instance.uMain);
 																																	}
 																																	else
 																																	{
-																																		bool flag106 = Cf.GUIDE_STEP_IDX == 6;
-																																		if (flag106)
+																																		if (Cf.GUIDE_STEP_IDX == 6)
 																																		{
 																																			RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_seventeen_three), 0);
 																																			Cf.RemoveGuideInfo(Cf.GuideStep.Step_seventeen_three);
@@ -931,12 +828,10 @@ namespace com.rg.RgOne
 																												}
 																												else
 																												{
-																													bool flag107 = Cf.GUIDE_STEP == Cf.GuideStep.Step_nineteen;
-																													if (flag107)
+																													if (Cf.GUIDE_STEP == Cf.GuideStep.Step_nineteen)
 																													{
 																														UtilG.Log("新手引导【19】结束-=============================》》》》》");
-																														bool flag108 = Cf.GUIDE_STEP_IDX == 2;
-																														if (flag108)
+																														if (Cf.GUIDE_STEP_IDX == 2)
 																														{
 																															UtilG.Log("新手引导【19】结束-===============第1步执行完==============》》》》》");
 																															// IDX becomes 3 before the world map guide starts.
@@ -946,8 +841,7 @@ namespace com.rg.RgOne
 																														}
 																														else
 																														{
-																															bool flag109 = Cf.GUIDE_STEP_IDX == 3;
-																															if (flag109)
+																															if (Cf.GUIDE_STEP_IDX == 3)
 																															{
 																																UtilG.Log("新手引导【19】结束-===============第2步执行完==============》》》》》");
 																																RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_nineteen), 0);
@@ -957,12 +851,10 @@ namespace com.rg.RgOne
 																													}
 																													else
 																													{
-																														bool flag110 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty;
-																														if (flag110)
+																														if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty)
 																														{
 																															UtilG.Log("新手引导【16】结束-=============================》》》》》");
-																															bool flag111 = Cf.GUIDE_STEP_IDX == 1;
-																															if (flag111)
+																															if (Cf.GUIDE_STEP_IDX == 1)
 																															{
 																																// IDX jumps from 1 straight to 4, so sub-steps 2 and
 																																// 3 have no action. Background and tavern are shown,
@@ -976,8 +868,7 @@ namespace com.rg.RgOne
 																															}
 																															else
 																															{
-																																bool flag112 = Cf.GUIDE_STEP_IDX == 4;
-																																if (flag112)
+																																if (Cf.GUIDE_STEP_IDX == 4)
 																																{
 																																	UtilG.Log("新手引导【20】结束-===============第2步执行完==============》》》》》");
 																																	// IDX stays 4 until other code moves it to 5, where
@@ -986,8 +877,7 @@ namespace com.rg.RgOne
 																																}
 																																else
 																																{
-																																	bool flag113 = Cf.GUIDE_STEP_IDX == 5;
-																																	if (flag113)
+																																	if (Cf.GUIDE_STEP_IDX == 5)
 																																	{
 																																		UtilG.Log("新手引导【20】结束-===============第3步执行完==============》》》》》");
 																																		RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_twenty), 0);
@@ -998,11 +888,9 @@ namespace com.rg.RgOne
 																														}
 																														else
 																														{
-																															bool flag114 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirteen;
-																															if (flag114)
+																															if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirteen)
 																															{
-																																bool flag115 = Cf.GUIDE_STEP_IDX == 1;
-																																if (flag115)
+																																if (Cf.GUIDE_STEP_IDX == 1)
 																																{
 																																	// The report is sent and the info removed before the
 																																	// alert is shown. Completion is recorded whether or
@@ -1015,8 +903,7 @@ namespace com.rg.RgOne
 																																	{
 																																		// The alert callback refreshes the left icon mask
 																																		// only when both uMain and uHomeInfo are present.
-																																		bool flag116 = UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null;
-																																		if (flag116)
+																																		if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																		{
 																																			UI.instance.uMain.uHomeInfo.UpdateLeftIconMask();
 																																		}
@@ -1025,11 +912,9 @@ namespace com.rg.RgOne
 																															}
 																															else
 																															{
-																																bool flag117 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_four;
-																																if (flag117)
+																																if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_four)
 																																{
-																																	bool flag118 = Cf.GUIDE_STEP_IDX == 1;
-																																	if (flag118)
+																																	if (Cf.GUIDE_STEP_IDX == 1)
 																																	{
 																																		// The fight starts and IDX moves to 2. No report is
 																																		// sent for Step_twenty_four here.
@@ -1039,11 +924,9 @@ namespace com.rg.RgOne
 																																}
 																																else
 																																{
-																																	bool flag119 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_four_one;
-																																	if (flag119)
+																																	if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_four_one)
 																																	{
-																																		bool flag120 = Cf.GUIDE_STEP_IDX == 1;
-																																		if (flag120)
+																																		if (Cf.GUIDE_STEP_IDX == 1)
 																																		{
 																																			// Report, info removal, then fight start. This
 																																			// method does not change GUIDE_STEP or IDX here, so
@@ -1057,11 +940,9 @@ namespace com.rg.RgOne
 																																	}
 																																	else
 																																	{
-																																		bool flag121 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_five;
-																																		if (flag121)
+																																		if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_five)
 																																		{
-																																			bool flag122 = Cf.GUIDE_STEP_IDX == 1;
-																																			if (flag122)
+																																			if (Cf.GUIDE_STEP_IDX == 1)
 																																			{
 																																				// The step is reported before the guide fight
 																																				// switches are enabled. The same order is repeated
@@ -1069,16 +950,13 @@ namespace com.rg.RgOne
 																																				RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_twenty_five), 0);
 																																				Cf.RemoveGuideInfo(Cf.GuideStep.Step_twenty_five);
 																																				World.instance.policyCenterWe.CallGuidFunc();
-																																				bool flag123 = World.instance != null;
-																																				if (flag123)
+																																				if (World.instance != null)
 																																				{
-																																					bool flag124 = World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null;
-																																					if (flag124)
+																																					if (World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null)
 																																					{
 																																						World.instance.policyCenterWe.policyCard.policyCardUser.enabledPowerGrow = true;
 																																					}
-																																					bool flag125 = World.instance.policyCenterEnemy != null;
-																																					if (flag125)
+																																					if (World.instance.policyCenterEnemy != null)
 																																					{
 																																						World.instance.policyCenterEnemy.franticTicking = true;
 																																					}
@@ -1088,11 +966,9 @@ namespace com.rg.RgOne
 																																		}
 																																		else
 																																		{
-																																			bool flag126 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_six;
-																																			if (flag126)
+																																			if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_six)
 																																			{
-																																				bool flag127 = Cf.GUIDE_STEP_IDX == 1;
-																																				if (flag127)
+																																				if (Cf.GUIDE_STEP_IDX == 1)
 																																				{
 																																					// This step passes 99 as the last SendHttp argument,
 																																					// where most steps pass 0. The same value is used
@@ -1103,26 +979,22 @@ namespace com.rg.RgOne
 																																				}
 																																				else
 																																				{
-																																					bool flag128 = Cf.GUIDE_STEP_IDX == 2;
-																																					if (flag128)
+																																					if (Cf.GUIDE_STEP_IDX == 2)
 																																					{
 																																					}
 																																				}
 																																			}
 																																			else
 																																			{
-																																				bool flag129 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_seven;
-																																				if (flag129)
+																																				if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_seven)
 																																				{
-																																					bool flag130 = Cf.GUIDE_STEP_IDX == 1;
-																																					if (flag130)
+																																					if (Cf.GUIDE_STEP_IDX == 1)
 																																					{
 																																						RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_twenty_seven), 0);
 																																						Cf.RemoveGuideInfo(Cf.GuideStep.Step_twenty_seven);
 																																						UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 52, new object[0]), 300, delegate
 																																						{
-																																							bool flag131 = UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null;
-																																							if (flag131)
+																																							if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																							{
 																																								UI.instance.uMain.uHomeInfo.UpdateLeftIconMask();
 																																							}
@@ -1130,19 +1002,16 @@ namespace com.rg.RgOne
 																																					}
 																																					else
 																																					{
-																																						bool flag132 = Cf.GUIDE_STEP_IDX == 2;
-																																						if (flag132)
+																																						if (Cf.GUIDE_STEP_IDX == 2)
 																																						{
 																																						}
 																																					}
 																																				}
 																																				else
 																																				{
-																																					bool flag133 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_eight;
-																																					if (flag133)
+																																					if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_eight)
 																																					{
-																																						bool flag134 = Cf.GUIDE_STEP_IDX == 1;
-																																						if (flag134)
+																																						if (Cf.GUIDE_STEP_IDX == 1)
 																																						{
 																																							RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_twenty_eight), 0);
 																																							Cf.RemoveGuideInfo(Cf.GuideStep.Step_twenty_eight);
@@ -1151,11 +1020,9 @@ namespace com.rg.RgOne
 																																					}
 																																					else
 																																					{
-																																						bool flag135 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_eight_one;
-																																						if (flag135)
+																																						if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_eight_one)
 																																						{
-																																							bool flag136 = Cf.GUIDE_STEP_IDX == 1;
-																																							if (flag136)
+																																							if (Cf.GUIDE_STEP_IDX == 1)
 																																							{
 																																								RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_twenty_eight_one), 0);
 																																								Cf.RemoveGuideInfo(Cf.GuideStep.Step_twenty_eight_one);
@@ -1164,25 +1031,20 @@ namespace com.rg.RgOne
 																																						}
 																																						else
 																																						{
-																																							bool flag137 = Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_nine;
-																																							if (flag137)
+																																							if (Cf.GUIDE_STEP == Cf.GuideStep.Step_twenty_nine)
 																																							{
-																																								bool flag138 = Cf.GUIDE_STEP_IDX == 1;
-																																								if (flag138)
+																																								if (Cf.GUIDE_STEP_IDX == 1)
 																																								{
 																																									RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_twenty_nine), 0);
 																																									Cf.RemoveGuideInfo(Cf.GuideStep.Step_twenty_nine);
 																																									World.instance.policyCenterWe.CallGuidFunc();
-																																									bool flag139 = World.instance != null;
-																																									if (flag139)
+																																									if (World.instance != null)
 																																									{
-																																										bool flag140 = World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null;
-																																										if (flag140)
+																																										if (World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null)
 																																										{
 																																											World.instance.policyCenterWe.policyCard.policyCardUser.enabledPowerGrow = true;
 																																										}
-																																										bool flag141 = World.instance.policyCenterEnemy != null;
-																																										if (flag141)
+																																										if (World.instance.policyCenterEnemy != null)
 																																										{
 																																											World.instance.policyCenterEnemy.franticTicking = true;
 																																										}
@@ -1191,19 +1053,16 @@ namespace com.rg.RgOne
 																																								}
 																																								else
 																																								{
-																																									bool flag142 = Cf.GUIDE_STEP_IDX == 2;
-																																									if (flag142)
+																																									if (Cf.GUIDE_STEP_IDX == 2)
 																																									{
 																																									}
 																																								}
 																																							}
 																																							else
 																																							{
-																																								bool flag143 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty;
-																																								if (flag143)
+																																								if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty)
 																																								{
-																																									bool flag144 = Cf.GUIDE_STEP_IDX == 1;
-																																									if (flag144)
+																																									if (Cf.GUIDE_STEP_IDX == 1)
 																																									{
 																																										// Like Step_twenty_six, this reports with 99 as the
 																																										// last SendHttp argument and starts nothing else.
@@ -1212,26 +1071,22 @@ namespace com.rg.RgOne
 																																									}
 																																									else
 																																									{
-																																										bool flag145 = Cf.GUIDE_STEP_IDX == 2;
-																																										if (flag145)
+																																										if (Cf.GUIDE_STEP_IDX == 2)
 																																										{
 																																										}
 																																									}
 																																								}
 																																								else
 																																								{
-																																									bool flag146 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_one;
-																																									if (flag146)
+																																									if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_one)
 																																									{
-																																										bool flag147 = Cf.GUIDE_STEP_IDX == 1;
-																																										if (flag147)
+																																										if (Cf.GUIDE_STEP_IDX == 1)
 																																										{
 																																											RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_one), 0);
 																																											Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_one);
 																																											UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 53, new object[0]), 300, delegate
 																																											{
-																																												bool flag148 = UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null;
-																																												if (flag148)
+																																												if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																												{
 																																													UI.instance.uMain.uHomeInfo.UpdateLeftIconMask();
 																																												}
@@ -1239,19 +1094,16 @@ namespace com.rg.RgOne
 																																										}
 																																										else
 																																										{
-																																											bool flag149 = Cf.GUIDE_STEP_IDX == 2;
-																																											if (flag149)
+																																											if (Cf.GUIDE_STEP_IDX == 2)
 																																											{
 																																											}
 																																										}
 																																									}
 																																									else
 																																									{
-																																										bool flag150 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_two;
-																																										if (flag150)
+																																										if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_two)
 																																										{
-																																											bool flag151 = Cf.GUIDE_STEP_IDX == 1;
-																																											if (flag151)
+																																											if (Cf.GUIDE_STEP_IDX == 1)
 																																											{
 																																												RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_two), 0);
 																																												Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_two);
@@ -1260,11 +1112,9 @@ namespace com.rg.RgOne
 																																										}
 																																										else
 																																										{
-																																											bool flag152 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_two_one;
-																																											if (flag152)
+																																											if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_two_one)
 																																											{
-																																												bool flag153 = Cf.GUIDE_STEP_IDX == 1;
-																																												if (flag153)
+																																												if (Cf.GUIDE_STEP_IDX == 1)
 																																												{
 																																													RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_two_one), 0);
 																																													Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_two_one);
@@ -1273,25 +1123,20 @@ namespace com.rg.RgOne
 																																											}
 																																											else
 																																											{
-																																												bool flag154 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_three;
-																																												if (flag154)
+																																												if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_three)
 																																												{
-																																													bool flag155 = Cf.GUIDE_STEP_IDX == 1;
-																																													if (flag155)
+																																													if (Cf.GUIDE_STEP_IDX == 1)
 																																													{
 																																														RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_three), 0);
 																																														Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_three);
 																																														World.instance.policyCenterWe.CallGuidFunc();
-																																														bool flag156 = World.instance != null;
-																																														if (flag156)
+																																														if (World.instance != null)
 																																														{
-																																															bool flag157 = World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null;
-																																															if (flag157)
+																																															if (World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null)
 																																															{
 																																																World.instance.policyCenterWe.policyCard.policyCardUser.enabledPowerGrow = true;
 																																															}
-																																															bool flag158 = World.instance.policyCenterEnemy != null;
-																																															if (flag158)
+																																															if (World.instance.policyCenterEnemy != null)
 																																															{
 																																																World.instance.policyCenterEnemy.franticTicking = true;
 																																															}
@@ -1300,19 +1145,16 @@ namespace com.rg.RgOne
 																																													}
 																																													else
 																																													{
-																																														bool flag159 = Cf.GUIDE_STEP_IDX == 2;
-																																														if (flag159)
+																																														if (Cf.GUIDE_STEP_IDX == 2)
 																																														{
 																																														}
 																																													}
 																																												}
 																																												else
 																																												{
-																																													bool flag160 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_four;
-																																													if (flag160)
+																																													if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_four)
 																																													{
-																																														bool flag161 = Cf.GUIDE_STEP_IDX == 1;
-																																														if (flag161)
+																																														if (Cf.GUIDE_STEP_IDX == 1)
 																																														{
 																																															// Like Step_twenty_six, this reports with 99 as the
 																																															// last SendHttp argument and starts nothing else.
@@ -1321,26 +1163,22 @@ namespace com.rg.RgOne
 																																														}
 																																														else
 																																														{
-																																															bool flag162 = Cf.GUIDE_STEP_IDX == 2;
-																																															if (flag162)
+																																															if (Cf.GUIDE_STEP_IDX == 2)
 																																															{
 																																															}
 																																														}
 																																													}
 																																													else
 																																													{
-																																														bool flag163 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_five;
-																																														if (flag163)
+																																														if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_five)
 																																														{
-																																															bool flag164 = Cf.GUIDE_STEP_IDX == 1;
-																																															if (flag164)
+																																															if (Cf.GUIDE_STEP_IDX == 1)
 																																															{
 																																																RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_five), 0);
 																																																Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_five);
 																																																UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 54, new object[0]), 300, delegate
 																																																{
-																																																	bool flag165 = UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null;
-																																																	if (flag165)
+																																																	if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																																	{
 																																																		UI.instance.uMain.uHomeInfo.UpdateLeftIconMask();
 																																																	}
@@ -1348,19 +1186,16 @@ namespace com.rg.RgOne
 																																															}
 																																															else
 																																															{
-																																																bool flag166 = Cf.GUIDE_STEP_IDX == 2;
-																																																if (flag166)
+																																																if (Cf.GUIDE_STEP_IDX == 2)
 																																																{
 																																																}
 																																															}
 																																														}
 																																														else
 																																														{
-																																															bool flag167 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_six;
-																																															if (flag167)
+																																															if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_six)
 																																															{
-																																																bool flag168 = Cf.GUIDE_STEP_IDX == 1;
-																																																if (flag168)
+																																																if (Cf.GUIDE_STEP_IDX == 1)
 																																																{
 																																																	RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_six), 0);
 																																																	Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_six);
@@ -1369,11 +1204,9 @@ namespace com.rg.RgOne
 																																															}
 																																															else
 																																															{
-																																																bool flag169 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_six_one;
-																																																if (flag169)
+																																																if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_six_one)
 																																																{
-																																																	bool flag170 = Cf.GUIDE_STEP_IDX == 1;
-																																																	if (flag170)
+																																																	if (Cf.GUIDE_STEP_IDX == 1)
 																																																	{
 																																																		RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_six_one), 0);
 																																																		Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_six_one);
@@ -1382,25 +1215,20 @@ namespace com.rg.RgOne
 																																																}
 																																																else
 																																																{
-																																																	bool flag171 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_seven;
-																																																	if (flag171)
+																																																	if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_seven)
 																																																	{
-																																																		bool flag172 = Cf.GUIDE_STEP_IDX == 1;
-																																																		if (flag172)
+																																																		if (Cf.GUIDE_STEP_IDX == 1)
 																																																		{
 																																																			RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_seven), 0);
 																																																			Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_seven);
 																																																			World.instance.policyCenterWe.CallGuidFunc();
-																																																			bool flag173 = World.instance != null;
-																																																			if (flag173)
+																																																			if (World.instance != null)
 																																																			{
-																																																				bool flag174 = World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null;
-																																																				if (flag174)
+																																																				if (World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null)
 																																																				{
 																																																					World.instance.policyCenterWe.policyCard.policyCardUser.enabledPowerGrow = true;
 																																																				}
-																																																				bool flag175 = World.instance.policyCenterEnemy != null;
-																																																				if (flag175)
+																																																				if (World.instance.policyCenterEnemy != null)
 																																																				{
 																																																					World.instance.policyCenterEnemy.franticTicking = true;
 																																																				}
@@ -1409,19 +1237,16 @@ namespace com.rg.RgOne
 																																																		}
 																																																		else
 																																																		{
-																																																			bool flag176 = Cf.GUIDE_STEP_IDX == 2;
-																																																			if (flag176)
+																																																			if (Cf.GUIDE_STEP_IDX == 2)
 																																																			{
 																																																			}
 																																																		}
 																																																	}
 																																																	else
 																																																	{
-																																																		bool flag177 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_eight;
-																																																		if (flag177)
+																																																		if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_eight)
 																																																		{
-																																																			bool flag178 = Cf.GUIDE_STEP_IDX == 1;
-																																																			if (flag178)
+																																																			if (Cf.GUIDE_STEP_IDX == 1)
 																																																			{
 																																																				// Like Step_twenty_six, this reports with 99 as the
 																																																				// last SendHttp argument and starts nothing else.
@@ -1430,26 +1255,22 @@ namespace com.rg.RgOne
 																																																			}
 																																																			else
 																																																			{
-																																																				bool flag179 = Cf.GUIDE_STEP_IDX == 2;
-																																																				if (flag179)
+																																																				if (Cf.GUIDE_STEP_IDX == 2)
 																																																				{
 																																																				}
 																																																			}
 																																																		}
 																																																		else
 																																																		{
-																																																			bool flag180 = Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_nine;
-																																																			if (flag180)
+																																																			if (Cf.GUIDE_STEP == Cf.GuideStep.Step_thirty_nine)
 																																																			{
-																																																				bool flag181 = Cf.GUIDE_STEP_IDX == 1;
-																																																				if (flag181)
+																																																				if (Cf.GUIDE_STEP_IDX == 1)
 																																																				{
 																																																					RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_nine), 0);
 																																																					Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_nine);
 																																																					UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 55, new object[0]), 300, delegate
 																																																					{
-																																																						bool flag182 = UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null;
-																																																						if (flag182)
+																																																						if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																																						{
 																																																							UI.instance.uMain.uHomeInfo.UpdateLeftIconMask();
 																																																						}
@@ -1457,19 +1278,16 @@ namespace com.rg.RgOne
 																																																				}
 																																																				else
 																																																				{
-																																																					bool flag183 = Cf.GUIDE_STEP_IDX == 2;
-																																																					if (flag183)
+																																																					if (Cf.GUIDE_STEP_IDX == 2)
 																																																					{
 																																																					}
 																																																				}
 																																																			}
 																																																			else
 																																																			{
-																																																				bool flag184 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty;
-																																																				if (flag184)
+																																																				if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty)
 																																																				{
-																																																					bool flag185 = Cf.GUIDE_STEP_IDX == 1;
-																																																					if (flag185)
+																																																					if (Cf.GUIDE_STEP_IDX == 1)
 																																																					{
 																																																						RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty), 0);
 																																																						Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty);
@@ -1477,19 +1295,16 @@ namespace com.rg.RgOne
 																																																					}
 																																																					else
 																																																					{
-																																																						bool flag186 = Cf.GUIDE_STEP_IDX == 2;
-																																																						if (flag186)
+																																																						if (Cf.GUIDE_STEP_IDX == 2)
 																																																						{
 																																																						}
 																																																					}
 																																																				}
 																																																				else
 																																																				{
-																																																					bool flag187 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_one_one;
-																																																					if (flag187)
+																																																					if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_one_one)
 																																																					{
-																																																						bool flag188 = Cf.GUIDE_STEP_IDX == 1;
-																																																						if (flag188)
+																																																						if (Cf.GUIDE_STEP_IDX == 1)
 																																																						{
 																																																							RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_one_one), 0);
 																																																							Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_one_one);
@@ -1497,33 +1312,27 @@ namespace com.rg.RgOne
 																																																						}
 																																																						else
 																																																						{
-																																																							bool flag189 = Cf.GUIDE_STEP_IDX == 2;
-																																																							if (flag189)
+																																																							if (Cf.GUIDE_STEP_IDX == 2)
 																																																							{
 																																																							}
 																																																						}
 																																																					}
 																																																					else
 																																																					{
-																																																						bool flag190 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_one;
-																																																						if (flag190)
+																																																						if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_one)
 																																																						{
-																																																							bool flag191 = Cf.GUIDE_STEP_IDX == 1;
-																																																							if (flag191)
+																																																							if (Cf.GUIDE_STEP_IDX == 1)
 																																																							{
 																																																								RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_one), 0);
 																																																								Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_one);
 																																																								World.instance.policyCenterWe.CallGuidFunc();
-																																																								bool flag192 = World.instance != null;
-																																																								if (flag192)
+																																																								if (World.instance != null)
 																																																								{
-																																																									bool flag193 = World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null;
-																																																									if (flag193)
+																																																									if (World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null)
 																																																									{
 																																																										World.instance.policyCenterWe.policyCard.policyCardUser.enabledPowerGrow = true;
 																																																									}
-																																																									bool flag194 = World.instance.policyCenterEnemy != null;
-																																																									if (flag194)
+																																																									if (World.instance.policyCenterEnemy != null)
 																																																									{
 																																																										World.instance.policyCenterEnemy.franticTicking = true;
 																																																									}
@@ -1532,19 +1341,16 @@ namespace com.rg.RgOne
 																																																							}
 																																																							else
 																																																							{
-																																																								bool flag195 = Cf.GUIDE_STEP_IDX == 2;
-																																																								if (flag195)
+																																																								if (Cf.GUIDE_STEP_IDX == 2)
 																																																								{
 																																																								}
 																																																							}
 																																																						}
 																																																						else
 																																																						{
-																																																							bool flag196 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_two;
-																																																							if (flag196)
+																																																							if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_two)
 																																																							{
-																																																								bool flag197 = Cf.GUIDE_STEP_IDX == 1;
-																																																								if (flag197)
+																																																								if (Cf.GUIDE_STEP_IDX == 1)
 																																																								{
 																																																									// Like Step_twenty_six, this reports with 99 as the
 																																																									// last SendHttp argument and starts nothing else.
@@ -1553,26 +1359,22 @@ namespace com.rg.RgOne
 																																																								}
 																																																								else
 																																																								{
-																																																									bool flag198 = Cf.GUIDE_STEP_IDX == 2;
-																																																									if (flag198)
+																																																									if (Cf.GUIDE_STEP_IDX == 2)
 																																																									{
 																																																									}
 																																																								}
 																																																							}
 																																																							else
 																																																							{
-																																																								bool flag199 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_three;
-																																																								if (flag199)
+																																																								if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_three)
 																																																								{
-																																																									bool flag200 = Cf.GUIDE_STEP_IDX == 1;
-																																																									if (flag200)
+																																																									if (Cf.GUIDE_STEP_IDX == 1)
 																																																									{
 																																																										RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_three), 0);
 																																																										Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_three);
 																																																										UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 56, new object[0]), 300, delegate
 																																																										{
-																																																											bool flag201 = UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null;
-																																																											if (flag201)
+																																																											if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																																											{
 																																																												UI.instance.uMain.uHomeInfo.UpdateLeftIconMask();
 																																																											}
@@ -1580,19 +1382,16 @@ namespace com.rg.RgOne
 																																																									}
 																																																									else
 																																																									{
-																																																										bool flag202 = Cf.GUIDE_STEP_IDX == 2;
-																																																										if (flag202)
+																																																										if (Cf.GUIDE_STEP_IDX == 2)
 																																																										{
 																																																										}
 																																																									}
 																																																								}
 																																																								else
 																																																								{
-																																																									bool flag203 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_four;
-																																																									if (flag203)
+																																																									if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_four)
 																																																									{
-																																																										bool flag204 = Cf.GUIDE_STEP_IDX == 1;
-																																																										if (flag204)
+																																																										if (Cf.GUIDE_STEP_IDX == 1)
 																																																										{
 																																																											RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_four), 0);
 																																																											Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_four);
@@ -1600,19 +1399,16 @@ namespace com.rg.RgOne
 																																																										}
 																																																										else
 																																																										{
-																																																											bool flag205 = Cf.GUIDE_STEP_IDX == 2;
-																																																											if (flag205)
+																																																											if (Cf.GUIDE_STEP_IDX == 2)
 																																																											{
 																																																											}
 																																																										}
 																																																									}
 																																																									else
 																																																									{
-																																																										bool flag206 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_four_one;
-																																																										if (flag206)
+																																																										if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_four_one)
 																																																										{
-																																																											bool flag207 = Cf.GUIDE_STEP_IDX == 1;
-																																																											if (flag207)
+																																																											if (Cf.GUIDE_STEP_IDX == 1)
 																																																											{
 																																																												RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_four_one), 0);
 																																																												Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_four_one);
@@ -1620,33 +1416,27 @@ namespace com.rg.RgOne
 																																																											}
 																																																											else
 																																																											{
-																																																												bool flag208 = Cf.GUIDE_STEP_IDX == 2;
-																																																												if (flag208)
+																																																												if (Cf.GUIDE_STEP_IDX == 2)
 																																																												{
 																																																												}
 																																																											}
 																																																										}
 																																																										else
 																																																										{
-																																																											bool flag209 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_five;
-																																																											if (flag209)
+																																																											if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_five)
 																																																											{
-																																																												bool flag210 = Cf.GUIDE_STEP_IDX == 1;
-																																																												if (flag210)
+																																																												if (Cf.GUIDE_STEP_IDX == 1)
 																																																												{
 																																																													RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_five), 0);
 																																																													Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_five);
 																																																													World.instance.policyCenterWe.CallGuidFunc();
-																																																													bool flag211 = World.instance != null;
-																																																													if (flag211)
+																																																													if (World.instance != null)
 																																																													{
-																																																														bool flag212 = World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null;
-																																																														if (flag212)
+																																																														if (World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null)
 																																																														{
 																																																															World.instance.policyCenterWe.policyCard.policyCardUser.enabledPowerGrow = true;
 																																																														}
-																																																														bool flag213 = World.instance.policyCenterEnemy != null;
-																																																														if (flag213)
+																																																														if (World.instance.policyCenterEnemy != null)
 																																																														{
 																																																															World.instance.policyCenterEnemy.franticTicking = true;
 																																																														}
@@ -1655,19 +1445,16 @@ namespace com.rg.RgOne
 																																																												}
 																																																												else
 																																																												{
-																																																													bool flag214 = Cf.GUIDE_STEP_IDX == 2;
-																																																													if (flag214)
+																																																													if (Cf.GUIDE_STEP_IDX == 2)
 																																																													{
 																																																													}
 																																																												}
 																																																											}
 																																																											else
 																																																											{
-																																																												bool flag215 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_six;
-																																																												if (flag215)
+																																																												if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_six)
 																																																												{
-																																																													bool flag216 = Cf.GUIDE_STEP_IDX == 1;
-																																																													if (flag216)
+																																																													if (Cf.GUIDE_STEP_IDX == 1)
 																																																													{
 																																																														// Like Step_twenty_six, this reports with 99 as the
 																																																														// last SendHttp argument and starts nothing else.
@@ -1676,26 +1463,22 @@ namespace com.rg.RgOne
 																																																													}
 																																																													else
 																																																													{
-																																																														bool flag217 = Cf.GUIDE_STEP_IDX == 2;
-																																																														if (flag217)
+																																																														if (Cf.GUIDE_STEP_IDX == 2)
 																																																														{
 																																																														}
 																																																													}
 																																																												}
 																																																												else
 																																																												{
-																																																													bool flag218 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_seven;
-																																																													if (flag218)
+																																																													if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_seven)
 																																																													{
-																																																														bool flag219 = Cf.GUIDE_STEP_IDX == 1;
-																																																														if (flag219)
+																																																														if (Cf.GUIDE_STEP_IDX == 1)
 																																																														{
 																																																															RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_seven), 0);
 																																																															Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_seven);
 																																																															UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 57, new object[0]), 300, delegate
 																																																															{
-																																																																bool flag220 = UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null;
-																																																																if (flag220)
+																																																																if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																																																{
 																																																																	UI.instance.uMain.uHomeInfo.UpdateLeftIconMask();
 																																																																}
@@ -1703,19 +1486,16 @@ namespace com.rg.RgOne
 																																																														}
 																																																														else
 																																																														{
-																																																															bool flag221 = Cf.GUIDE_STEP_IDX == 2;
-																																																															if (flag221)
+																																																															if (Cf.GUIDE_STEP_IDX == 2)
 																																																															{
 																																																															}
 																																																														}
 																																																													}
 																																																													else
 																																																													{
-																																																														bool flag222 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_eight;
-																																																														if (flag222)
+																																																														if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_eight)
 																																																														{
-																																																															bool flag223 = Cf.GUIDE_STEP_IDX == 1;
-																																																															if (flag223)
+																																																															if (Cf.GUIDE_STEP_IDX == 1)
 																																																															{
 																																																																RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_eight), 0);
 																																																																Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_eight);
@@ -1723,19 +1503,16 @@ namespace com.rg.RgOne
 																																																															}
 																																																															else
 																																																															{
-																																																																bool flag224 = Cf.GUIDE_STEP_IDX == 2;
-																																																																if (flag224)
+																																																																if (Cf.GUIDE_STEP_IDX == 2)
 																																																																{
 																																																																}
 																																																															}
 																																																														}
 																																																														else
 																																																														{
-																																																															bool flag225 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_eight_one;
-																																																															if (flag225)
+																																																															if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_eight_one)
 																																																															{
-																																																																bool flag226 = Cf.GUIDE_STEP_IDX == 1;
-																																																																if (flag226)
+																																																																if (Cf.GUIDE_STEP_IDX == 1)
 																																																																{
 																																																																	RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_eight_one), 0);
 																																																																	Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_eight_one);
@@ -1743,33 +1520,27 @@ namespace com.rg.RgOne
 																																																																}
 																																																																else
 																																																																{
-																																																																	bool flag227 = Cf.GUIDE_STEP_IDX == 2;
-																																																																	if (flag227)
+																																																																	if (Cf.GUIDE_STEP_IDX == 2)
 																																																																	{
 																																																																	}
 																																																																}
 																																																															}
 																																																															else
 																																																															{
-																																																																bool flag228 = Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_nine;
-																																																																if (flag228)
+																																																																if (Cf.GUIDE_STEP == Cf.GuideStep.Step_forty_nine)
 																																																																{
-																																																																	bool flag229 = Cf.GUIDE_STEP_IDX == 1;
-																																																																	if (flag229)
+																																																																	if (Cf.GUIDE_STEP_IDX == 1)
 																																																																	{
 																																																																		RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_nine), 0);
 																																																																		Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_nine);
 																																																																		World.instance.policyCenterWe.CallGuidFunc();
-																																																																		bool flag230 = World.instance != null;
-																																																																		if (flag230)
+																																																																		if (World.instance != null)
 																																																																		{
-																																																																			bool flag231 = World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null;
-																																																																			if (flag231)
+																																																																			if (World.instance.policyCenterWe != null && World.instance.policyCenterWe.policyCard != null && World.instance.policyCenterWe.policyCard.policyCardUser != null)
 																																																																			{
 																																																																				World.instance.policyCenterWe.policyCard.policyCardUser.enabledPowerGrow = true;
 																																																																			}
-																																																																			bool flag232 = World.instance.policyCenterEnemy != null;
-																																																																			if (flag232)
+																																																																			if (World.instance.policyCenterEnemy != null)
 																																																																			{
 																																																																				World.instance.policyCenterEnemy.franticTicking = true;
 																																																																			}
@@ -1778,19 +1549,16 @@ namespace com.rg.RgOne
 																																																																	}
 																																																																	else
 																																																																	{
-																																																																		bool flag233 = Cf.GUIDE_STEP_IDX == 2;
-																																																																		if (flag233)
+																																																																		if (Cf.GUIDE_STEP_IDX == 2)
 																																																																		{
 																																																																		}
 																																																																	}
 																																																																}
 																																																																else
 																																																																{
-																																																																	bool flag234 = Cf.GUIDE_STEP == Cf.GuideStep.Step_fifty;
-																																																																	if (flag234)
+																																																																	if (Cf.GUIDE_STEP == Cf.GuideStep.Step_fifty)
 																																																																	{
-																																																																		bool flag235 = Cf.GUIDE_STEP_IDX == 1;
-																																																																		if (flag235)
+																																																																		if (Cf.GUIDE_STEP_IDX == 1)
 																																																																		{
 																																																																			// Like Step_twenty_six, this reports with 99 as the
 																																																																			// last SendHttp argument and starts nothing else.
@@ -1799,8 +1567,7 @@ namespace com.rg.RgOne
 																																																																		}
 																																																																		else
 																																																																		{
-																																																																			bool flag236 = Cf.GUIDE_STEP_IDX == 2;
-																																																																			if (flag236)
+																																																																			if (Cf.GUIDE_STEP_IDX == 2)
 																																																																			{
 																																																																			}
 																																																																		}
