@@ -167,7 +167,7 @@ namespace com.rg.RgOne
 											// from the alert callback, so the tutorial waits on
 											// the alert. This alert passes 500, where the later
 											// step alerts pass 300.
-											UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 50, new object[0]), 500, delegate
+											UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 50), 500, delegate
 											{
 												GuideManager.DoCompulsionGuide(UI.instance.uMain.uHomeMenu, UI.instance.uMain);
 											}, null, 1, false, true);
@@ -899,7 +899,7 @@ namespace com.rg.RgOne
 																																	// group 4 entries 52 to 57.
 																																	RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirteen), 0);
 																																	Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirteen);
-																																	UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 51, new object[0]), 300, delegate
+																																	UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 51), 300, delegate
 																																	{
 																																		// The alert callback refreshes the left icon mask
 																																		// only when both uMain and uHomeInfo are present.
@@ -992,7 +992,7 @@ namespace com.rg.RgOne
 																																					{
 																																						RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_twenty_seven), 0);
 																																						Cf.RemoveGuideInfo(Cf.GuideStep.Step_twenty_seven);
-																																						UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 52, new object[0]), 300, delegate
+																																						UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 52), 300, delegate
 																																						{
 																																							if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																							{
@@ -1084,7 +1084,7 @@ namespace com.rg.RgOne
 																																										{
 																																											RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_one), 0);
 																																											Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_one);
-																																											UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 53, new object[0]), 300, delegate
+																																											UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 53), 300, delegate
 																																											{
 																																												if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																												{
@@ -1176,7 +1176,7 @@ namespace com.rg.RgOne
 																																															{
 																																																RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_five), 0);
 																																																Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_five);
-																																																UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 54, new object[0]), 300, delegate
+																																																UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 54), 300, delegate
 																																																{
 																																																	if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																																	{
@@ -1268,7 +1268,7 @@ namespace com.rg.RgOne
 																																																				{
 																																																					RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_thirty_nine), 0);
 																																																					Cf.RemoveGuideInfo(Cf.GuideStep.Step_thirty_nine);
-																																																					UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 55, new object[0]), 300, delegate
+																																																					UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 55), 300, delegate
 																																																					{
 																																																						if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																																						{
@@ -1372,7 +1372,7 @@ namespace com.rg.RgOne
 																																																									{
 																																																										RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_three), 0);
 																																																										Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_three);
-																																																										UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 56, new object[0]), 300, delegate
+																																																										UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 56), 300, delegate
 																																																										{
 																																																											if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																																											{
@@ -1476,7 +1476,7 @@ namespace com.rg.RgOne
 																																																														{
 																																																															RgNetwork.SendHttp(this.mRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_forty_seven), 0);
 																																																															Cf.RemoveGuideInfo(Cf.GuideStep.Step_forty_seven);
-																																																															UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 57, new object[0]), 300, delegate
+																																																															UWinTool.ShowSubmitAlert(UI.instance.uMain, Lang.inst().Get(4, 57), 300, delegate
 																																																															{
 																																																																if (UI.instance.uMain != null && UI.instance.uMain.uHomeInfo != null)
 																																																																{

@@ -88,7 +88,7 @@ namespace com.rg.RgOne {
             RgSprite upAreaBg = RgCreator.CreateSprite(this.mWinCont, "internalNGUI/Atlas/Base/Base", "panel_bg_1", 223, -22, 3, UIWidget.Pivot.Center, 0);
             upAreaBg.SetStyle(UIBasicSprite.Type.Sliced);
             upAreaBg.SetWH(438, 530);
-            RgLabel selectOtherPetLabel = RgCreator.CreateText(this.mWinCont, Lang.inst().Get(2, 411, new object[0]), -434, -266, 10, 22, UIWidget.Pivot.Left, 0, 0xfaecbbff);
+            RgLabel selectOtherPetLabel = RgCreator.CreateText(this.mWinCont, Lang.inst().Get(2, 411), -434, -266, 10, 22, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             selectOtherPetLabel.SetColor(Color.white);
             RgSprite goldIcon = RgCreator.CreateSprite(this.mWinCont, "internalNGUI/Atlas/Base/Base", "gold_icon", -320, -266, 4, UIWidget.Pivot.Center, 0);
             goldIcon.SetScale(0.5f);
@@ -109,14 +109,14 @@ namespace com.rg.RgOne {
                         // mMeetPetNum counts slots with at least one owned qualifying unit. If it
                         // is below the required count, some slot cannot be filled at all.
                         if (this.mMeetPetNum < this.mCacheFTsDate.ns.Count) {
-                            UWinTool.ShowTextPrompt(this.mWinCont, Lang.inst().Get(2, 413, new object[0]), 10);
+                            UWinTool.ShowTextPrompt(this.mWinCont, Lang.inst().Get(2, 413), 10);
                         } else {
-                            UWinTool.ShowTextPrompt(this.mWinCont, Lang.inst().Get(2, 412, new object[0]), 10);
+                            UWinTool.ShowTextPrompt(this.mWinCont, Lang.inst().Get(2, 412), 10);
                         }
                     } else if (this.mCacheFTsDate.p > Dt.inst.dCub.s) {
-                        UWinTool.ShowTextPrompt(this.mWinCont, Lang.inst().Get(2, 212, new object[0]), 10);
+                        UWinTool.ShowTextPrompt(this.mWinCont, Lang.inst().Get(2, 212), 10);
                     } else {
-                        UWinTool.ShowSubmitAlert(this.mWinCont, Lang.inst().Get(2, 414, new object[0]), 10, () => {
+                        UWinTool.ShowSubmitAlert(this.mWinCont, Lang.inst().Get(2, 414), 10, () => {
                             // Builds a comma-separated list of unit ids in slot order. For ids 12,
                             // 40 and 7 it gives "12,40,7".
                             string tFusedList = string.Empty;
@@ -254,11 +254,11 @@ namespace com.rg.RgOne {
             UtilIcon.GetUnitIconTwo(this.mCacheUnit, this.mPetMesCont, -399, 202, 5, 1);
             RgLabel tNameLabel = RgCreator.CreateText(this.mPetMesCont, this.mCacheUnit.name + "", -350, 223, 10, 20, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             tNameLabel.SetColor(Color.white);
-            RgLabel tMesLabel_1 = RgCreator.CreateText(this.mPetMesCont, Lang.inst().Get(2, 124, new object[0]) + this.mCacheUnit.hp, -350, 197, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
+            RgLabel tMesLabel_1 = RgCreator.CreateText(this.mPetMesCont, Lang.inst().Get(2, 124) + this.mCacheUnit.hp, -350, 197, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             tMesLabel_1.SetColor(Color.white);
-            RgLabel tMesLabel_2 = RgCreator.CreateText(this.mPetMesCont, Lang.inst().Get(2, 123, new object[0]) + this.mCacheUnit.atk, -350, 174, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
+            RgLabel tMesLabel_2 = RgCreator.CreateText(this.mPetMesCont, Lang.inst().Get(2, 123) + this.mCacheUnit.atk, -350, 174, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             tMesLabel_2.SetColor(Color.white);
-            RgLabel tMesLabel_3 = RgCreator.CreateText(this.mPetMesCont, Lang.inst().Get(2, 125, new object[0]) + this.mCacheUnit.def, -170, 197, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
+            RgLabel tMesLabel_3 = RgCreator.CreateText(this.mPetMesCont, Lang.inst().Get(2, 125) + this.mCacheUnit.def, -170, 197, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             tMesLabel_3.SetColor(Color.white);
             List<RDSkill> tSkills = this.mCacheUnit.skillList;
             List<RDSkill> tBaseSkillList = new List<RDSkill>();
@@ -336,7 +336,7 @@ namespace com.rg.RgOne {
                     RgSprite grayBg = RgCreator.CreateSprite(this.mPetMesCont, "internalNGUI/Atlas/Base/Base", "panel_bg_10", -399 + i * 83, 110, 20, UIWidget.Pivot.Center, 0);
                     grayBg.SetColor(Color.black);
                     grayBg.SetAlpha(0.4f);
-                    UtilIcon.GetUnitIconTwo(tNeedUnit, this.mPetMesCont, -399 + i * 83, 110, 5, 1, 0, _go => UWinTool.ShowTextPrompt(this.mWinCont, Lang.inst().Get(2, 415, new object[0]), 10), true, true, false, 0);
+                    UtilIcon.GetUnitIconTwo(tNeedUnit, this.mPetMesCont, -399 + i * 83, 110, 5, 1, 0, _go => UWinTool.ShowTextPrompt(this.mWinCont, Lang.inst().Get(2, 415), 10), true, true, false, 0);
                 } else {
                     if (tMeetNum >= 1) {
                         needSelect.active = true;
@@ -437,7 +437,7 @@ namespace com.rg.RgOne {
             RgSprite topAreaBg = RgCreator.CreateSprite(this.mChousePetCont, "internalNGUI/Atlas/Base/Base", "panel_bg_1", 47, 150, 3, UIWidget.Pivot.Center, 0);
             topAreaBg.SetStyle(UIBasicSprite.Type.Sliced);
             topAreaBg.SetWH(292, 52);
-            RgLabel attriLabel = RgCreator.CreateText(this.mChousePetCont, Lang.inst().Get(2, 416, new object[0]), 0, -73, 10, 18, UIWidget.Pivot.Center, 0, 0xfaecbbff);
+            RgLabel attriLabel = RgCreator.CreateText(this.mChousePetCont, Lang.inst().Get(2, 416), 0, -73, 10, 18, UIWidget.Pivot.Center, 0, 0xfaecbbff);
             attriLabel.SetColor(Color.white);
             List<RDUnit> tSortUnitList = null;
             List<RDUnit> tSortUnitList_2 = new List<RDUnit>();
@@ -550,11 +550,11 @@ namespace com.rg.RgOne {
             UtilIcon.GetUnitIconTwo(_unit, this.mFusedMesCont, -145, 160, 5, 1);
             RgLabel tNameLabel = RgCreator.CreateText(this.mFusedMesCont, _unit.name, -88, 190, 10, 20, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             tNameLabel.SetColor(Color.white);
-            RgLabel tMesLabel_1 = RgCreator.CreateText(this.mFusedMesCont, Lang.inst().Get(2, 124, new object[0]) + " " + _unit.hp, -88, 161, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
+            RgLabel tMesLabel_1 = RgCreator.CreateText(this.mFusedMesCont, Lang.inst().Get(2, 124) + " " + _unit.hp, -88, 161, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             tMesLabel_1.SetColor(Color.white);
-            RgLabel tMesLabel_2 = RgCreator.CreateText(this.mFusedMesCont, Lang.inst().Get(2, 123, new object[0]) + " " + _unit.atk, -88, 139, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
+            RgLabel tMesLabel_2 = RgCreator.CreateText(this.mFusedMesCont, Lang.inst().Get(2, 123) + " " + _unit.atk, -88, 139, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             tMesLabel_2.SetColor(Color.white);
-            RgLabel tMesLabel_3 = RgCreator.CreateText(this.mFusedMesCont, Lang.inst().Get(2, 125, new object[0]) + " " + _unit.def, 58, 161, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
+            RgLabel tMesLabel_3 = RgCreator.CreateText(this.mFusedMesCont, Lang.inst().Get(2, 125) + " " + _unit.def, 58, 161, 10, 18, UIWidget.Pivot.Left, 0, 0xfaecbbff);
             tMesLabel_3.SetColor(Color.white);
             for (int z = 0; z < _unit.runeList.Count; z++) {
                 RDRune tRDRune = _unit.runeList[z];
@@ -599,9 +599,9 @@ namespace com.rg.RgOne {
                     RgLabel tTitle = RgCreator.CreateText(tSkillCont, "", 0, 0, 6, 20, UIWidget.Pivot.Center, 0, 0xfaecbbff);
                     tTitle.SetColor(Color.white);
                     if (tSkill.openCondition != 99) {
-                        tTitle.Text = tSkill.openCondition + Lang.inst().Get(2, 351, new object[0]);
+                        tTitle.Text = tSkill.openCondition + Lang.inst().Get(2, 351);
                     } else {
-                        tTitle.Text = Lang.inst().Get(2, 349, new object[0]);
+                        tTitle.Text = Lang.inst().Get(2, 349);
                     }
                 }
             }
