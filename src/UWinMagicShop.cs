@@ -756,12 +756,12 @@ namespace com.rg.RgOne
             // GetProduct adds one highlight texture per row, in row order. Clearing here keeps
             // fgList[i] matched to row i, and SelectProduct indexes fgList by row number.
             fgList.Clear();
-            int num = magicProductList.Count;
-            int num2 = unlockList.Count;
+            int offerCount = magicProductList.Count;
+            int lockedCount = unlockList.Count;
             // Slots are numbered in one sequence. Offers take 0 to magicProductList.Count - 1 and
             // locked slots follow, so unlockList[i] sits at index magicProductList.Count + i.
             // GetProduct and SelectProduct both rely on this order.
-            for (int i = 0; i < num + num2; i++)
+            for (int i = 0; i < offerCount + lockedCount; i++)
             {
                 // Rows are 115 units apart, going down from y = 183. With three offers and one
                 // locked slot, the rows land at 183, 68, -47 and -162.
