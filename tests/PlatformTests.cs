@@ -26,7 +26,10 @@ namespace RgTests
 			{
 				Assert.Equal("1 sprite bg_white: bg_white [click]", Assert.Single(g.Tree()));
 				g.Do("click 1");
-				Assert.Equal(2, g.Log.Split('\n').Count(l => l.Contains("TheSDK.Login: no sign-in service")));
+				Func<int> tRefused = () => g.Log.Split('\n').Count(l => l.Contains("TheSDK.Login: no sign-in service"));
+				// the player's log comes on its own stream and may lag behind the command's answer
+				for (int i = 0; i < 50 && tRefused() < 2; i++) System.Threading.Thread.Sleep(100);
+				Assert.Equal(2, tRefused());
 			}
 			string tLine = g.Log.Split('\n').First(l => l.Contains("RgOne: SDK"));
 			foreach (string s in _reported) Assert.Contains(string.Format(s, g.server.baseUrl), tLine);
