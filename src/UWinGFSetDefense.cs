@@ -406,7 +406,8 @@ namespace com.rg.RgOne
 			// mModelCont.
 			AddUnitModel();
 			// The old models went with the container, so slots kept from before are drawn again
-			// unless the list below rebuilds them.
+			// unless the list below rebuilds them. mModelDic is cleared first, because
+			// mModelDic.Add in AddDunit throws on a slot key that is already present.
 			mModelDic.Clear();
 			if (Dt.inst.dGuildDefense.unitList == null || Dt.inst.dGuildDefense.unitList.Count != 6) {
 				foreach (KeyValuePair<int, RDUnit> kv in mModelUnitDataDic) {
@@ -419,9 +420,6 @@ namespace com.rg.RgOne
 				// count the current slots are kept, their models drawn again above.
 				if (Dt.inst.dGuildDefense.unitList.Count == 6) {
 					mModelUnitDataDic.Clear();
-					// This clear must come before AddDunit, because mModelDic.Add throws on a slot
-					// key that is already present.
-					mModelDic.Clear();
 
 					for (int i = 0; i < 6; i++) {
 						// Entries whose id is 999999 are skipped, so those slots stay empty.
