@@ -136,6 +136,13 @@ namespace RgTests
 
 		public string Log { get { lock (mErr) return string.Join("\n", mErr); } }
 
+		/// <summary> The log once _done holds for it, waited for up to 5 s: it comes on the player's own stream and may lag behind a command's answer. </summary>
+		public string WaitForLog(Func<string, bool> _done)
+		{
+			for (int i = 0; i < 50 && !_done(Log); i++) System.Threading.Thread.Sleep(100);
+			return Log;
+		}
+
 		public void Quit()
 		{
 			mProc.StandardInput.WriteLine("quit");

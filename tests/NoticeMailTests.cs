@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Threading;
 using LitJson;
 using RgServer;
 using Xunit;
@@ -300,11 +299,10 @@ namespace RgTests
 				.Select(i => _g.tree[i].Substring(_g.tree[i].IndexOf("num: "))).ToArray();
 		}
 
-		/// <summary> the log line containing _part, waited for (the player's log arrives on its own stream) </summary>
+		/// <summary> the log line containing _part, waited for </summary>
 		static string Logged(GameRun _g, string _part)
 		{
-			for (int i = 0; i < 50 && !_g.Log.Contains(_part); i++) Thread.Sleep(100);
-			return _g.Log.Split('\n').LastOrDefault(l => l.Contains(_part)) ?? string.Empty;
+			return _g.WaitForLog(l => l.Contains(_part)).Split('\n').LastOrDefault(l => l.Contains(_part)) ?? string.Empty;
 		}
 	}
 }

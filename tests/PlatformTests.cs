@@ -26,10 +26,8 @@ namespace RgTests
 			{
 				Assert.Equal("1 sprite bg_white: bg_white [click]", Assert.Single(g.Tree()));
 				g.Do("click 1");
-				Func<int> tRefused = () => g.Log.Split('\n').Count(l => l.Contains("TheSDK.Login: no sign-in service"));
-				// the player's log comes on its own stream and may lag behind the command's answer
-				for (int i = 0; i < 50 && tRefused() < 2; i++) System.Threading.Thread.Sleep(100);
-				Assert.Equal(2, tRefused());
+				Func<string, int> tRefused = _log => _log.Split('\n').Count(l => l.Contains("TheSDK.Login: no sign-in service"));
+				Assert.Equal(2, tRefused(g.WaitForLog(_log => tRefused(_log) >= 2)));
 			}
 			string tLine = g.Log.Split('\n').First(l => l.Contains("RgOne: SDK"));
 			foreach (string s in _reported) Assert.Contains(string.Format(s, g.server.baseUrl), tLine);
