@@ -1478,12 +1478,12 @@ namespace com.rg.RgOne {
 				if (UtilValueClass.GetNexByLevels(2) > 0) {
 					RDMap.Levels tNextLv = RDMap.GetLevelById(UtilValueClass.GetNexByLevels(2));
 					// In a sweep, moving on is refused unless the current block's star tier lists
-					// the current level. Tier 0 never allows it.
+					// the next level. Tier 0 never allows it.
 					if (Cf.IS_CLEANOUT) {
 						//判断下个地图是否能扫荡
 						bool isCanSaodang = false;
 						RDMap.Block tBvalue=UtilValueClass.GetBlockValue().vBlock;
-						RDMap.Levels tLvalue=UtilValueClass.GetBlockValue().vLevel;
+						RDMap.Levels tLvalue=tNextLv;
 						int tStar=UWorldMap.GetMapBlockStar(tBvalue);
 						if(tStar==0)
 						{ 

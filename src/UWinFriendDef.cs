@@ -243,7 +243,7 @@ namespace com.rg.RgOne
 		{
 			World.mLight.transform.localEulerAngles = new Vector3 (0, 20, 0);
 			base.CloseWin(_go);	
-			mRt.RemoveWinDefense();
+			mRt.RemoveWinFriendDef();
 		}
     }
 }

@@ -100,9 +100,9 @@ namespace com.rg.RgOne
             // returns 0.
             if (Dt.inst.dCub != null)
             {
-                // This assigns the list reference, not a copy, so the Remove below also takes the
-                // entry out of Dt.inst.dPtRanking.ts.
-                this.mPtRanks = Dt.inst.dPtRanking.ts;
+                // A copy, so the Remove below leaves Dt.inst.dPtRanking.ts whole for a reopened
+                // window.
+                this.mPtRanks = new List<DNetptRanking.PtRanking>(Dt.inst.dPtRanking.ts);
                 for (int i = 0; i < this.mPtRanks.Count; i++)
                 {
                     // Matched by name against dCub.n. Only the first match is taken, and the break
@@ -122,9 +122,9 @@ namespace com.rg.RgOne
             
             if (Dt.inst.dCub != null)
             {
-                // Same as the points list: this is a reference to Dt.inst.dPtRanking.hs, and the
+                // Same as the points list: this is a copy of Dt.inst.dPtRanking.hs, and the
                 // first name match moves to mSelfHurtRank.
-                this.mHurtRanks = Dt.inst.dPtRanking.hs;
+                this.mHurtRanks = new List<DNetptRanking.PtHurtRanking>(Dt.inst.dPtRanking.hs);
                 for (int i = 0; i < this.mHurtRanks.Count; i++)
                 {
                     if (this.mHurtRanks[i].name.Equals(Dt.inst.dCub.n))

@@ -95,13 +95,24 @@ namespace RgTests
 		public void BothLeaderboardsAreSortedWithThePlayersRowPinned()
 		{
 			using GameRun g = Ghost();
+			string[] tPoints = { "キャロル", "900", "1", "ボブ", "300", "3", "デイブ", "0", "4", "ジーナ", "0", "5", "アリス", "600", "2" };
+			string[] tDamage = { "キャロル", "150000", "1", "ボブ", "80000", "3", "デイブ", "0", "4", "ジーナ", "0", "5", "アリス", "120000", "2" };
 			g.Do("click " + (g.Find("paihangbang_2") - 1));
 			g.Do("wait 30");
-			Assert.Equal(new[] { "キャロル", "900", "1", "ボブ", "300", "3", "デイブ", "0", "4", "ジーナ", "0", "5", "アリス", "600", "2" }, Rows(g));
+			Assert.Equal(tPoints, Rows(g));
 			Assert.Contains(g.tree, x => x.Contains("panel_bg_1: bg_52"));
 			g.Click("bg_10", "[click]");
 			g.Do("wait 30");
-			Assert.Equal(new[] { "キャロル", "150000", "1", "ボブ", "80000", "3", "デイブ", "0", "4", "ジーナ", "0", "5", "アリス", "120000", "2" }, Rows(g));
+			Assert.Equal(tDamage, Rows(g));
+			// reopened on the same answer: the player's own rows are still there
+			g.Click("close_btn", "[click]");
+			g.Do("wait 30");
+			g.Do("open WinGhostPtRank");
+			g.Do("wait 30");
+			Assert.Equal(tPoints, Rows(g));
+			g.Click("bg_10", "[click]");
+			g.Do("wait 30");
+			Assert.Equal(tDamage, Rows(g));
 		}
 
 		[Fact]
